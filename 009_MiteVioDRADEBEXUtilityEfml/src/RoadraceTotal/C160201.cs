@@ -1,0 +1,116 @@
+namespace MiteVio.DRADEBEX.UtilityEfml.RoadraceTotal
+{
+	#region 使用Ｎａｍｅｓｐａｃｅ
+	using System.Data;
+	using MiteVio.DRADEBEX.DataAccessors;
+	#endregion
+
+	#region 帳票処理用クラス
+	/// <summary>
+	/// このクラスは帳票処理を行います。
+	/// </summary>
+	public class C160201 : BaseInfo {
+		/// <summary>
+		/// 初期値の設定
+		/// </summary>
+		public C160201()
+		{
+			this.LogTitle = "160201\tロード集計\tリザルトリスト（関門マラソン通過）";
+			this.ValueKinoID = KinoItem.RoadraceTotal;
+			this.ValueCyohyoID = Cyohyo.C160201;
+		}
+
+		#region 以下帳票条件変数
+		/// <summary>
+		/// 帳票条件変数の定義
+		/// </summary>
+
+		/// <summary>
+		/// 帳票条件：大会ＮＯ
+		/// </summary>
+		public int TAIKAI_NO
+		{
+			set { this.ValueTAIKAINO = value; }
+		}
+
+		/// <summary>
+		/// 帳票条件：大会名
+		/// </summary>
+		public string TAIKAI_MEI
+		{
+			set { this.ValueTAIKAIMEI = value; }
+		}
+
+		/// <summary>
+		/// 帳票条件：日付
+		/// </summary>
+		public string HIDUKE
+		{
+			set { this.ValueHIDUKE = value; }
+		}
+
+		/// <summary>
+		/// 帳票条件：日付を表示するかしないか
+		/// </summary>
+		public bool HIDUKE_FLG
+		{
+			set { this.ValueHidukeFlg = value; }
+		}
+
+		/// <summary>
+		/// 帳票条件：開始時刻マークを表示するかしないか
+		/// </summary>
+		public bool STARTTIME_FLG
+		{
+			set { this.ValueStarttimeFlg = value; }
+		}
+
+		/// <summary>
+		/// 帳票条件：条件を表示するかしないか
+		/// </summary>
+		public bool CONDITION_FLG
+		{
+			set { this.ValueConditionFlg = value; }
+		}
+
+		/// <summary>
+		/// 帳票条件：競技者ナンバーを表示するかしないか
+		/// </summary>
+		public bool KYOGINO_FLG
+		{
+			set { this.ValueKyogiNoFlg = value; }
+		}
+
+		/// <summary>
+		/// 帳票条件：出力開始順位
+		/// </summary>
+		public int OUTPUT_START_JYUNI
+		{
+			set { this.ValueOutputStartJyuni = value; }
+		}
+		/// <summary>
+		/// 帳票条件：出力人数
+		/// </summary>
+		public int OUTPUT_NINZU
+		{
+			set { this.ValueOutputNinzu = value; }
+		}
+
+		/// <summary>
+		/// 帳票条件：部数
+		/// </summary>
+		public int PRINT_BUSU
+		{
+			set { this.ValuePrintBusu = value; }
+		}
+
+		/// <summary>
+		/// 帳票情報
+		/// </summary>
+		public DataSet ResultSet {
+			set { this.ValueDataSet = value; }
+		}
+		#endregion
+	}
+	#endregion
+}
