@@ -103,7 +103,7 @@ namespace MiteVio.DRADEBEX.MN08000
                 catch
                 {
                 }
-                LogSender.SendTraceLog(TraceType.Exception, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
                 _isOpend = false;
                 return false;
             }
@@ -118,7 +118,7 @@ namespace MiteVio.DRADEBEX.MN08000
             }
             catch (Exception ex)
             {
-                LogSender.SendTraceLog(TraceType.Exception, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
             }
         }
 
@@ -208,7 +208,7 @@ namespace MiteVio.DRADEBEX.MN08000
                 catch
                 {
                 }
-                LogSender.SendTraceLog(TraceType.Exception, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
                 _isOpend = false;
                 return false;
             }
@@ -223,7 +223,7 @@ namespace MiteVio.DRADEBEX.MN08000
             }
             catch (Exception ex)
             {
-                LogSender.SendTraceLog(TraceType.Exception, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
             }
         }
 

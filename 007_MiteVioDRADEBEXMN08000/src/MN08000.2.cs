@@ -5,11 +5,9 @@ using System.IO.Ports;
 using MiteVio.DRADEBEX.MS138;
 using MiteVio.DRADEBEX.CoreGadgets;
 using MiteVio.DRADEBEX.CoreGadgets.PageBuilder;
-using MiteVio.DRADEBEX.CoreGadgets.Hosting;
 using MiteVio.DRADEBEX.CoreGadgets.MissionAssistant;
 using MiteVio.DRADEBEX.CoreGadgets.MissionAssistant.OuterDeviceControl;
 using MiteVio.DRADEBEX.CoreGadgets.Utilities;
-using MiteVio.DRADEBEX.CoreGadgets.Widgets;
 
 
 namespace MiteVio.DRADEBEX.MN08000
@@ -352,13 +350,13 @@ namespace MiteVio.DRADEBEX.MN08000
                 //選択機種が利用不可なら全ての項目を入力不可にする。
                 if (bEnable == false)
                 {
-                    lblFieldKazeDeviceStatus.Enabled = false;
+                    tglFieldKazeConnect.Enabled = false;
                     txtFieldKazeData.ReadOnly = true;
                     btnFieldKazeDataClear.Enabled = false;
                 }
                 else
                 {
-                    lblFieldKazeDeviceStatus.Enabled = true;
+                    tglFieldKazeConnect.Enabled = true;
                     txtFieldKazeData.ReadOnly = false;
                     btnFieldKazeDataClear.Enabled = true;
                 }
@@ -477,14 +475,13 @@ namespace MiteVio.DRADEBEX.MN08000
                     btnFieldDenkoF1.Enabled = true;
                     btnFieldDenkoF2.Enabled = true;
                     btnFieldDenkoF3.Enabled = true;
-                    btnFieldDenkoF4.Enabled = true;
+                    btnFieldDenkoF4.Enabled = false;
                     btnFieldDenkoF5.Enabled = true;
                     btnFieldDenkoF6.Enabled = true;
                    
                     cmbSyumoku.Enabled = true;
-                    // This is set after F4 is enabled so that SelectedIndexChanged can disable F4
-                    // again for item 0. The event fires only when the index actually changes, so
-                    // if item 0 is already selected it does not run here.
+                    // Item 0 has no F4, so F4 starts disabled; SelectedIndexChanged fires only when
+                    // the index actually changes.
                     cmbSyumoku.SelectedIndex = 0;
                 }
                 //-----

@@ -490,8 +490,8 @@ namespace MiteVio.DRADEBEX.MN08000
                         case SendType.F4:
                             SendData += txtKyogiMei.Text + ",";
                             SendData += ",";
-                            SendData += cmbRound.SelectedItem.ToString() + ",";
-                            SendData += cmbKumi.SelectedItem.ToString() + ",";
+                            SendData += Convert.ToString(cmbRound.SelectedItem) + ",";
+                            SendData += Convert.ToString(cmbKumi.SelectedItem) + ",";
                             SendData += ",";
                             SendData += txtTukaKiroku.Text + ",";
                             SendData += ",";
@@ -530,9 +530,8 @@ namespace MiteVio.DRADEBEX.MN08000
                                     SendData += "×";
                                     break;
                             }
-                            // Unlike the other CSV frames, no comma follows the result mark, so
-                            // the mark and Shumoku share one field. Shumoku is also repeated near
-                            // the end of the line.
+                            // Shumoku is also repeated near the end of the line.
+                            SendData += ",";
                             SendData += Shumoku + ",";
                             SendData += ",";
 
@@ -560,7 +559,7 @@ namespace MiteVio.DRADEBEX.MN08000
                                     break;
                             }
 
-                            mNMS803.SendDenbun(nTunk, 1, 7, SendData);
+                            mNMS803.SendDenbun(nTunk, 1, 5, SendData);
                             break;
 
                         case SendType.F6:
@@ -592,7 +591,7 @@ namespace MiteVio.DRADEBEX.MN08000
             {
                 // Any failure here, such as no current row giving a null CurrentRow, is only
                 // logged; the user sees no message.
-                LogSender.SendTraceLog(TraceType.FATAL, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
             }
         }
 
@@ -633,7 +632,7 @@ namespace MiteVio.DRADEBEX.MN08000
             }
             catch(SocketException e)
             {
-                LogSender.SendTraceLog(TraceType.FATAL, e);
+                LogSender.SendTraceLog(TraceType.Error, e);
                 // Whichever socket error occurs, mDeviceFDenkoFlg is cleared, so the user must
                 // reload the settings to send over TCP again. Errors other than SocketException
                 // are not caught here; they reach the caller's catch.
@@ -778,18 +777,18 @@ namespace MiteVio.DRADEBEX.MN08000
                                 // returns early, the flag is still restored here because the
                                 // return happens inside that call only.
                                 AutoTurnFlg = true;
-                                SendData = "D" + PlayerNo + NumberOfPeople + "     ";
+                                SendData = "D" + PlayerNo + NumberOfPeople.PadLeft(4, ' ') + "     ";
                                 break;
                             case SendType.F2:
-                                SendData = "D" + PlayerNo + NumberOfPeople + "    " + Convert.ToChar(0x4F);
+                                SendData = "D" + PlayerNo + NumberOfPeople.PadLeft(4, ' ') + "    " + Convert.ToChar(0x4F);
                                 break;
                             case SendType.F3:
-                                SendData = "D" + PlayerNo + NumberOfPeople + "    " + Convert.ToChar(0x58);
+                                SendData = "D" + PlayerNo + NumberOfPeople.PadLeft(4, ' ') + "    " + Convert.ToChar(0x58);
                                 break;
                             case SendType.F4:
                                 // Shumoku is not padded here, so the frame length follows its
                                 // length.
-                                SendData = "D" + PlayerNo.ToString() + PlayerName.PadLeft(4, ' ') + Shumoku + Convert.ToChar(0x4F);
+                                SendData = "D" + PlayerNo.ToString() + NumberOfPeople.PadLeft(4, ' ') + Shumoku + Convert.ToChar(0x4F);
                                 break;
                             case SendType.F5:
                                 SendData = "T";
@@ -921,7 +920,7 @@ namespace MiteVio.DRADEBEX.MN08000
                                 strKosyu += "                              ";
                             }
 
-                            SendData = SendData + strKosyu + "     ";
+                            SendData = SendData + strKosyu.PadRight(30, ' ') + "     ";
                             break;
                         case SendType.F5:
                             SendData = "T";//試合開始
@@ -1056,7 +1055,7 @@ namespace MiteVio.DRADEBEX.MN08000
             }
             catch (System.Exception ex)
             {
-                LogSender.SendTraceLog(TraceType.FATAL, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
             }
         }
         #endregion

@@ -15,14 +15,8 @@ namespace MiteVio.DRADEBEX.MN08000
     using System.Windows.Forms;
     using System.Drawing;
     using MiteVio.DRADEBEX.CoreGadgets;
-    using MiteVio.DRADEBEX.CoreGadgets.Commands;
-    using MiteVio.DRADEBEX.CoreGadgets.Data.DataSendClients;
-    using MiteVio.DRADEBEX.CoreGadgets.Data.DataConv;
     using MiteVio.DRADEBEX.CoreGadgets.PageBuilder;
-    using MiteVio.DRADEBEX.CoreGadgets.Data.InnerMessage;
-    using MiteVio.DRADEBEX.CoreGadgets.Data.DataConv.MessageConverter;
     using MiteVio.DRADEBEX.CoreGadgets.MissionAssistant.OuterDeviceControl;
-    using MiteVio.DRADEBEX.CoreGadgets.Data.OuterDeviceReception.Field;
     using MiteVio.DRADEBEX.CoreGadgets.Utilities;
     using MiteVio.DRADEBEX.NMS803;
     using MiteVio.DRADEBEX.MS138;
@@ -82,7 +76,7 @@ namespace MiteVio.DRADEBEX.MN08000
                 // フィールドの電光ボードがMS138で補助表示がない場合
                 else if ( (PrimaryGears.MissionSettings[ "ScoreBoard" ][ "Type" ].Value.ToString( ) == "MS138") && (cmbSyumoku.SelectedIndex == 0) )
                 {
-                    mMS138 = new MS138.MS138( );
+                    mMS138 = new MS138( );
                     mMS138.Layout_Load( 5 );
                 }
 
@@ -95,7 +89,7 @@ namespace MiteVio.DRADEBEX.MN08000
                     {
                         Sub_Type = PrimaryGears.MissionSettings[ "SubScoreBoard" ][ "Type" ].Value;
                         Sub_Port = PrimaryGears.MissionSettings[ "SubScoreBoard" ][ "ComPort" ].Value;
-                        mNMS803 = new NMS803.NMS803( );
+                        mNMS803 = new NMS803( );
                         mNMS803.ReadLayout( 5 );
 
                         if ( (null != mNMS803) && (!string.IsNullOrEmpty( Sub_Type )) && (!string.IsNullOrEmpty( Sub_Port )) )
@@ -129,7 +123,7 @@ namespace MiteVio.DRADEBEX.MN08000
             }
             catch ( Exception ex )
             {
-                LogSender.SendTraceLog( MiteVio.DRADEBEX.CoreGadgets.Utilities.TraceType.ERROR, ex );
+                LogSender.SendTraceLog( MiteVio.DRADEBEX.CoreGadgets.Utilities.TraceType.Error, ex );
             }
         }
 
@@ -157,7 +151,7 @@ namespace MiteVio.DRADEBEX.MN08000
             }
             catch ( Exception ex )
             {
-                LogSender.SendTraceLog( MiteVio.DRADEBEX.CoreGadgets.Utilities.TraceType.ERROR, ex );
+                LogSender.SendTraceLog( MiteVio.DRADEBEX.CoreGadgets.Utilities.TraceType.Error, ex );
                 return false;
             }
         }
@@ -180,12 +174,12 @@ namespace MiteVio.DRADEBEX.MN08000
                 }
 
                 // Clearing the reference lets the next ReadFieldDenkoDevice build a fresh unit.
-                // The NMS803 and MS138 objects are dropped the same way, with no further calls on
-                // them here.
+                // The NMS803 closes its own port before it is dropped; MS138 owns no port.
                 mDeviceFieldDenko = null;
 
                 if ( null != mNMS803 )
                 {
+                    mNMS803.CLOSE( );
                     mNMS803 = null;
                 }
 
@@ -196,7 +190,7 @@ namespace MiteVio.DRADEBEX.MN08000
             }
             catch ( Exception ex )
             {
-                LogSender.SendTraceLog( MiteVio.DRADEBEX.CoreGadgets.Utilities.TraceType.ERROR, ex );
+                LogSender.SendTraceLog( MiteVio.DRADEBEX.CoreGadgets.Utilities.TraceType.Error, ex );
             }
         }
 
@@ -246,7 +240,7 @@ namespace MiteVio.DRADEBEX.MN08000
             }
             catch ( Exception ex )
             {
-                LogSender.SendTraceLog( MiteVio.DRADEBEX.CoreGadgets.Utilities.TraceType.ERROR, ex );
+                LogSender.SendTraceLog( MiteVio.DRADEBEX.CoreGadgets.Utilities.TraceType.Error, ex );
             }
         }
 
@@ -281,7 +275,7 @@ namespace MiteVio.DRADEBEX.MN08000
             }
             catch ( Exception ex )
             {
-                LogSender.SendTraceLog( MiteVio.DRADEBEX.CoreGadgets.Utilities.TraceType.ERROR, ex );
+                LogSender.SendTraceLog( MiteVio.DRADEBEX.CoreGadgets.Utilities.TraceType.Error, ex );
             }
         }
 
@@ -368,7 +362,7 @@ namespace MiteVio.DRADEBEX.MN08000
             }
             catch ( Exception ex )
             {
-                LogSender.SendTraceLog( MiteVio.DRADEBEX.CoreGadgets.Utilities.TraceType.ERROR, ex );
+                LogSender.SendTraceLog( MiteVio.DRADEBEX.CoreGadgets.Utilities.TraceType.Error, ex );
             }
         }
 
@@ -398,7 +392,7 @@ namespace MiteVio.DRADEBEX.MN08000
             }
             catch ( Exception ex )
             {
-                LogSender.SendTraceLog( MiteVio.DRADEBEX.CoreGadgets.Utilities.TraceType.ERROR, ex );
+                LogSender.SendTraceLog( MiteVio.DRADEBEX.CoreGadgets.Utilities.TraceType.Error, ex );
             }
         }
 
@@ -427,7 +421,7 @@ namespace MiteVio.DRADEBEX.MN08000
             }
             catch ( Exception ex )
             {
-                LogSender.SendTraceLog( MiteVio.DRADEBEX.CoreGadgets.Utilities.TraceType.ERROR, ex );
+                LogSender.SendTraceLog( MiteVio.DRADEBEX.CoreGadgets.Utilities.TraceType.Error, ex );
                 return false;
             }
         }
@@ -455,7 +449,7 @@ namespace MiteVio.DRADEBEX.MN08000
             }
             catch ( Exception ex )
             {
-                LogSender.SendTraceLog( MiteVio.DRADEBEX.CoreGadgets.Utilities.TraceType.ERROR, ex );
+                LogSender.SendTraceLog( MiteVio.DRADEBEX.CoreGadgets.Utilities.TraceType.Error, ex );
             }
         }
 

@@ -115,7 +115,7 @@ namespace MiteVio.DRADEBEX.MN08000
             }
             catch (Exception ex)
             {
-                LogSender.SendTraceLog(TraceType.Exception, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
             }
         }
 
@@ -179,13 +179,19 @@ namespace MiteVio.DRADEBEX.MN08000
                     }
                     Thread.Sleep(100);
                 }
-                listener.Stop();
-                evt.Set();
             }
             catch (Exception ex)
             {
                 //ここでスレッドが終了した場合
-                LogSender.SendTraceLog(TraceType.Exception, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
+            }
+            finally
+            {
+                if (listener != null)
+                {
+                    listener.Stop();
+                }
+                evt.Set();
             }
         }
 
@@ -206,7 +212,7 @@ namespace MiteVio.DRADEBEX.MN08000
             }
             catch (Exception ex)
             {
-                LogSender.SendTraceLog(TraceType.Exception, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
             }
         }
 
@@ -272,7 +278,7 @@ namespace MiteVio.DRADEBEX.MN08000
             }
             catch (Exception ex)
             {
-                LogSender.SendTraceLog(TraceType.Exception, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
             }
 
 
@@ -351,7 +357,7 @@ namespace MiteVio.DRADEBEX.MN08000
             }
             catch (Exception ex)
             {
-                LogSender.SendTraceLog(TraceType.Exception, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
             }
         }
 
@@ -387,7 +393,7 @@ namespace MiteVio.DRADEBEX.MN08000
             }
             catch (Exception ex)
             {
-                LogSender.SendTraceLog(TraceType.Exception, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
             }
         }
 
@@ -433,7 +439,7 @@ namespace MiteVio.DRADEBEX.MN08000
             }
             catch (Exception ex)
             {
-                LogSender.SendTraceLog(TraceType.Exception, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
             }
         }
 
@@ -461,7 +467,7 @@ namespace MiteVio.DRADEBEX.MN08000
             }
             catch (Exception ex)
             {
-                LogSender.SendTraceLog(TraceType.Exception, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
             }
         }
 
@@ -488,7 +494,7 @@ namespace MiteVio.DRADEBEX.MN08000
             }
             catch (Exception ex)
             {
-                LogSender.SendTraceLog(TraceType.Exception, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
                 return false;
             }
         }
@@ -512,7 +518,7 @@ namespace MiteVio.DRADEBEX.MN08000
             }
             catch (Exception ex)
             {
-                LogSender.SendTraceLog(TraceType.Exception, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
             }
         }
     }

@@ -17,10 +17,7 @@ using MiteVio.DRADEBEX.CoreGadgets.Utilities;
 using MiteVio.DRADEBEX.CoreGadgets.MissionAssistant;
 using MiteVio.DRADEBEX.CoreGadgets.MissionAssistant.OuterDeviceControl;
 using MiteVio.DRADEBEX.NMS803;
-using MiteVio.DRADEBEX.NMS803.Models;
-using MiteVio.DRADEBEX.NMS803.ProgramParts;
 using MiteVio.DRADEBEX.MS138;
-using MiteVio.DRADEBEX.MS138.OpticalControl;
 
 namespace MiteVio.DRADEBEX.MN08000
 {
@@ -264,6 +261,7 @@ namespace MiteVio.DRADEBEX.MN08000
                       MiteVio.DRADEBEX.CoreGadgets.PrimaryGears.MissionSettings.FilePath);
 
                     setKyogikaiIniSettingsInfo();
+                    mDeviceFDenkoFlg = true;
 
                     MessageBox.Show("KYOUGIKAI.iniファイル読込み完了しました", "INFORMATION", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
