@@ -67,6 +67,73 @@ namespace MiteVio.DRADEBEX.ClientUtilities
         }
 
         /// <summary>
+        /// 混成種目の判定を行います。
+        /// </summary>
+        /// <param name="n">種目区分</param>
+        /// <returns>true：混成種目、false：それ以外種目</returns>
+        public static bool IsMixed(int n)
+        {
+            if (n == (int)AthleticEventMap.GetValue("Mixed").Code)
+            {
+                return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// 組名を取得します (組の欄に書く値)。
+        /// 組名を使うラウンド (ラウンド拡張の EXTEND1 が 1) で組名があれば組名、それ以外は組NO。
+        /// </summary>
+        /// <param name="taikaino">大会NO</param>
+        /// <param name="kyogino">競技NO</param>
+        /// <param name="subno">サブNO</param>
+        /// <param name="roundno">ラウンドNO</param>
+        /// <param name="kumino">組NO</param>
+        /// <param name="isKumiMei">true：組名を返した、false：組NOを返した</param>
+        /// <returns>組名、または組NO</returns>
+        public static string GetKumiMei(int taikaino, int kyogino, int subno, int roundno, int kumino, out bool isKumiMei)
+        {
+            SQL_SELf14dParameters selParams = new SQL_SELf14dParameters();
+            selParams.TAIKAINO = taikaino;
+            selParams.KYOGINO = kyogino;
+            selParams.SUBNO = subno;
+            selParams.ROUNDNO = roundno;
+            selParams.KUMINO = kumino;
+            SQL_SELf14d ret = Core.ExecuteSQL_SELf14d(selParams);
+
+            isKumiMei = 0 < ret.Items.Length && ret[0].EXTEND1 == "1" && !string.IsNullOrEmpty(ret[0].KUMIMEI);
+            return isKumiMei ? ret[0].KUMIMEI : kumino.ToString();
+        }
+
+        /// <summary>
+        /// 見出し用の組名を取得します (組名、または「n組」)。
+        /// </summary>
+        /// <param name="taikaino">大会NO</param>
+        /// <param name="kyogino">競技NO</param>
+        /// <param name="subno">サブNO</param>
+        /// <param name="roundno">ラウンドNO</param>
+        /// <param name="kumino">組NO</param>
+        /// <param name="isKumiMei">true：組名を返した、false：組NOから作った</param>
+        /// <returns>見出し用の組名</returns>
+        public static string GetKumiMeiToFormat(int taikaino, int kyogino, int subno, int roundno, int kumino, out bool isKumiMei)
+        {
+            string kumiMei = GetKumiMei(taikaino, kyogino, subno, roundno, kumino, out isKumiMei);
+            return isKumiMei ? kumiMei : kumino + "組";
+        }
+
+        /// <summary>
+        /// シート名用の組名を取得します (組名、または「n組」)。
+        /// </summary>
+        /// <param name="kumino">組NO</param>
+        /// <param name="kumiMei">GetKumiMeiToFormat の組名</param>
+        /// <param name="isKumiMei">GetKumiMeiToFormat の組名フラグ</param>
+        /// <returns>シート名用の組名</returns>
+        public static string GetKumiMeiToSheetMeiFormat(int kumino, string kumiMei, bool isKumiMei)
+        {
+            return isKumiMei ? kumiMei : kumino + "組";
+        }
+
+        /// <summary>
         /// 予選ラウンド以上の判定を行います
         /// </summary>
         /// <param name="n">種目区分</param>
@@ -189,7 +256,7 @@ namespace MiteVio.DRADEBEX.ClientUtilities
                                 {
                                     if (2 < SigiKirokuDatas[j].Items.Length)
                                     {
-                                        if (SigiKirokuDatas[j - 1].Items[2].KIROKU == SigiKirokuDatas[j].Items[2].KIROKU)
+                                        if (2 < SigiKirokuDatas[j - 1].Items.Length && SigiKirokuDatas[j - 1].Items[2].KIROKU == SigiKirokuDatas[j].Items[2].KIROKU)
                                         {
                                             int lane = SigiKirokuDatas[j].Items[1].LANE;
                                             int index = data.KYOGISYA_INFO_LIST.FindIndex(delegate(ComFuncRankingData.RANKING_KYOGISYA_INFO info)
@@ -471,11 +538,8 @@ namespace MiteVio.DRADEBEX.ClientUtilities
                                         // 決勝に進みました
                                     }
                                     rankList[index].RANKING = rank;
-                                    rank += 1;
-                                    // maeNo is set after the increment, so it holds the next rank
-                                    // rather than the one just given. A later tie therefore
-                                    // records a value one higher than the rank it is tied with.
                                     maeNo = rank;
+                                    rank += 1;
                                     nowPlus = rankList[index].PLUS;
                                 }
                             }
@@ -557,7 +621,7 @@ namespace MiteVio.DRADEBEX.ClientUtilities
                                 {
                                     if(2 < SigiKirokuDatas[j].Items.Length)
                                     {
-                                        if(SigiKirokuDatas[j - 1].Items[2].KIROKU == SigiKirokuDatas[j].Items[2].KIROKU)
+                                        if(2 < SigiKirokuDatas[j - 1].Items.Length && SigiKirokuDatas[j - 1].Items[2].KIROKU == SigiKirokuDatas[j].Items[2].KIROKU)
                                         {
                                             int kumi = SigiKirokuDatas[j].Items[0].KUMINO;
                                             int lane = SigiKirokuDatas[j].Items[0].LANE;
@@ -751,14 +815,16 @@ namespace MiteVio.DRADEBEX.ClientUtilities
         private static int comperSigiKiroku(SQL_SELf149 x, SQL_SELf149 y)
         {
             int result = 0;
-            // The loop runs over x.Items.Length only, and indexes y at the same positions.
-            for (int i = 0; i < x.Items.Length; i++)
+            // A missing attempt counts as 0.
+            for (int i = 0; i < Math.Max(x.Items.Length, y.Items.Length); i++)
             {
+                decimal xKiroku = i < x.Items.Length ? x[i].KIROKU : 0;
+                decimal yKiroku = i < y.Items.Length ? y[i].KIROKU : 0;
 
                 // The comparison stops at the first index where both marks are 0 or less, and it
                 // returns the result so far, which is 0 after a full match. Any later attempts are
                 // never looked at.
-                if (x[i].KIROKU <= 0 && y[i].KIROKU <= 0)
+                if (xKiroku <= 0 && yKiroku <= 0)
                 {
                     return result;
                 }
@@ -766,13 +832,13 @@ namespace MiteVio.DRADEBEX.ClientUtilities
                 // A higher mark at the same index sorts first, so the resulting order is best mark
                 // first.
                 result = -1;
-                if (x[i].KIROKU > y[i].KIROKU)
+                if (xKiroku > yKiroku)
                 {
                     return result;
                 }
 
                 result = 1;
-                if (x[i].KIROKU < y[i].KIROKU)
+                if (xKiroku < yKiroku)
                 {
                     return result;
                 }
@@ -1032,6 +1098,8 @@ namespace MiteVio.DRADEBEX.ClientUtilities
                             List<decimal> sigilist = new List<decimal>();
 
                             int nCntMukouSigiSu = 0;
+                            // EXTEND1 is a comma-separated list of attempt results.
+                            string failure = CodeMap.GenericCodeMap.GroupOf("AttemptResult")["Failure"].Code.ToString();
                             foreach (SQL_SELf14cUnit u in ret3)
                             {
                                 if (data.SYUMOKUKUBUN == (int)CodeMap.AthleticEventMap.GetValue("JumpOfHeight").Code)
@@ -1048,11 +1116,11 @@ namespace MiteVio.DRADEBEX.ClientUtilities
                                             // the final height and two below it gives 1000 + 2 =
                                             // 1002. The final-height count therefore decides
                                             // first, and the total only breaks ties beyond that.
-                                            nCntMukouSigiSu += CountChar(u.EXTEND1, '2') * 1000;
+                                            nCntMukouSigiSu += Array.FindAll(u.EXTEND1.Split(','), s => s == failure).Length * 1000;
                                         }
                                         else if (u.KIROKU > u.SIGIKIROKU)
                                         {
-                                            nCntMukouSigiSu += CountChar(u.EXTEND1, '2');
+                                            nCntMukouSigiSu += Array.FindAll(u.EXTEND1.Split(','), s => s == failure).Length;
                                         }
                                     }
                                 }

@@ -458,7 +458,7 @@ namespace MiteVio.DRADEBEX.ClientUtilities.CSV
                                 // the row already exists, so the catch falls through to an update.
                                 // A failure for any other reason also reaches the update.
                                 DataAccessClient.Evaluate(
-                                    new SQL_INSf101(new SQL_INSf101Parameters()
+                                    new SQL_INSf101(new SQL_INSf101Parameters())
                                                     {
                                                         Parameters =
                                                         {
@@ -473,7 +473,7 @@ namespace MiteVio.DRADEBEX.ClientUtilities.CSV
                                                             BIKOU = values["備考"]
                                                         }
                                                     }
-                                    ));
+                                    );
 
                                 // INSERT が成功したなら、種目コードをリストに登録する
                                 athleticEventNos.Add(Utility.ConvertToInt32(values["種目コード"]));
@@ -487,7 +487,7 @@ namespace MiteVio.DRADEBEX.ClientUtilities.CSV
                                     // The update uses the same values as the insert. The row is
                                     // reported only if this also fails.
                                     DataAccessClient.Evaluate(
-                                        new SQL_UPDf101(new SQL_UPDf101Parameters()
+                                        new SQL_UPDf101(new SQL_UPDf101Parameters())
                                         {
                                             Parameters =
                                             {
@@ -502,7 +502,7 @@ namespace MiteVio.DRADEBEX.ClientUtilities.CSV
                                                 BIKOU = values["備考"]
                                             }
                                         }
-                                        ));
+                                        );
 
                                     // The code is recorded whether the row was inserted or
                                     // updated, so the mixed-event rows for existing events are
@@ -573,7 +573,7 @@ namespace MiteVio.DRADEBEX.ClientUtilities.CSV
                                         // Insert is tried first, and the update serves as the
                                         // fallback when the pair already exists.
                                         DataAccessClient.Evaluate(
-                                            new SQL_INSf107(new SQL_INSf107Parameters()
+                                            new SQL_INSf107(new SQL_INSf107Parameters())
                                             {
                                                 Parameters =
                                                 {
@@ -582,7 +582,7 @@ namespace MiteVio.DRADEBEX.ClientUtilities.CSV
                                                     ID = Utility.ConvertToInt32(konsei["混成種目ID"])
                                                 }
                                             }
-                                            ));
+                                            );
                                     }
                                     catch
                                     {
@@ -591,7 +591,7 @@ namespace MiteVio.DRADEBEX.ClientUtilities.CSV
                                         try
                                         {
                                             DataAccessClient.Evaluate(
-                                                new SQL_UPDf110(new SQL_UPDf110Parameters()
+                                                new SQL_UPDf110(new SQL_UPDf110Parameters())
                                                 {
                                                     Parameters =
                                                     {
@@ -600,7 +600,7 @@ namespace MiteVio.DRADEBEX.ClientUtilities.CSV
                                                         ID = Utility.ConvertToInt32(konsei["混成種目ID"])
                                                     }
                                                 }
-                                                ));
+                                                );
                                         }
                                         catch (Exception ex)
                                         {
@@ -703,7 +703,7 @@ namespace MiteVio.DRADEBEX.ClientUtilities.CSV
 								// Insert is tried first, and any exception falls through to the
 								// update.
 								DataAccessClient.Evaluate(
-									new SQL_INSf101(new SQL_INSf101Parameters()
+									new SQL_INSf101(new SQL_INSf101Parameters())
 									{
 										Parameters =
 										{
@@ -718,7 +718,7 @@ namespace MiteVio.DRADEBEX.ClientUtilities.CSV
 											BIKOU = values["備考"]
 										}
 									}
-									));
+									);
 
                                 // INSERT が成功したなら、種目コードをリストに登録する
                                 athleticEventNos.Add(Utility.ConvertToInt32(values["種目コード"]));
@@ -732,7 +732,7 @@ namespace MiteVio.DRADEBEX.ClientUtilities.CSV
 									// This update runs only when the insert threw. It uses
 									// identical parameters.
 									DataAccessClient.Evaluate(
-										new SQL_UPDf101(new SQL_UPDf101Parameters()
+										new SQL_UPDf101(new SQL_UPDf101Parameters())
 										{
 											Parameters =
 											{
@@ -747,7 +747,7 @@ namespace MiteVio.DRADEBEX.ClientUtilities.CSV
 												BIKOU = values["備考"]
 											}
 										}
-										));
+										);
 
                                     // Updated events also count as imported, so their mixed-event
                                     // rows are still accepted.
@@ -812,7 +812,7 @@ namespace MiteVio.DRADEBEX.ClientUtilities.CSV
                     // Insert is tried first. An existing event-and-lap pair makes the insert fail,
                     // and the update handles it.
                     DataAccessClient.Evaluate(
-                        new SQL_INSf106(new SQL_INSf106Parameters()
+                        new SQL_INSf106(new SQL_INSf106Parameters())
                         {
                             Parameters = 
                             {
@@ -821,7 +821,7 @@ namespace MiteVio.DRADEBEX.ClientUtilities.CSV
                                 ID = Utility.ConvertToInt32(lapDataMap["ラップID"]),
                             }
                         }
-                        ));
+                        );
                 }
                 catch
                 {
@@ -831,7 +831,7 @@ namespace MiteVio.DRADEBEX.ClientUtilities.CSV
                     {
                         // The update changes the ID for the existing event and lap pair.
                         DataAccessClient.Evaluate(
-                            new SQL_UPDf106(new SQL_UPDf106Parameters()
+                            new SQL_UPDf106(new SQL_UPDf106Parameters())
                             {
                                 Parameters =
                                 {
@@ -840,7 +840,7 @@ namespace MiteVio.DRADEBEX.ClientUtilities.CSV
                                     ID = Utility.ConvertToInt32(lapDataMap["ラップID"]),
                                 }
                             }
-                            ));
+                            );
                     }
                     catch (Exception ex)
                     {
@@ -898,7 +898,7 @@ namespace MiteVio.DRADEBEX.ClientUtilities.CSV
                                         // Insert is tried first, and an existing pair makes it
                                         // fall back to the update.
                                         DataAccessClient.Evaluate(
-                                            new SQL_INSf107(new SQL_INSf107Parameters()
+                                            new SQL_INSf107(new SQL_INSf107Parameters())
                                             {
                                                 Parameters =
                                                 {
@@ -907,7 +907,7 @@ namespace MiteVio.DRADEBEX.ClientUtilities.CSV
                                                     ID = Utility.ConvertToInt32(konsei["混成種目ID"])
                                                 }
                                             }
-                                            ));
+                                            );
                                     }
                                     catch
                                     {
@@ -917,7 +917,7 @@ namespace MiteVio.DRADEBEX.ClientUtilities.CSV
                                             // The update matches on the event code and the
                                             // mixed-event code.
                                             DataAccessClient.Evaluate(
-                                                new SQL_UPDf110(new SQL_UPDf110Parameters()
+                                                new SQL_UPDf110(new SQL_UPDf110Parameters())
                                                 {
                                                     Parameters =
                                                     {
@@ -926,7 +926,7 @@ namespace MiteVio.DRADEBEX.ClientUtilities.CSV
                                                         ID = Utility.ConvertToInt32(konsei["混成種目ID"])
                                                     }
                                                 }
-                                                ));
+                                                );
                                         }
                                         catch (Exception ex)
                                         {
@@ -999,7 +999,7 @@ namespace MiteVio.DRADEBEX.ClientUtilities.CSV
 								// Insert is tried first, and any exception falls through to the
 								// update.
 								DataAccessClient.Evaluate(
-									new SQL_INSf102(new SQL_INSf102Parameters()
+									new SQL_INSf102(new SQL_INSf102Parameters())
 									{
 										Parameters =
 										{
@@ -1009,7 +1009,7 @@ namespace MiteVio.DRADEBEX.ClientUtilities.CSV
 											PRINTNO = Utility.ConvertToInt32(values["出力順"])
 										}
 									}
-									));
+									);
 							}
 							catch
 							{
@@ -1020,7 +1020,7 @@ namespace MiteVio.DRADEBEX.ClientUtilities.CSV
 									// The update uses the same category code, names and print
 									// order.
 									DataAccessClient.Evaluate(
-										new SQL_UPDf102(new SQL_UPDf102Parameters()
+										new SQL_UPDf102(new SQL_UPDf102Parameters())
 										{
 											Parameters =
 											{
@@ -1030,7 +1030,7 @@ namespace MiteVio.DRADEBEX.ClientUtilities.CSV
 												PRINTNO = Utility.ConvertToInt32(values["出力順"])
 											}
 										}
-										));
+										);
 								}
 								catch (Exception ex)
 								{
@@ -1110,7 +1110,7 @@ namespace MiteVio.DRADEBEX.ClientUtilities.CSV
 								// Insert is tried first, and any exception falls through to the
 								// update.
 								DataAccessClient.Evaluate(
-									new SQL_INSf103(new SQL_INSf103Parameters()
+									new SQL_INSf103(new SQL_INSf103Parameters())
 									{
 										Parameters =
 										{
@@ -1122,7 +1122,7 @@ namespace MiteVio.DRADEBEX.ClientUtilities.CSV
 											PRINTNO = Utility.ConvertToInt32(values["出力順"])
 										}
 									}
-									));
+									);
 							}
 							catch
 							{
@@ -1132,7 +1132,7 @@ namespace MiteVio.DRADEBEX.ClientUtilities.CSV
 								{
 									// The update uses the same comment code and fields.
 									DataAccessClient.Evaluate(
-										new SQL_UPDf103(new SQL_UPDf103Parameters()
+										new SQL_UPDf103(new SQL_UPDf103Parameters())
 										{
 											Parameters =
 											{
@@ -1144,7 +1144,7 @@ namespace MiteVio.DRADEBEX.ClientUtilities.CSV
 												PRINTNO = Utility.ConvertToInt32(values["出力順"])
 											}
 										}
-										));
+										);
 								}
 								catch (Exception ex)
 								{
@@ -1211,7 +1211,7 @@ namespace MiteVio.DRADEBEX.ClientUtilities.CSV
 								// Insert is tried first, and any exception falls through to the
 								// update.
 								DataAccessClient.Evaluate(
-									new SQL_INSf104(new SQL_INSf104Parameters()
+									new SQL_INSf104(new SQL_INSf104Parameters())
 									{
 										Parameters =
 										{
@@ -1221,7 +1221,7 @@ namespace MiteVio.DRADEBEX.ClientUtilities.CSV
 											PRINTNO = Utility.ConvertToInt32(values["出力順"])
 										}
 									}
-									));
+									);
 							}
 							catch
 							{
@@ -1231,7 +1231,7 @@ namespace MiteVio.DRADEBEX.ClientUtilities.CSV
 								{
 									// The update uses the same affiliation code and fields.
 									DataAccessClient.Evaluate(
-										new SQL_UPDf104(new SQL_UPDf104Parameters()
+										new SQL_UPDf104(new SQL_UPDf104Parameters())
 										{
 											Parameters =
 											{
@@ -1241,7 +1241,7 @@ namespace MiteVio.DRADEBEX.ClientUtilities.CSV
 												PRINTNO = Utility.ConvertToInt32(values["出力順"])
 											}
 										}
-										));
+										);
 								}
 								catch (Exception ex)
 								{
@@ -1351,7 +1351,7 @@ namespace MiteVio.DRADEBEX.ClientUtilities.CSV
 								// Insert is tried first, and any exception falls through to the
 								// update.
 								DataAccessClient.Evaluate(
-									new SQL_INSf105(new SQL_INSf105Parameters()
+									new SQL_INSf105(new SQL_INSf105Parameters())
 									{
 										Parameters =
 										{
@@ -1363,7 +1363,7 @@ namespace MiteVio.DRADEBEX.ClientUtilities.CSV
 											BIKOU = values["備考"]
 										}
 									}
-									));
+									);
 							}
 							catch
 							{
@@ -1373,7 +1373,7 @@ namespace MiteVio.DRADEBEX.ClientUtilities.CSV
 								{
 									// The update uses the same code, KUBUNFLG and fields.
 									DataAccessClient.Evaluate(
-										new SQL_UPDf105(new SQL_UPDf105Parameters()
+										new SQL_UPDf105(new SQL_UPDf105Parameters())
 										{
 											Parameters =
 											{
@@ -1385,7 +1385,7 @@ namespace MiteVio.DRADEBEX.ClientUtilities.CSV
 												BIKOU = values["備考"]
 											}
 										}
-										));
+										);
 								}
 								catch (Exception ex)
 								{

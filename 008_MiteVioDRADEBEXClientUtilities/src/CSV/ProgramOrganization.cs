@@ -319,9 +319,8 @@ namespace MiteVio.DRADEBEX.ClientUtilities.CSV
 					}
 					catch (Exception ex)
 					{
-						// A conversion failure skips this row and reports it, but leaves completed
-						// unchanged.
 						CSVDataAccess.ReportNotice("{0}： {1}行目。{2}", DataFormatter.GetDataDefinitionOf(kind).Title, (rowCount + 1), ex.Message);
+						completed = false;
 						continue;
 					}
 

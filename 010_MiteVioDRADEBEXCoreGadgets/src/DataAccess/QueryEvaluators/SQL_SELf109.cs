@@ -18,8 +18,10 @@ namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
         {
             get
             {
+                // The columns are the record layout of the event CSV (the standard marks are the 8th
+                // and 9th), which the export writes as they come.
                 return "select KYOGINO, SYUMOKUNO, SYUBETUNO, SEIBETUNO, KYOGIMEI, KYOGIKANA, KYOGISEISIKI,"
-                    + " KIROKUA, KIROKUB, KIROKUFLGA, KIROKUFLGB, GATTAIFLG"
+                    + " KIROKUA, KIROKUB, KIROKUFLGA, KIROKUFLGB"
                     + " from TBL_KYOGI where TAIKAINO = @TAIKAINO order by KYOGINO";
             }
         }

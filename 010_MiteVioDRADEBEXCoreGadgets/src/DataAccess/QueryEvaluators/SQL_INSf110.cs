@@ -1,0 +1,37 @@
+namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
+{
+    /// <summary>
+    /// チームのメンバーを登録する
+    /// </summary>
+    public class SQL_INSf110 : QueryEvaluator<SQL_INSf110Parameters, SQL_INSf110Unit>
+    {
+        public SQL_INSf110()
+        {
+        }
+
+        public SQL_INSf110(SQL_INSf110Parameters parameters)
+            : base(parameters)
+        {
+        }
+
+        protected override string CommandText
+        {
+            get
+            {
+                return "insert into TBL_TEAM (TAIKAINO, TEAMNO, ID, KYOGISYANO) values (@TAIKAINO, @TEAMNO, @ID, @KYOGISYANO)";
+            }
+        }
+    }
+
+    public class SQL_INSf110Parameters
+    {
+        public int TAIKAINO { get; set; }
+        public int TEAMNO { get; set; }
+        public int ID { get; set; }
+        public int KYOGISYANO { get; set; }
+    }
+
+    public class SQL_INSf110Unit
+    {
+    }
+}
