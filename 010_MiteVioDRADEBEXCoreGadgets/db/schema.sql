@@ -424,7 +424,7 @@ CREATE TABLE TBL_RESULT (
 
 -- Name chosen here after the code's "決定レコード(RESSIGI)" (CM02300.7.cs): attempts per lane
 -- (SIGINO = attempt no.; for laps/sections/checkpoints SIGINO = LAPNO). EXTEND1 wind or attempt
--- marks ("XXO", '2' = failure), EXTEND2 jump-off marker. STARTTIME: section start (road relays).
+-- marks (comma list of AttemptResult codes: 1 clear, -1 failure, -2 pass), EXTEND2 jump-off marker. STARTTIME: section start (road relays).
 CREATE TABLE TBL_RESSIGI (
     TAIKAINO             integer NOT NULL,
     KYOGINO              integer NOT NULL,
