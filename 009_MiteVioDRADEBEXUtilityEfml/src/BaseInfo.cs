@@ -31,6 +31,11 @@ namespace MiteVio.DRADEBEX.UtilityEfml
         /// <summary>英文記録証の帳票種別</summary>
         internal const int CS_PRINT_TYPE_RESULT_ENG = 7;
 
+        /// <summary>Excel のセル・図形の中の改行</summary>
+        internal const string NewLine = "\n";
+        /// <summary>画面 (テキストボックス) から来る文字列の改行</summary>
+        internal const string NewLine2 = "\r\n";
+
         private const string CS_HEADER_COL_NAME_ENG_AFTER3 = "After3";
         private const string CS_HEADER_COL_NAME_ENG_AFTER5 = "After5";
 
@@ -1203,8 +1208,8 @@ namespace MiteVio.DRADEBEX.UtilityEfml
                 }
             }
 
-            // Sent as a UtilityEfm trace. Nothing is returned and no file is written here.
-            LogSender.SendTraceLog(TraceType.UtilityEfm, strLogText);
+            // Sent as an information trace. Nothing is returned and no file is written here.
+            LogSender.SendTraceLog(TraceType.Info, strLogText);
         }
 
         /// <summary>

@@ -7,6 +7,8 @@ using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
 
 namespace MiteVio.DRADEBEX.UtilityEfml
 {
+    using MixedTotal = MiteVio.DRADEBEX.CoreGadgets.DataAccess.MixedTotal;
+
     /// <summary>
     /// 混成集計・ユーティリティのデータアクセスヘルパクラス
     /// </summary>

@@ -4,13 +4,7 @@ using System.Data;
 using System.Data.SqlTypes;
 using System.Text;
 using System.Windows.Forms;
-using MiteVio.DRADEBEX.UtilityEfml.Properties;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xml;
-using MiteVio.DRADEBEX.DataAccessor;
-using MiteVio.DRADEBEX.DataAccessor.Create;
-using MiteVio.DRADEBEX.DataAccessor.Execute;
-using MiteVio.DRADEBEX.DataAccessor.Obtain;
-using MiteVio.DRADEBEX.CoreGadget.Database;
 namespace MiteVio.DRADEBEX.UtilityEfml.Common
 {
     /// <summary>
@@ -26,7 +20,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Common
 
 
         //MyParseインスタンス
-        protected StaticMethod.MyParse MyParse;
+        protected MyParse MyParse;
         /// <summary>
         /// コンストラクタ
         /// </summary>
@@ -34,7 +28,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Common
         {
             // Shared parser used to read DataRow values; every row method below depends on it
             // being set here.
-            this.MyParse = new StaticMethod.MyParse();
+            this.MyParse = new MyParse();
         }
 
         /// <summary>

@@ -5,6 +5,8 @@ using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 
 namespace MiteVio.DRADEBEX.UtilityEfml.Common
 {
+    using Printing = MiteVio.DRADEBEX.CoreGadgets.DataAccess.Printing;
+
     internal class ResultSort
     {
 

@@ -7,6 +7,7 @@ using PELREMEXCode = MiteVio.DRADEBEX.CoreGadgets.CodeMap;
 using PELREMEXExtension = MiteVio.DRADEBEX.ClientUtilities.CommonFunctions;
 using PELREMEXData = MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using PELREMEX_CM_Query = MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
+using Excel = Microsoft.Office.Interop.Excel;
 
 namespace MiteVio.DRADEBEX.UtilityEfml.Competition
 {

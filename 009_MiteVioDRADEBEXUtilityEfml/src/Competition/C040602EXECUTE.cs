@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
+using Excel = Microsoft.Office.Interop.Excel;
 
 namespace MiteVio.DRADEBEX.UtilityEfml.Competition
 {

@@ -14,6 +14,7 @@ using MiteVio.DRADEBEX.DataAccessor;
 using MiteVio.DRADEBEX.Element;
 using MiteVio.DRADEBEX.UtilityEfml.Common;
 using EL=MiteVio.DRADEBEX.UtilityEfml.Common.Xml;
+using Excel = Microsoft.Office.Interop.Excel;
 
 namespace MiteVio.DRADEBEX.UtilityEfml.Competition
 {

@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using System.Data;
 using MiteVio.DRADEBEX.CoreGadgets.CodeMap;
-using MiteVio.DRADEBEX.CoreGadgets.PrimaryGears;
+using static MiteVio.DRADEBEX.CoreGadgets.PrimaryGears;
 using System.Text.RegularExpressions;
 using CodeMap = MiteVio.DRADEBEX.CoreGadgets.CodeMap;
 

@@ -45,7 +45,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Master
 			try
 			{
 				#region 変数初期化
-				int intOutSaki;
+				BaseInfo.prFlgItem intOutSaki;
 				intOutSaki = ValueOutputFlg;
 				string strSortColName;
 				bool OrderByAsc = ValueOrderByAsc;

@@ -52,7 +52,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Master
 
             try
             {
-                string outPut = this.ValueOutputFlg;
+                BaseInfo.prFlgItem outPut = this.ValueOutputFlg;
                 string orderByField = this.ValueOrderByField;
                 bool orderByAsc = this.ValueOrderByAsc;
 

@@ -3,7 +3,6 @@ using System.Data;
 using MiteVio.DRADEBEX.UtilityEfml.Common;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xml;
-using MiteVio.DRADEBEX.UtilityEfml.ProgramOrganization;
 using MiteVio.DRADEBEX.CoreGadgets;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
@@ -42,7 +41,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Master
 
             try
             {
-                bool bolQuickOutput = ValueOutputFlg;
+                BaseInfo.prFlgItem bolQuickOutput = ValueOutputFlg;
                 string orderBy = ValueOrderByField;
                 bool orderByAscending = ValueOrderByAsc;
 

@@ -38,7 +38,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Master
 			try
 			{
 				string strSortColName;
-				int intOutSaki;
+				BaseInfo.prFlgItem intOutSaki;
 				intOutSaki = ValueOutputFlg;
 				bool OrderByAsc = ValueOrderByAsc;
 

@@ -3,8 +3,8 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Master
     using System;
     using System.Data;
 
-    using MiteVio.DRADEBEX.Client.Utilities;
     using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
+    using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
     using MiteVio.DRADEBEX.CoreGadgets.CodeMap;
     using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
     using MiteVio.DRADEBEX.UtilityEfml.Common;
@@ -41,7 +41,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Master
             try
             {
                 // プレビューのみか、ファイル出力までやるか
-                bool isOnlyEditMode = ValueOutputFlg;
+                BaseInfo.prFlgItem isOnlyEditMode = ValueOutputFlg;
 
                 //----------------------------------------------------------
                 // ビジネスロジック

@@ -1,3 +1,4 @@
+using Excel = Microsoft.Office.Interop.Excel;
 namespace MiteVio.DRADEBEX.UtilityEfml.Master
 {
     using System;
@@ -55,7 +56,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Master
             {
                 // Output flag and sort settings are copied from the base class before any Excel
                 // work starts.
-                string outPut = this.ValueOutputFlg;
+                BaseInfo.prFlgItem outPut = this.ValueOutputFlg;
                 string orderByField = this.ValueOrderByField;
                 bool orderByAsc = this.ValueOrderByAsc;
 

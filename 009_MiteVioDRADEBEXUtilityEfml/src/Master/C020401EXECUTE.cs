@@ -5,6 +5,7 @@ using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xml;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
+using Excel = Microsoft.Office.Interop.Excel;
 
 namespace MiteVio.DRADEBEX.UtilityEfml.Master
 {
@@ -36,7 +37,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Master
 
 			try
 			{
-				int intOutSaki;
+				BaseInfo.prFlgItem intOutSaki;
 				intOutSaki = ValueOutputFlg;
 				string strSortColName;
 				bool OrderByAsc = ValueOrderByAsc;

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using MiteVio.DRADEBEX.CoreGadgets;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
+using QueryEvaluators = MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
 using MiteVio.DRADEBEX.UtilityEfml.Utility;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
 

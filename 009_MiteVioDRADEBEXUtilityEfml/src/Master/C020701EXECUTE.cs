@@ -3,9 +3,6 @@ using System.Data;
 using PrimaryGears = MiteVio.DRADEBEX.CoreGadgets.PrimaryGears;
 using MasterMaintenance = MiteVio.DRADEBEX.CoreGadgets.DataAccess.MasterMaintenance;
 using SQL_SEL = MiteVio.DRADEBEX.CoreGadgets.DataAccess;
-using XmlCov = MiteVio.DRADEBEX.UtilityEfml.Common.Xml.Cov;
-using IniCov = MiteVio.DRADEBEX.UtilityEfml.Common.Ini.Cov;
-using Enums = MiteVio.DRADEBEX.UtilityEfml.Common.Enums;
 namespace MiteVio.DRADEBEX.UtilityEfml.Master
 {
     /// <summary>

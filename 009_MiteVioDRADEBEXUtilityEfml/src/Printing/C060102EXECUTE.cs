@@ -14,6 +14,7 @@ using MiteVio.DRADEBEX.CoreGadgets.Foundations;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryAssemblers;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
+using Excel = Microsoft.Office.Interop.Excel;
 
 
 namespace MiteVio.DRADEBEX.UtilityEfml.Printing

@@ -14,6 +14,7 @@ using Microsoft.VisualBasic;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
 using DataAccessPrinting = MiteVio.DRADEBEX.CoreGadgets.DataAccess.Printing;
+using Excel = Microsoft.Office.Interop.Excel;
 
 namespace MiteVio.DRADEBEX.UtilityEfml.Printing
 {

@@ -10,6 +10,7 @@ using MiteVio.DRADEBEX.CoreGadgets;
 using System.Data;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
+using Excel = Microsoft.Office.Interop.Excel;
 
 
 namespace MiteVio.DRADEBEX.UtilityEfml.Printing

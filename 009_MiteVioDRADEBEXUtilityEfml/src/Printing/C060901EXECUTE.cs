@@ -14,6 +14,7 @@ using MiteVio.DRADEBEX.UtilityEfml.Common.Xml;
 using MiteVio.DRADEBEX.UtilityEfml.Utility;
 using EventRecord = MiteVio.DRADEBEX.CoreGadgets.MissionAssistant.EventRecord;
 using RecordConverter = MiteVio.DRADEBEX.CoreGadgets.MissionAssistant.RecordConverter;
+using Excel = Microsoft.Office.Interop.Excel;
 
 namespace MiteVio.DRADEBEX.UtilityEfml.Printing
 {

@@ -12,6 +12,7 @@ using MiteVio.DRADEBEX.CoreGadgets.Standard.Data;
 using System.Data;
 using MiteVio.DRADEBEX.CoreGadgets.CodeMap;
 using MiteVio.DRADEBEX.CoreGadgets.MissionAssistant;
+using Excel = Microsoft.Office.Interop.Excel;
 
 namespace MiteVio.DRADEBEX.UtilityEfml.Printing
 {

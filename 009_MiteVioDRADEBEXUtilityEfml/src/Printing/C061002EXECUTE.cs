@@ -8,6 +8,7 @@ using MiteVio.DRADEBEX.UtilityEfml.Utility;             //My～クラスを使�
 using MiteVio.DRADEBEX.UtilityEfml.Data;                //Sql～クラスを使用
 using MiteVio.DRADEBEX.UtilityEfml.Control;             //Control～クラスを使用
 using MiteVio.DRADEBEX.UtilityEfml.Exceptions;          //MyClientExceptionを使用
+using Excel = Microsoft.Office.Interop.Excel;
 
 namespace MiteVio.DRADEBEX.UtilityEfml.Printing
 {

@@ -7,6 +7,7 @@ using MiteVio.DRADEBEX.UtilityEfml.Utility;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xml;
 using MiteVio.DRADEBEX.UtilityEfml.Common;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
+using Excel = Microsoft.Office.Interop.Excel;
 
 //==========================================================================
 //＜#2504対応:2007/01/16＞

@@ -1,3 +1,4 @@
+using Excel = Microsoft.Office.Interop.Excel;
 namespace MiteVio.DRADEBEX.UtilityEfml.Printing
 {
     // ==========================================

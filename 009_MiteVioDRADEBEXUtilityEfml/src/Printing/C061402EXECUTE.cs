@@ -7,6 +7,7 @@ using CoreUtility = MiteVio.DRADEBEX.CoreGadgets;
 using MiteVio.DRADEBEX.UtilityEfml.Common;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xml;
+using Excel = Microsoft.Office.Interop.Excel;
 
 
 namespace MiteVio.DRADEBEX.UtilityEfml.Printing

@@ -8,6 +8,7 @@ using MiteVio.DRADEBEX.CoreGadgets.CodeMap;
 using MiteVio.DRADEBEX.CoreGadgets.MissionAssistant;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
+using Excel = Microsoft.Office.Interop.Excel;
 
 
 namespace MiteVio.DRADEBEX.UtilityEfml.Printing

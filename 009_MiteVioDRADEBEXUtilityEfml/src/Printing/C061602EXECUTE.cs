@@ -12,6 +12,7 @@ using MiteVio.DRADEBEX.DataAccessors;
 using MiteVio.DRADEBEX.DataAccessors.DataEvaluators;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
+using Excel = Microsoft.Office.Interop.Excel;
 
 
 namespace MiteVio.DRADEBEX.UtilityEfml.Printing

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
+using Excel = Microsoft.Office.Interop.Excel;
 
 namespace MiteVio.DRADEBEX.UtilityEfml.Printing
 {

@@ -13,6 +13,7 @@ using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xml;
 using MiteVio.DRADEBEX.UtilityEfml.Common.SQL;
 using MiteVio.DRADEBEX.UtilityEfml.StudyAid;
+using Excel = Microsoft.Office.Interop.Excel;
 
 namespace MiteVio.DRADEBEX.UtilityEfml.Printing
 {

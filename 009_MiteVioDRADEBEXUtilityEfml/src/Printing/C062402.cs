@@ -4,7 +4,6 @@ using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using MiteVio.DRADEBEX.UtilityEfml;
 using MiteVio.DRADEBEX.ClientUtilities;
-using MiteVio.DRADEBEX.CoreGadgets.PrimaryGears;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xml;
 
 namespace MiteVio.DRADEBEX.UtilityEfml.Printing

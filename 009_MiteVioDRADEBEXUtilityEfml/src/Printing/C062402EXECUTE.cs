@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using Excel = Microsoft.Office.Interop.Excel; 
 
 using MiteVio.DRADEBEX.CoreGadgets;
-using MiteVio.DRADEBEX.CoreGadgets.PrimaryGears;
+using static MiteVio.DRADEBEX.CoreGadgets.PrimaryGears;
 using MiteVio.DRADEBEX.CoreGadgets.CodeMap;
 
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using Excel = Microsoft.Office.Interop.Excel;
 namespace MiteVio.DRADEBEX.UtilityEfml.ResultRegistration
 {
     /// <summary>

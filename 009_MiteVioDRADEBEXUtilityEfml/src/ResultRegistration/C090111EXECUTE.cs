@@ -6,6 +6,7 @@ using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
 using System.Data;
 using MiteVio.DRADEBEX.CoreGadgets;
 using MiteVio.DRADEBEX.UtilityEfml.ResultRegistration.Base;
+using Excel = Microsoft.Office.Interop.Excel;
 
 namespace MiteVio.DRADEBEX.UtilityEfml.ResultRegistration
 {

@@ -3,6 +3,7 @@ using System.Data;
 using MiteVio.DRADEBEX.UtilityEfml.Common;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xml;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
+using Excel = Microsoft.Office.Interop.Excel;
 
 namespace MiteVio.DRADEBEX.UtilityEfml.ResultRegistration
 {

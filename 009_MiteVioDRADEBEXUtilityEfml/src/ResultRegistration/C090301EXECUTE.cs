@@ -14,6 +14,7 @@
 
     #endregion
 
+using Excel = Microsoft.Office.Interop.Excel;
     namespace MiteVio.DRADEBEX.UtilityEfml.ResultRegistration
     {
         using System;

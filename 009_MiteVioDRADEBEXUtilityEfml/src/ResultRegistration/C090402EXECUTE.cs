@@ -9,6 +9,7 @@ using MiteVio.DRADEBEX.UtilityEfml.Data;                 // 検索処理クラ�
 using MiteVio.DRADEBEX.UtilityEfml.Data.Entity;              // データ共有クラス
 using MiteVio.DRADEBEX.UtilityEfml.Data.Dao;                 // データ共有クラス
 using MiteVio.DRADEBEX.UtilityEfml.Utility;              // ユーティリティクラス
+using Excel = Microsoft.Office.Interop.Excel;
 
 namespace MiteVio.DRADEBEX.UtilityEfml.ResultRegistration
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 
-using Excel;
+using Excel = Microsoft.Office.Interop.Excel;
 
 using MiteVio.DRADEBEX.UtilityEfml.Common;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;

@@ -5,6 +5,7 @@ using XmlCov = MiteVio.DRADEBEX.UtilityEfml.Common.Xml.Cov;
 using Enums = MiteVio.DRADEBEX.UtilityEfml.Common.Enums;
 using D = System.Diagnostics.Debug;
 using ResultSort = MiteVio.DRADEBEX.UtilityEfml.Common.ResultSort;
+using Excel = Microsoft.Office.Interop.Excel;
 namespace MiteVio.DRADEBEX.UtilityEfml.ResultRegistration
 {
     class C090701EXECUTE : BaseExecute

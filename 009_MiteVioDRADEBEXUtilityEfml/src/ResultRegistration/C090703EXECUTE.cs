@@ -2,7 +2,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.ResultRegistration
 {
     using System;
     using System.Data;
-    using Excel;
+    using Excel = Microsoft.Office.Interop.Excel;
     using MiteVio.DRADEBEX.UtilityEfml.Common;
     using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
     using MiteVio.DRADEBEX.UtilityEfml.Common.Xml;

@@ -8,6 +8,7 @@ using System.Data;
 using Microsoft.VisualBasic;
 
 using MiteVio.DRADEBEX.CoreGadgets.MissionAssistant;
+using Excel = Microsoft.Office.Interop.Excel;
 
 
 namespace MiteVio.DRADEBEX.UtilityEfml.RoadraceTotal

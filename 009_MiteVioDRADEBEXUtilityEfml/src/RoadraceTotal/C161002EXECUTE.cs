@@ -3,6 +3,7 @@ using System.Data;
 using System.Data.OleDb;
 using MiteVio.DRADEBEX.CoreGadgets.MissionAssistant;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
+using Excel = Microsoft.Office.Interop.Excel;
 
 namespace MiteVio.DRADEBEX.UtilityEfml.RoadraceTotal
 {

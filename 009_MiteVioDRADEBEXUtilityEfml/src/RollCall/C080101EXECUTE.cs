@@ -10,6 +10,7 @@ using Xml = MiteVio.DRADEBEX.UtilityEfml.Common.Xml;
 using ExcelEx = MiteVio.DRADEBEX.UtilityEfml.Common.Xls.ExcelExClass;
 using ExcelWriteFormat = MiteVio.DRADEBEX.UtilityEfml.Common.Xls.ExcelWriteFormat;
 using Enums = MiteVio.DRADEBEX.UtilityEfml.Common.Enums;
+using Excel = Microsoft.Office.Interop.Excel;
 
 namespace MiteVio.DRADEBEX.UtilityEfml.RollCall
 {

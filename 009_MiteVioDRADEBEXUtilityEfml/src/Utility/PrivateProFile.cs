@@ -1,6 +1,6 @@
 using System;
 
-using MiteVio.DRADEBEX.CoreGadgets.PrimaryGears;
+using static MiteVio.DRADEBEX.CoreGadgets.PrimaryGears;
 using MiteVio.DRADEBEX.CoreGadgets.Utilities;
 
 namespace MiteVio.DRADEBEX.UtilityEfml.Utility

@@ -121,13 +121,25 @@ namespace MiteVio.DRADEBEX.CoreGadgets.CodeMap
             this.Id = node.Attributes["Id"].Value;
             this.Code = int.Parse(node.Attributes["Code"].Value);
             this.Title = node.Attributes["Title"] == null ? string.Empty : node.Attributes["Title"].Value;
+            this.node = node;
         }
+
+        private readonly XmlNode node;
 
         public string Id { get; private set; }
 
         public int Code { get; private set; }
 
         public string Title { get; private set; }
+
+        /// <summary>
+        /// 値の追加の属性 (例: RoundCode の TitleKana)。なければ null。
+        /// </summary>
+        public string OptionalValueOf(string name)
+        {
+            XmlAttribute attribute = this.node.Attributes[name];
+            return attribute == null ? null : attribute.Value;
+        }
 
         public override string ToString()
         {

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 
 using System.Windows.Forms;//Errorウインドウ表示用
 
-using Excel;//Excel関連
+using Excel = Microsoft.Office.Interop.Excel;//Excel関連
 
 
 namespace MiteVio.DRADEBEX.UtilityEfml.Common.Xls
@@ -1420,7 +1420,9 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Common.Xls
         {
             try
             {
-                if (objParamReleaseComObject != null)
+                // Only COM objects are released: the Excel stand-in (stubs/Excel) hands out plain
+                // objects, which Marshal.ReleaseComObject refuses.
+                if (objParamReleaseComObject != null && System.Runtime.InteropServices.Marshal.IsComObject(objParamReleaseComObject))
                 {
                     // ReleaseComObject decrements the runtime callable wrapper's count. Any use of
                     // the same wrapper afterwards throws InvalidComObjectException.

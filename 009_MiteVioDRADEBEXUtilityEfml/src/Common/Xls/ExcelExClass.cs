@@ -164,23 +164,23 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Common.Xls
 
                 if (xlsRange != null)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(xlsRange);
+                    RunReleaseComObject(xlsRange);
                 }
                 if (m_xlsRange != null)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(m_xlsRange);
+                    RunReleaseComObject(m_xlsRange);
                 }
                 if (xlsSeries != null)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(xlsSeries);
+                    RunReleaseComObject(xlsSeries);
                 }
                 if (xlsChart != null)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(xlsChart);
+                    RunReleaseComObject(xlsChart);
                 }
                 if (xlsCharObject != null)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(xlsCharObject);
+                    RunReleaseComObject(xlsCharObject);
                 }
 
                 m_xlsRange = null;
@@ -208,7 +208,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Common.Xls
 
                 if (xlsRange != null)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(xlsRange);
+                    RunReleaseComObject(xlsRange);
                     xlsRange = null;
                 }
 
@@ -277,7 +277,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Common.Xls
 
                 if (xlsWorkSheet != null)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(xlsWorkSheet);
+                    RunReleaseComObject(xlsWorkSheet);
                     xlsWorkSheet = null;
                 }
 
@@ -336,13 +336,13 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Common.Xls
 
                 if (xlsRange != null)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(xlsRange);
+                    RunReleaseComObject(xlsRange);
                     xlsRange = null;
                 }
 
                 if (xlsRange2 != null)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(xlsRange2);
+                    RunReleaseComObject(xlsRange2);
                     xlsRange2 = null;
                 }
 
@@ -378,13 +378,13 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Common.Xls
 
                 if (xlsRange != null)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(xlsRange);
+                    RunReleaseComObject(xlsRange);
                     xlsRange = null;
                 }
 
                 if (xlsRange2 != null)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(xlsRange2);
+                    RunReleaseComObject(xlsRange2);
                     xlsRange2 = null;
                 }
 
@@ -432,7 +432,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Common.Xls
 
                 if (xlsRange != null)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(xlsRange);
+                    RunReleaseComObject(xlsRange);
                     xlsRange = null;
                 }
 
@@ -453,7 +453,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Common.Xls
             {
                 if (xlsRange != null)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(xlsRange);
+                    RunReleaseComObject(xlsRange);
                     xlsRange = null;
                 }
 
@@ -475,7 +475,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Common.Xls
             {
                 if (xlsRange != null)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(xlsRange);
+                    RunReleaseComObject(xlsRange);
                     xlsRange = null;
                 }
 

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using MiteVio.DRADEBEX.CoreGadgets.Security;
+using Excel = Microsoft.Office.Interop.Excel;
 
 namespace MiteVio.DRADEBEX.UtilityEfml.Common.Xls
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using MiteVio.DRADEBEX.CoreGadgets.PrimaryGears;
+using static MiteVio.DRADEBEX.CoreGadgets.PrimaryGears;
 using MiteVio.DRADEBEX.CoreGadgets.CodeMap;
 
 namespace MiteVio.DRADEBEX.UtilityEfml.Common.Xml

@@ -3,7 +3,6 @@ using System.Xml;
 using System.Xml.Serialization;
 using System.Windows.Forms;
 using MiteVio.DRADEBEX.CoreGadgets.CodeMap;
-using MiteVio.DRADEBEX.CoreGadgets.PrimaryGears;
 
 namespace MiteVio.DRADEBEX.UtilityEfml.Common.Xml
 {

@@ -3,7 +3,6 @@ using System.Xml;
 using System.Data;
 
 using MiteVio.DRADEBEX.CoreGadgets.CodeMap;
-using MiteVio.DRADEBEX.CoreGadgets.CodeMap.Common;
 
 /// <summary>
 /// MiteVio.DRADEBEX.UtilityEfml.Common.Xml名前空間
