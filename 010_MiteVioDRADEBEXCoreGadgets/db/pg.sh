@@ -1,13 +1,14 @@
 #!/bin/sh
 # A throwaway PostgreSQL cluster for the program, its tests and CI, on 127.0.0.1 port 54329
-# (the port of [Database] ConnectionString in Settings/Mission.ini).
+# (the port of [Database] ConnectionString in Settings/Mission.ini; DRADEBEX_PGPORT and DRADEBEX_PGDATA
+# put another one beside it).
 #   pg.sh start   start it (made and loaded with schema.sql the first time)
 #   pg.sh reset   start it with an empty database made anew from schema.sql
 #   pg.sh stop    stop it
 set -e
 HERE=$(cd "$(dirname "$0")" && pwd)
 DATA=${DRADEBEX_PGDATA:-/tmp/dradebex-pgdata}
-PORT=54329
+PORT=${DRADEBEX_PGPORT:-54329}
 BIN=$(ls -d /usr/lib/postgresql/*/bin | sort -V | tail -1)
 as_postgres() { if [ "$(id -u)" = 0 ]; then runuser -u postgres -- "$@"; else "$@"; fi; }
 psql_run() { psql -q -h 127.0.0.1 -p $PORT -U postgres -v ON_ERROR_STOP=1 "$@"; }

@@ -36,12 +36,12 @@ namespace MiteVio.DRADEBEX.Tests
         {
             // A and B both throw 60.00; B's second best (59.00) beats A's (58.00), whatever the attempt order.
             Event(101, 1, 7);
-            Competitor(101, 1, 1, 1, 60.00m, 58.00m, 60.00m, -1m);
-            Competitor(101, 1, 1, 2, 60.00m, 55.00m, 59.00m, 60.00m);
-            Competitor(101, 1, 1, 3, 50.00m, 50.00m, 48.00m);
-            Competitor(101, 1, 1, 4, 50.00m, 48.00m, 50.00m);
-            Competitor(101, 1, 1, 5, 45.00m, 45.00m);
-            ComFuncRankingData data = Ranking(101, 7, Info(1, 1, 60.00m), Info(1, 2, 60.00m), Info(1, 3, 50.00m), Info(1, 4, 50.00m), Info(1, 5, 45.00m));
+            Competitor(101, 1, 1, 1, 6000m, 5800m, 6000m, -1m);
+            Competitor(101, 1, 1, 2, 6000m, 5500m, 5900m, 6000m);
+            Competitor(101, 1, 1, 3, 5000m, 5000m, 4800m);
+            Competitor(101, 1, 1, 4, 5000m, 4800m, 5000m);
+            Competitor(101, 1, 1, 5, 4500m, 4500m);
+            ComFuncRankingData data = Ranking(101, 7, Info(1, 1, 6000m), Info(1, 2, 6000m), Info(1, 3, 5000m), Info(1, 4, 5000m), Info(1, 5, 4500m));
 
             CommonFunctions.GetRankedByRecord_new(ref data, true, 0);
 
@@ -111,12 +111,12 @@ namespace MiteVio.DRADEBEX.Tests
             Event(105, 3, 6);
             Lane(105, 3, 2, 1, 11, "山田 太郎");
             Lane(105, 3, 2, 2, 12, "佐藤 次郎");
-            Result(105, 3, 2, 1, 7.45m, 1, "1,5", "+1.2");
-            Result(105, 3, 2, 2, 6.98m, 2, "", "+0.5");
-            Attempt(105, 3, 2, 1, 1, 7.45m, "+1.2");
+            Result(105, 3, 2, 1, 745m, 1, "1,5", "+1.2");
+            Result(105, 3, 2, 2, 698m, 2, "", "+0.5");
+            Attempt(105, 3, 2, 1, 1, 745m, "+1.2");
             Attempt(105, 3, 2, 1, 2, -1m, "");
-            Attempt(105, 3, 2, 1, 3, 7.10m, "-0.3");
-            Attempt(105, 3, 2, 2, 1, 6.98m, "+0.5");
+            Attempt(105, 3, 2, 1, 3, 710m, "-0.3");
+            Attempt(105, 3, 2, 2, 1, 698m, "+0.5");
             Attempt(105, 3, 2, 2, 2, -2m, "");
             string before = Snapshot(105, 3, 2);
 
@@ -130,7 +130,7 @@ namespace MiteVio.DRADEBEX.Tests
             Db.Execute("update TBL_RESULT set KIROKU = 0, RCOMMENT = null where TAIKAINO = 105 and LANE = 1");
             Db.Execute("delete from TBL_RESULT where TAIKAINO = 105 and LANE = 2");
             Db.Execute("delete from TBL_RESSIGI where TAIKAINO = 105");
-            Attempt(105, 3, 2, 1, 6, 8.00m, "");
+            Attempt(105, 3, 2, 1, 6, 800m, "");
 
             CSVDataAccess.InputResult(105, 3, 0, 1, 2, 6);
 
@@ -238,10 +238,10 @@ namespace MiteVio.DRADEBEX.Tests
         private static void HighJumper(int taikaino, int lane, params string[] heights)
         {
             Lane(taikaino, 1, 1, lane, lane, "選手" + lane);
-            Result(taikaino, 1, 1, lane, 1.80m, 0, "", "");
+            Result(taikaino, 1, 1, lane, 180m, 0, "", "");
             for (int i = 0; i < heights.Length; i++)
             {
-                Attempt(taikaino, 1, 1, lane, i + 1, 1.70m + i * 0.05m, heights[i]);
+                Attempt(taikaino, 1, 1, lane, i + 1, 170m + i * 5m, heights[i]);
             }
         }
 

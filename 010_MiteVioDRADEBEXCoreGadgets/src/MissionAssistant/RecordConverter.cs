@@ -6,7 +6,7 @@ namespace MiteVio.DRADEBEX.CoreGadgets.MissionAssistant
 {
     /// <summary>
     /// 記録 (decimal) と表示 (文字列、要素の配列) の相互変換。
-    /// 時間は秒 (Time は h:mm:ss、StrictTime は h:mm:ss.SSS、Seconds は秒のみ)、距離は m (7m45)、得点は点。
+    /// 時間は秒 (Time は h:mm:ss、StrictTime は h:mm:ss.SSS、Seconds は秒のみ)、距離は cm (745 が 7m45)、得点は点 (切り上げ)。
     /// 記録方法 (MeasurementDivision のコード 1-3) は時間の小数の桁数で、切り上げる。ほかの値では記録のまま。
     /// </summary>
     public static class RecordConverter
@@ -43,12 +43,12 @@ namespace MiteVio.DRADEBEX.CoreGadgets.MissionAssistant
             decimal value = Math.Abs(record);
             if (unit == "Meters")
             {
-                decimal centimeters = Math.Truncate(value * 100);
+                decimal centimeters = Math.Truncate(value);
                 return new[] { Math.Truncate(centimeters / 100).ToString(CultureInfo.InvariantCulture), (centimeters % 100).ToString("00", CultureInfo.InvariantCulture) };
             }
             if (unit == "Score")
             {
-                return new[] { Math.Truncate(value).ToString(CultureInfo.InvariantCulture) };
+                return new[] { Math.Ceiling(value).ToString(CultureInfo.InvariantCulture) };
             }
             int digits = unit == "Time" ? 0 : FractionDigits(recordingMethod, value);
             decimal scale = Pow10(digits);
@@ -89,6 +89,10 @@ namespace MiteVio.DRADEBEX.CoreGadgets.MissionAssistant
                 {
                     value += decimal.Parse("0." + fraction, CultureInfo.InvariantCulture);
                 }
+            }
+            if (unit == "Meters")
+            {
+                value = Math.Truncate(value * 100);
             }
             if (unit == "Seconds" || unit == "StrictTime")
             {
