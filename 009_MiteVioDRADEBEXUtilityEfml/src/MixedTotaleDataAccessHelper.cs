@@ -7,7 +7,7 @@ using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
 
 namespace MiteVio.DRADEBEX.UtilityEfml
 {
-    using MixedTotal = MiteVio.DRADEBEX.CoreGadgets.DataAccess.MixedTotal;
+    using MixedTotalQuery = MiteVio.DRADEBEX.CoreGadgets.DataAccess.MixedTotal;
 
     /// <summary>
     /// 混成集計・ユーティリティのデータアクセスヘルパクラス
@@ -46,7 +46,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml
             parameters.KYOGINO = eventNo;
             // Unlike GetIndividualPlayerNoList, this goes through the MixedTotal wrapper and keeps
             // one row per sub-event.
-            SQL_SEL1202 evaluator01202 = MixedTotal.ExecuteSQL_SEL1202(parameters);
+            SQL_SEL1202 evaluator01202 = MixedTotalQuery.ExecuteSQL_SEL1202(parameters);
             return evaluator01202.Items == null
                 ? new SQL_SEL1202Unit[0] : evaluator01202.Items;
         }
@@ -102,7 +102,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml
             SQL_SEL1205Parameters parameters = new SQL_SEL1205Parameters();
             parameters.TAIKAINO = competitionNo;
             parameters.KYOGINO = eventNo;
-            SQL_SEL1205 evaluator10205 = MixedTotal.ExecuteSQL_SEL1205(parameters);
+            SQL_SEL1205 evaluator10205 = MixedTotalQuery.ExecuteSQL_SEL1205(parameters);
             return evaluator10205.Items == null
                 ? new SQL_SEL1205Unit[0] : evaluator10205.Items;
         }
@@ -118,7 +118,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml
             SQL_SEL120cParameters parameters = new SQL_SEL120cParameters();
             parameters.TAIKAINO = competitionNo;
             parameters.KYOGINO = eventNo;
-            SQL_SEL120c evaluator120c = MixedTotal.ExecuteSQL_SEL120c(parameters);
+            SQL_SEL120c evaluator120c = MixedTotalQuery.ExecuteSQL_SEL120c(parameters);
             return evaluator120c.Items == null
                 ? new SQL_SEL120cUnit[0] : evaluator120c.Items;
         }
@@ -137,7 +137,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml
             parameters.KYOGINO = eventNo;
             parameters.SYUMOKUNO = itemNo;
 
-            SQL_SEL1212 evaluator01212 = MixedTotal.ExecuteSQL_SEL1212(parameters);
+            SQL_SEL1212 evaluator01212 = MixedTotalQuery.ExecuteSQL_SEL1212(parameters);
             // An empty array means no recorded attempts for this sub-event, not a failed query.
             SQL_SEL1212Unit[] allshigikiroku = evaluator01212.Items == null
                 ? new SQL_SEL1212Unit[0] : evaluator01212.Items;
@@ -164,7 +164,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml
             parameters.ROUNDNO = GenericCodeMap.GroupOf("RoundCode")["Final"].Code; // 決勝
             parameters.KYOGISYANO = kyogisyaNo; // 競技者コード
 
-            SQL_SEL1211 evaluator01211 = MixedTotal.ExecuteSQL_SEL1211(parameters);
+            SQL_SEL1211 evaluator01211 = MixedTotalQuery.ExecuteSQL_SEL1211(parameters);
             SQL_SEL1211Unit[] allShigiKiroku = evaluator01211.Items == null
                 ? new SQL_SEL1211Unit[0] : evaluator01211.Items;
 
@@ -189,7 +189,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml
                 KYOGISYANO = intParamKyougishaNo,
                 KYOGISYAFLG = 0
             };
-            SQL_SEL1210 strResult = MixedTotal.ExecuteSQL_SEL1210(strParam);
+            SQL_SEL1210 strResult = MixedTotalQuery.ExecuteSQL_SEL1210(strParam);
 
             // Items is read without a null check, unlike the other getters.
             if (strResult.Items.Length > 0)
@@ -214,7 +214,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml
             parameters.TAIKAINO = competitionNo; // 大会NO
             parameters.KYOGINO = eventNo; // 競技ID
 
-            SQL_SELb719 evaluator = MixedTotal.ExecuteSQL_SELb719(parameters);
+            SQL_SELb719 evaluator = MixedTotalQuery.ExecuteSQL_SELb719(parameters);
 
             return evaluator.Items == null ? new SQL_SELb719Unit[0] : evaluator.Items;
         }
@@ -238,7 +238,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml
         public static SQL_SEL1206 GetCommentMaster()
         {
             // The evaluator is returned as is, so callers must handle a null Items themselves.
-            return MixedTotal.ExecuteSQL_SEL1206();
+            return MixedTotalQuery.ExecuteSQL_SEL1206();
         }
 
     }

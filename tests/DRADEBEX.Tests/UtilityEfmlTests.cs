@@ -150,7 +150,7 @@ namespace MiteVio.DRADEBEX.Tests
         /// Runs the report the way MakeExcelIFClass.Output does for a master list, and opens the
         /// workbook the Excel stand-in wrote: shown (output folder) or printed (print folder).
         /// </summary>
-        private static ISheet Print(BaseInfo report)
+        internal static ISheet Print(BaseInfo report)
         {
             string folder = StandInFolder(report.prflg == BaseInfo.prFlgItem.PrintOnly ? "PrintFolder" : "OutputFolder");
             string[] before = Directory.Exists(folder) ? Directory.GetFiles(folder) : new string[0];

@@ -4,9 +4,6 @@ using System.Data;
 using Excel = Microsoft.Office.Interop.Excel;
 
 using MiteVio.DRADEBEX.UtilityEfml.Common;
-using MiteVio.DRADEBEX.Database;
-using MiteVio.DRADEBEX.CoreGadgets.Utility;
-using MiteVio.DRADEBEX.ClientUtilities.Utility;
 
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xml;

@@ -3,7 +3,6 @@ using System.Data;
 using System.Collections;
 using Excel=Microsoft.Office.Interop.Excel;
 
-using MyParse						= MiteVio.DRADEBEX.UtilityEfml.Common.ParseFunction;
 using Excel_Xls						= MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
 using DataAccess					= MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using Queries						= MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;

@@ -1,7 +1,7 @@
 using System;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
+using QueryEvaluators = MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
 using MiteVio.DRADEBEX.UtilityEfml.Common;
-using MiteVio.DRADEBEX.UtilityEfml.Common.Db;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
 using System.Data;
 using Excel = Microsoft.Office.Interop.Excel;

@@ -6,13 +6,11 @@ using System.Windows.Forms;
 using MiteVio.DRADEBEX.UtilityEfml.Common;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xml;
-using MiteVio.DRADEBEX.UtilityEfml.Common.MyWindowsForms;
 using MiteVio.DRADEBEX.ClientUtilities;
 
 using MiteVio.DRADEBEX.CoreGadgets;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
-using MiteVio.DRADEBEX.DataAccessors;
 using Excel = Microsoft.Office.Interop.Excel;
 
 namespace MiteVio.DRADEBEX.UtilityEfml.ProgramOrganization{

@@ -6,7 +6,6 @@ using System.Data;
 using ClientUtilities = MiteVio.DRADEBEX.ClientUtilities;
 using Excel = Microsoft.Office.Interop.Excel;
 
-using MyParse = MiteVio.DRADEBEX.ClientUtilities.MyParseFromDataRow;
 
 using DataAccess = MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 

@@ -370,35 +370,35 @@ namespace MiteVio.DRADEBEX.UtilityEfml.ResultRegistration
                 // from column 3.
                 if (blnParamIsResult)
                 {
-                    exlParamExcelFile.Write4(intParamExcelRowIndex, 1, "順位", XlHAlign.xlHAlignRight);
-                    exlParamExcelFile.Write4(intParamExcelRowIndex, 3, XmlCov.LeanTitle(), XlHAlign.xlHAlignRight);
-                    exlParamExcelFile.Write4(intParamExcelRowIndex, 5, "ﾅﾝﾊﾞｰ", XlHAlign.xlHAlignRight);
-                    exlParamExcelFile.Write4(intParamExcelRowIndex, 7, "氏名", XlHAlign.xlHAlignLeft);
-                    exlParamExcelFile.Write4(intParamExcelRowIndex, 9, "ｶﾅ", XlHAlign.xlHAlignLeft);
+                    exlParamExcelFile.Write4(intParamExcelRowIndex, 1, "順位", Excel.XlHAlign.xlHAlignRight);
+                    exlParamExcelFile.Write4(intParamExcelRowIndex, 3, XmlCov.LeanTitle(), Excel.XlHAlign.xlHAlignRight);
+                    exlParamExcelFile.Write4(intParamExcelRowIndex, 5, "ﾅﾝﾊﾞｰ", Excel.XlHAlign.xlHAlignRight);
+                    exlParamExcelFile.Write4(intParamExcelRowIndex, 7, "氏名", Excel.XlHAlign.xlHAlignLeft);
+                    exlParamExcelFile.Write4(intParamExcelRowIndex, 9, "ｶﾅ", Excel.XlHAlign.xlHAlignLeft);
                     if (IniCov.Visible_Syozokuchi)
-                        exlParamExcelFile.Write4(intParamExcelRowIndex, 11, "所属地", XlHAlign.xlHAlignLeft);
+                        exlParamExcelFile.Write4(intParamExcelRowIndex, 11, "所属地", Excel.XlHAlign.xlHAlignLeft);
                     if (IniCov.Visible_Syozoku)
-                        exlParamExcelFile.Write4(intParamExcelRowIndex, 13, "所属", XlHAlign.xlHAlignLeft);
-                    exlParamExcelFile.Write4(intParamExcelRowIndex, 15, "記録", XlHAlign.xlHAlignRight);
-                    exlParamExcelFile.Write4(intParamExcelRowIndex, 17, "ｺﾒﾝﾄ", XlHAlign.xlHAlignLeft);
+                        exlParamExcelFile.Write4(intParamExcelRowIndex, 13, "所属", Excel.XlHAlign.xlHAlignLeft);
+                    exlParamExcelFile.Write4(intParamExcelRowIndex, 15, "記録", Excel.XlHAlign.xlHAlignRight);
+                    exlParamExcelFile.Write4(intParamExcelRowIndex, 17, "ｺﾒﾝﾄ", Excel.XlHAlign.xlHAlignLeft);
                     if (!XmlCov.LastRoundCheck(ValueRoundNO))
                     {
-                        exlParamExcelFile.Write4(intParamExcelRowIndex, 19, "通過", XlHAlign.xlHAlignCenter);
+                        exlParamExcelFile.Write4(intParamExcelRowIndex, 19, "通過", Excel.XlHAlign.xlHAlignCenter);
                     }
                     exlParamExcelFile.Line(intParamExcelRowIndex, 1, intParamExcelRowIndex, 19);
                 }
                 else
                 {
-                    exlParamExcelFile.Write4(intParamExcelRowIndex, 3, XmlCov.LeanTitle(), XlHAlign.xlHAlignRight);
-                    exlParamExcelFile.Write4(intParamExcelRowIndex, 5, "ﾅﾝﾊﾞｰ", XlHAlign.xlHAlignCenter);
-                    exlParamExcelFile.Write4(intParamExcelRowIndex, 7, "氏名", XlHAlign.xlHAlignLeft);
-                    exlParamExcelFile.Write4(intParamExcelRowIndex, 9, "ｶﾅ", XlHAlign.xlHAlignLeft);
+                    exlParamExcelFile.Write4(intParamExcelRowIndex, 3, XmlCov.LeanTitle(), Excel.XlHAlign.xlHAlignRight);
+                    exlParamExcelFile.Write4(intParamExcelRowIndex, 5, "ﾅﾝﾊﾞｰ", Excel.XlHAlign.xlHAlignCenter);
+                    exlParamExcelFile.Write4(intParamExcelRowIndex, 7, "氏名", Excel.XlHAlign.xlHAlignLeft);
+                    exlParamExcelFile.Write4(intParamExcelRowIndex, 9, "ｶﾅ", Excel.XlHAlign.xlHAlignLeft);
                     if (IniCov.Visible_Syozokuchi)
-                        exlParamExcelFile.Write4(intParamExcelRowIndex, 11, "所属地", XlHAlign.xlHAlignLeft);
+                        exlParamExcelFile.Write4(intParamExcelRowIndex, 11, "所属地", Excel.XlHAlign.xlHAlignLeft);
                     if (IniCov.Visible_Syozoku)
-                        exlParamExcelFile.Write4(intParamExcelRowIndex, 13, "所属", XlHAlign.xlHAlignLeft);
-                    exlParamExcelFile.Write4(intParamExcelRowIndex, 15, "順位", XlHAlign.xlHAlignRight);
-                    exlParamExcelFile.Write4(intParamExcelRowIndex, 17, "記録", XlHAlign.xlHAlignLeft);
+                        exlParamExcelFile.Write4(intParamExcelRowIndex, 13, "所属", Excel.XlHAlign.xlHAlignLeft);
+                    exlParamExcelFile.Write4(intParamExcelRowIndex, 15, "順位", Excel.XlHAlign.xlHAlignRight);
+                    exlParamExcelFile.Write4(intParamExcelRowIndex, 17, "記録", Excel.XlHAlign.xlHAlignLeft);
                     exlParamExcelFile.Line(intParamExcelRowIndex, 3, intParamExcelRowIndex, 19);
                 }
 
@@ -468,12 +468,12 @@ namespace MiteVio.DRADEBEX.UtilityEfml.ResultRegistration
                 ExcelWriteFormat clsWriteformatCenter = new ExcelWriteFormat();
                 clsWriteformatCenter.SetFontSize = 7;
                 clsWriteformatCenter.SetCellFormat = ExcelBaseClass.CellFormat.Text;
-                clsWriteformatCenter.SetYokoIchi = XlHAlign.xlHAlignCenter;													 //横位置中央
+                clsWriteformatCenter.SetYokoIchi = Excel.XlHAlign.xlHAlignCenter;													 //横位置中央
 
                 ExcelWriteFormat clsWriteformatRight = new ExcelWriteFormat();
                 clsWriteformatRight.SetFontSize = 7;
                 clsWriteformatRight.SetCellFormat = ExcelBaseClass.CellFormat.Text;
-                clsWriteformatRight.SetYokoIchi = XlHAlign.xlHAlignRight;									//横位置右
+                clsWriteformatRight.SetYokoIchi = Excel.XlHAlign.xlHAlignRight;									//横位置右
 
                 strRoundKumi = string.Empty;
                 if (dtvParamLapInf.Count > 0)
@@ -599,12 +599,12 @@ namespace MiteVio.DRADEBEX.UtilityEfml.ResultRegistration
 
                 clsWriteformatCenter.SetFontSize = 11;
                 clsWriteformatCenter.SetCellFormat = ExcelBaseClass.CellFormat.Text;
-                clsWriteformatCenter.SetYokoIchi = XlHAlign.xlHAlignCenter;
+                clsWriteformatCenter.SetYokoIchi = Excel.XlHAlign.xlHAlignCenter;
 
                 ExcelWriteFormat clsWriteformatRight = new ExcelWriteFormat();
                 clsWriteformatRight.SetFontSize = 11;
                 clsWriteformatRight.SetCellFormat = ExcelBaseClass.CellFormat.Text;
-                clsWriteformatRight.SetYokoIchi = XlHAlign.xlHAlignRight;
+                clsWriteformatRight.SetYokoIchi = Excel.XlHAlign.xlHAlignRight;
 
                 strRoundKumi = string.Empty;
 

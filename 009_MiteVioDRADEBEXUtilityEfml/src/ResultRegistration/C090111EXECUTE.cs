@@ -5,7 +5,6 @@ using MiteVio.DRADEBEX.UtilityEfml.Common.Xml;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
 using System.Data;
 using MiteVio.DRADEBEX.CoreGadgets;
-using MiteVio.DRADEBEX.UtilityEfml.ResultRegistration.Base;
 using Excel = Microsoft.Office.Interop.Excel;
 
 namespace MiteVio.DRADEBEX.UtilityEfml.ResultRegistration

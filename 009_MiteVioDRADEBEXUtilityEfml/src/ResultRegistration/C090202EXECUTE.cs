@@ -5,7 +5,6 @@ using Excel = Microsoft.Office.Interop.Excel;
 using MiteVio.DRADEBEX.UtilityEfml.Common;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xml;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
-using MiteVio.DRADEBEX.UtilityEfml.Common.Constant;
 using MiteVio.DRADEBEX.UtilityEfml.Utility;
 #endregion
 

@@ -1,5 +1,4 @@
 using MiteVio.DRADEBEX.CoreGadgets;
-using MiteVio.DRADEBEX.CoreGadgets.ClientUtilities;
 using System.Windows.Forms;
 
 namespace MiteVio.DRADEBEX.UtilityEfml.ResultRegistration
@@ -119,7 +118,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.ResultRegistration
         /// <summary>
         /// トップ8の選手リストを設定します。
         /// </summary>
-        public MiteVio.DRADEBEX.CoreGadgets.BaseInfo.Ini_Top8 Top8ThrowResult
+        public BaseInfo.Ini_Top8 Top8ThrowResult
         {
             set
             {

@@ -5,9 +5,6 @@ using System.Collections.Generic;
 using MiteVio.DRADEBEX.UtilityEfml.Common;               // 調査書登録共通クラス
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xml;           // 発行処理共通クラス
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;           // Excel共通クラス
-using MiteVio.DRADEBEX.UtilityEfml.Data;                 // 検索処理クラス
-using MiteVio.DRADEBEX.UtilityEfml.Data.Entity;              // データ共有クラス
-using MiteVio.DRADEBEX.UtilityEfml.Data.Dao;                 // データ共有クラス
 using MiteVio.DRADEBEX.UtilityEfml.Utility;              // ユーティリティクラス
 using Excel = Microsoft.Office.Interop.Excel;
 

@@ -93,7 +93,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.ResultRegistration
                 intEndRowIndex--;
                 //印刷範囲設定
                 exlExcelFile.SetPrintArea(
-                    ExcelExClass.PrintPageOrientation.Landscape /*印刷方向を指定 縦 Or 横 */
+                    1                                           /*見出し行の先頭 */
                     , intRowIndex                              /*印刷範囲の上端  */
                     , intRowIndex + 1
                     , 1                                        /*　　 〃　　　左端  */

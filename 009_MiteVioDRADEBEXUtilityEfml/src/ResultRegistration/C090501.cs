@@ -1,5 +1,4 @@
 using MiteVio.DRADEBEX.CoreGadgets;
-using MiteVio.DRADEBEX.CoreGadgets.ClientUtilities;
 using System.Windows.Forms;
 
 namespace MiteVio.DRADEBEX.UtilityEfml.ResultRegistration

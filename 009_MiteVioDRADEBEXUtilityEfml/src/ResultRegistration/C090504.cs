@@ -3,7 +3,6 @@ namespace MiteVio.DRADEBEX.UtilityEfml.ResultRegistration
 	using System.Collections.Generic;
 	using System.Data;
 
-	using MiteVio.DRADEBEX.Client.Utilities;
 	using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 	using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
 	using MiteVio.DRADEBEX.UtilityEfml.Common;

@@ -170,11 +170,11 @@ namespace MiteVio.DRADEBEX.UtilityEfml.ResultRegistration
 
             ExcelWriteFormat ewfFormat_Center = new ExcelWriteFormat();
 
-            ewfFormat_Center.SetYokoIchi = XlHAlign.xlHAlignCenter;
+            ewfFormat_Center.SetYokoIchi = Excel.XlHAlign.xlHAlignCenter;
 
             ExcelWriteFormat ewfFormat_Left = new ExcelWriteFormat();
 
-            ewfFormat_Left.SetYokoIchi = XlHAlign.xlHAlignLeft;
+            ewfFormat_Left.SetYokoIchi = Excel.XlHAlign.xlHAlignLeft;
 
             ExcelWriteFormat ewfFormat_Data = new ExcelWriteFormat();
             ewfFormat_Data.SetFontSize = 8;
@@ -184,7 +184,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.ResultRegistration
 
             ExcelWriteFormat ewfFormat_Comment = new ExcelWriteFormat();
             ewfFormat_Comment.SetFontSize = 8;
-            ewfFormat_Comment.SetYokoIchi = XlHAlign.xlHAlignLeft;
+            ewfFormat_Comment.SetYokoIchi = Excel.XlHAlign.xlHAlignLeft;
 
             exlParamExcelFile.SetRowHeight(intParamExcelRowIndex, 1, 21, ewfFormat_Center);
 

@@ -169,7 +169,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.ResultRegistration
                     {
                         REACTIONTIMEorg = REACTIONTIMEorg.Remove(REACTIONTIMEorg.IndexOf('['));
                     }
-                    exlParamExcelFile.Write4(intParamExcelRowIndex, 15, REACTIONTIMEorg, XlHAlign.xlHAlignRight); //リアクションタイム
+                    exlParamExcelFile.Write4(intParamExcelRowIndex, 15, REACTIONTIMEorg, Excel.XlHAlign.xlHAlignRight); //リアクションタイム
                     intShumokuKB = MyParse.TO_Int(dtrResult["SYUMOKUKUBUN"]); //種目区分
                     intKirokuKB = MyParse.TO_Int(dtrResult["KIROKUKUBUN"]); //記録区分
                     intKirokuFLG = MyParse.TO_Int(dtrResult["KIROKUFLG"]); //記録フラグ
@@ -242,10 +242,10 @@ namespace MiteVio.DRADEBEX.UtilityEfml.ResultRegistration
             // Despite its name clsWriteformatCenter is right-aligned, and it is used for the
             // numeric headings.
             ExcelWriteFormat clsWriteformatLeft = new ExcelWriteFormat();
-            clsWriteformatLeft.SetYokoIchi = XlHAlign.xlHAlignLeft;								//横位置左
+            clsWriteformatLeft.SetYokoIchi = Excel.XlHAlign.xlHAlignLeft;								//横位置左
 
             ExcelWriteFormat clsWriteformatCenter = new ExcelWriteFormat();
-            clsWriteformatCenter.SetYokoIchi = XlHAlign.xlHAlignRight;							//横位置右
+            clsWriteformatCenter.SetYokoIchi = Excel.XlHAlign.xlHAlignRight;							//横位置右
 
             //組表示
             base.OutputKumi(ValueKumiNo, intParamExcelRowIndex, 1, exlParamExcelFile);
@@ -266,7 +266,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.ResultRegistration
                 exlParamExcelFile.Write2(intParamExcelRowIndex, 11, "所属地", clsWriteformatLeft);
             if (IniCov.Visible_Syozoku)
                 exlParamExcelFile.Write2(intParamExcelRowIndex, 13, "所属", clsWriteformatLeft);
-            exlParamExcelFile.Write4(intParamExcelRowIndex, 15, "RT", XlHAlign.xlHAlignRight);
+            exlParamExcelFile.Write4(intParamExcelRowIndex, 15, "RT", Excel.XlHAlign.xlHAlignRight);
             exlParamExcelFile.Write2(intParamExcelRowIndex, 17, "記録", clsWriteformatCenter);
             exlParamExcelFile.Write2(intParamExcelRowIndex, 19, "得点", clsWriteformatCenter);
             exlParamExcelFile.Write2(intParamExcelRowIndex, 21, "ｺﾒﾝﾄ", clsWriteformatLeft);

@@ -2,13 +2,10 @@ using System;
 using System.Data;
 
 using MiteVio.DRADEBEX.UtilityEfml.Common;
-using MiteVio.DRADEBEX.UtilityEfml.Common.Plg;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xml;
 using MiteVio.DRADEBEX.CoreGadgets;
-using MiteVio.DRADEBEX.CoreGadgets.Utility;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
-using MiteVio.DRADEBEX.CoreGadgets.DataAccess.OriginalArguments;
 
 using Excel = Microsoft.Office.Interop.Excel;
 

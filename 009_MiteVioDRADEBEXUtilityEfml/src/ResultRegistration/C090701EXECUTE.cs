@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 using Xml = MiteVio.DRADEBEX.UtilityEfml.Common.Xml;
-using XmlCov = MiteVio.DRADEBEX.UtilityEfml.Common.Xml.Cov;
-using Enums = MiteVio.DRADEBEX.UtilityEfml.Common.Enums;
 using D = System.Diagnostics.Debug;
 using ResultSort = MiteVio.DRADEBEX.UtilityEfml.Common.ResultSort;
 using Excel = Microsoft.Office.Interop.Excel;

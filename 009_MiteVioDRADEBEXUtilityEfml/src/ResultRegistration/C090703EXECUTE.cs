@@ -98,27 +98,27 @@ namespace MiteVio.DRADEBEX.UtilityEfml.ResultRegistration
                 rduRecordingUnits = new RecordingUnits();
 
                 //列ヘッダ
-                exlParamExcelFile.Write4(intParamExcelRow, 1, "順位", XlHAlign.xlHAlignRight);
+                exlParamExcelFile.Write4(intParamExcelRow, 1, "順位", Excel.XlHAlign.xlHAlignRight);
 
-                exlParamExcelFile.Write4(intParamExcelRow, 3, "ﾅﾝﾊﾞｰ", XlHAlign.xlHAlignRight);
+                exlParamExcelFile.Write4(intParamExcelRow, 3, "ﾅﾝﾊﾞｰ", Excel.XlHAlign.xlHAlignRight);
 
-                exlParamExcelFile.Write4(intParamExcelRow, 5, "ﾁｰﾑ", XlHAlign.xlHAlignLeft);
+                exlParamExcelFile.Write4(intParamExcelRow, 5, "ﾁｰﾑ", Excel.XlHAlign.xlHAlignLeft);
 
-                exlParamExcelFile.Write4(intParamExcelRow, 7, this.IniCov.Write_ShimeiTitle(), XlHAlign.xlHAlignLeft);
+                exlParamExcelFile.Write4(intParamExcelRow, 7, this.IniCov.Write_ShimeiTitle(), Excel.XlHAlign.xlHAlignLeft);
 
-                exlParamExcelFile.Write4(intParamExcelRow, 9, "ｶﾅ", XlHAlign.xlHAlignLeft);
+                exlParamExcelFile.Write4(intParamExcelRow, 9, "ｶﾅ", Excel.XlHAlign.xlHAlignLeft);
 
                 if (this.IniCov.Visible_Syozokuchi)
                 {
-                    exlParamExcelFile.Write4(intParamExcelRow, 11, "所属地", XlHAlign.xlHAlignLeft);
+                    exlParamExcelFile.Write4(intParamExcelRow, 11, "所属地", Excel.XlHAlign.xlHAlignLeft);
                 }
                 if (this.IniCov.Visible_Syozoku)
                 {
-                    exlParamExcelFile.Write4(intParamExcelRow, 13, "所属", XlHAlign.xlHAlignLeft);
+                    exlParamExcelFile.Write4(intParamExcelRow, 13, "所属", Excel.XlHAlign.xlHAlignLeft);
                 }
-                exlParamExcelFile.Write4(intParamExcelRow, 15, "区間記録", XlHAlign.xlHAlignRight);
+                exlParamExcelFile.Write4(intParamExcelRow, 15, "区間記録", Excel.XlHAlign.xlHAlignRight);
 
-                exlParamExcelFile.Write4(intParamExcelRow, 17, "ｺﾒﾝﾄ", XlHAlign.xlHAlignLeft);
+                exlParamExcelFile.Write4(intParamExcelRow, 17, "ｺﾒﾝﾄ", Excel.XlHAlign.xlHAlignLeft);
 
                 //罫線
                 exlParamExcelFile.Line(intParamExcelRow, 1, intParamExcelRow, 17);
@@ -138,30 +138,30 @@ namespace MiteVio.DRADEBEX.UtilityEfml.ResultRegistration
                         dtrSelectRow = dvwDataView[intViewRowIndex].Row;
 
                         //順位
-                        exlParamExcelFile.Write4(intParamExcelRow, 1, this.XmlCov.JyuniDisplayCov(MyParse.TO_Int(dtrSelectRow["JYUNI"]), out blnCommentEnableFLG), XlHAlign.xlHAlignRight);
+                        exlParamExcelFile.Write4(intParamExcelRow, 1, this.XmlCov.JyuniDisplayCov(MyParse.TO_Int(dtrSelectRow["JYUNI"]), out blnCommentEnableFLG), Excel.XlHAlign.xlHAlignRight);
 
                         //ﾅﾝﾊﾞｰ
-                        exlParamExcelFile.Write4(intParamExcelRow, 3, MyParse.TO_Char(dtrSelectRow["TEAMNO"]), XlHAlign.xlHAlignRight);
+                        exlParamExcelFile.Write4(intParamExcelRow, 3, MyParse.TO_Char(dtrSelectRow["TEAMNO"]), Excel.XlHAlign.xlHAlignRight);
 
                         //チーム名
-                        exlParamExcelFile.Write4(intParamExcelRow, 5, MyParse.TO_Char(dtrSelectRow["TEAMMEI"]), XlHAlign.xlHAlignLeft);
+                        exlParamExcelFile.Write4(intParamExcelRow, 5, MyParse.TO_Char(dtrSelectRow["TEAMMEI"]), Excel.XlHAlign.xlHAlignLeft);
 
                         //氏名
-                        exlParamExcelFile.Write4(intParamExcelRow, 7, this.IniCov.Write_Shimei(MyParse.TO_Char(dtrSelectRow["KYOGISYAMEI"]), MyParse.TO_Char(dtrSelectRow["GAKUNEN"]), MyParse.TO_Char(dtrSelectRow["SEINEN"])), XlHAlign.xlHAlignLeft);
+                        exlParamExcelFile.Write4(intParamExcelRow, 7, this.IniCov.Write_Shimei(MyParse.TO_Char(dtrSelectRow["KYOGISYAMEI"]), MyParse.TO_Char(dtrSelectRow["GAKUNEN"]), MyParse.TO_Char(dtrSelectRow["SEINEN"])), Excel.XlHAlign.xlHAlignLeft);
 
                         //氏名カナ
-                        exlParamExcelFile.Write4(intParamExcelRow, 9, MyParse.TO_Char(dtrSelectRow["KYOGISYAKANA"]), XlHAlign.xlHAlignLeft);
+                        exlParamExcelFile.Write4(intParamExcelRow, 9, MyParse.TO_Char(dtrSelectRow["KYOGISYAKANA"]), Excel.XlHAlign.xlHAlignLeft);
                         //所属地名称
                         if (this.IniCov.Visible_Syozokuchi)
                         {
                             //所属地名称
-                            exlParamExcelFile.Write4(intParamExcelRow, 11, MyParse.TO_Char(dtrSelectRow["SYOZOKUTIMEI"]), XlHAlign.xlHAlignLeft);
+                            exlParamExcelFile.Write4(intParamExcelRow, 11, MyParse.TO_Char(dtrSelectRow["SYOZOKUTIMEI"]), Excel.XlHAlign.xlHAlignLeft);
                         }
 
                         if (this.IniCov.Visible_Syozoku)
                         {
                             //所属名称
-                            exlParamExcelFile.Write4(intParamExcelRow, 13, MyParse.TO_Char(dtrSelectRow["SYOZOKUMEI"]), XlHAlign.xlHAlignLeft);
+                            exlParamExcelFile.Write4(intParamExcelRow, 13, MyParse.TO_Char(dtrSelectRow["SYOZOKUMEI"]), Excel.XlHAlign.xlHAlignLeft);
                         }
 
                         // 種目区分
@@ -173,11 +173,11 @@ namespace MiteVio.DRADEBEX.UtilityEfml.ResultRegistration
                         // 記録返還処理
                         if (blnCommentEnableFLG)
                         {
-                            exlParamExcelFile.Write4(intParamExcelRow, 15, rduRecordingUnits.ConvertDisplay(intSyumokuKB, intKirokuKB, MyParse.TO_Decimal(dtrSelectRow["KUKANTIME"])), XlHAlign.xlHAlignRight);
+                            exlParamExcelFile.Write4(intParamExcelRow, 15, rduRecordingUnits.ConvertDisplay(intSyumokuKB, intKirokuKB, MyParse.TO_Decimal(dtrSelectRow["KUKANTIME"])), Excel.XlHAlign.xlHAlignRight);
                         }
 
                         // ｺﾒﾝﾄ
-                        exlParamExcelFile.Write4(intParamExcelRow, 17, this.CommentCov.CovRyaku(MyParse.TO_Char(dtrSelectRow["COMMENT"]), blnCommentEnableFLG), XlHAlign.xlHAlignLeft);
+                        exlParamExcelFile.Write4(intParamExcelRow, 17, this.CommentCov.CovRyaku(MyParse.TO_Char(dtrSelectRow["COMMENT"]), blnCommentEnableFLG), Excel.XlHAlign.xlHAlignLeft);
 
                         //テキスト調整
                         exlParamExcelFile.TextFit(intParamExcelRow, 17);

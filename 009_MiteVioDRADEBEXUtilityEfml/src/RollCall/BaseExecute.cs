@@ -11,6 +11,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.RollCall
     using CoreGadgets.DataAccess.QueryEvaluators;
     using MiteVio.DRADEBEX.ClientUtilities;
     using MiteVio.DRADEBEX.UtilityEfml.Utility;
+    using ProgramOrganization = MiteVio.DRADEBEX.CoreGadgets.DataAccess.ProgramOrganization;
 
     /// <summary>
     /// 招集用Excelの出力処理共通クラス

@@ -2,14 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
-using PrimaryGears = MiteVio.DRADEBEX.CoreGadgets.PrimaryGears;
-using XmlCov = MiteVio.DRADEBEX.UtilityEfml.Common.Xml.Cov;
-using IniCov = MiteVio.DRADEBEX.UtilityEfml.Common.Ini.Cov;
 using ResultSort = MiteVio.DRADEBEX.UtilityEfml.Common.ResultSort;
 using Xml = MiteVio.DRADEBEX.UtilityEfml.Common.Xml;
 using ExcelEx = MiteVio.DRADEBEX.UtilityEfml.Common.Xls.ExcelExClass;
 using ExcelWriteFormat = MiteVio.DRADEBEX.UtilityEfml.Common.Xls.ExcelWriteFormat;
-using Enums = MiteVio.DRADEBEX.UtilityEfml.Common.Enums;
 using Excel = Microsoft.Office.Interop.Excel;
 
 namespace MiteVio.DRADEBEX.UtilityEfml.RollCall

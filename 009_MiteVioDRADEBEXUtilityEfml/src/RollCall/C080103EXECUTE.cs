@@ -5,7 +5,6 @@ using Excel = Microsoft.Office.Interop.Excel;
 using MiteVio.DRADEBEX.CoreGadgets;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
 using MiteVio.DRADEBEX.UtilityEfml.Common;
-using MiteVio.DRADEBEX.UtilityEfml.Common.Log;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xml;
 

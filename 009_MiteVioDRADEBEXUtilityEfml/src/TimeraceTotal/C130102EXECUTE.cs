@@ -3,8 +3,8 @@ using System.Data;
 
 using Excel = Microsoft.Office.Interop.Excel;
 using MiteVio.DRADEBEX.CoreGadgets;
-using MiteVio.DRADEBEX.CoreGadgets.Common;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
+using QueryEvaluators = MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
 using MiteVio.DRADEBEX.UtilityEfml.Utility;
 using MiteVio.DRADEBEX.UtilityEfml.Common;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xml;
@@ -118,16 +118,16 @@ namespace MiteVio.DRADEBEX.UtilityEfml.TimeraceTotal
 				{
 					// The first JyuniDisplayCov call sets isKosa, and CovRyaku reads it for this
 					// row's comment. The later call for SYUKEIMAEJYUNI then overwrites it.
-					exlParamExcelFile.Write4(intRowIndex, 1, XmlCov.JyuniDisplayCov(MyParse.TO_Int(dtvTimeraceTotalMain[i]["JYUNI"]), out isKosa), XlHAlign.xlHAlignRight);
+					exlParamExcelFile.Write4(intRowIndex, 1, XmlCov.JyuniDisplayCov(MyParse.TO_Int(dtvTimeraceTotalMain[i]["JYUNI"]), out isKosa), Excel.XlHAlign.xlHAlignRight);
 					// 人３行
-					exlParamExcelFile.Write4(intRowIndex, 3, MyParse.TO_Char(dtvTimeraceTotalMain[i]["KYOGISYAMEI"]), XlHAlign.xlHAlignLeft);
-					exlParamExcelFile.Write4(intRowIndex + 1, 3, MyParse.TO_Char(dtvTimeraceTotalMain[i]["KYOGISYAKANA"]), XlHAlign.xlHAlignLeft);
+					exlParamExcelFile.Write4(intRowIndex, 3, MyParse.TO_Char(dtvTimeraceTotalMain[i]["KYOGISYAMEI"]), Excel.XlHAlign.xlHAlignLeft);
+					exlParamExcelFile.Write4(intRowIndex + 1, 3, MyParse.TO_Char(dtvTimeraceTotalMain[i]["KYOGISYAKANA"]), Excel.XlHAlign.xlHAlignLeft);
 					// 人
-					exlParamExcelFile.Write4(intRowIndex, 17, MyParse.TO_Char(dtvTimeraceTotalMain[i].Row["KIROKU"]), XlHAlign.xlHAlignRight);
-					exlParamExcelFile.Write4(intRowIndex, 19, CommentCov.CovRyaku(MyParse.TO_Char(dtvTimeraceTotalMain[i]["COMMENT"]), isKosa), XlHAlign.xlHAlignLeft);
-					exlParamExcelFile.Write4(intRowIndex, 21, MyParse.TO_Char(dtvTimeraceTotalMain[i]["SYUKEIMAEKUMI"]), XlHAlign.xlHAlignRight);
-					exlParamExcelFile.Write4(intRowIndex, 23, MyParse.TO_Char(dtvTimeraceTotalMain[i]["SYUKEIMAELANE"]), XlHAlign.xlHAlignRight);
-					exlParamExcelFile.Write4(intRowIndex, 25, XmlCov.JyuniDisplayCov(MyParse.TO_Int(dtvTimeraceTotalMain[i]["SYUKEIMAEJYUNI"]), out isKosa), XlHAlign.xlHAlignRight);
+					exlParamExcelFile.Write4(intRowIndex, 17, MyParse.TO_Char(dtvTimeraceTotalMain[i].Row["KIROKU"]), Excel.XlHAlign.xlHAlignRight);
+					exlParamExcelFile.Write4(intRowIndex, 19, CommentCov.CovRyaku(MyParse.TO_Char(dtvTimeraceTotalMain[i]["COMMENT"]), isKosa), Excel.XlHAlign.xlHAlignLeft);
+					exlParamExcelFile.Write4(intRowIndex, 21, MyParse.TO_Char(dtvTimeraceTotalMain[i]["SYUKEIMAEKUMI"]), Excel.XlHAlign.xlHAlignRight);
+					exlParamExcelFile.Write4(intRowIndex, 23, MyParse.TO_Char(dtvTimeraceTotalMain[i]["SYUKEIMAELANE"]), Excel.XlHAlign.xlHAlignRight);
+					exlParamExcelFile.Write4(intRowIndex, 25, XmlCov.JyuniDisplayCov(MyParse.TO_Int(dtvTimeraceTotalMain[i]["SYUKEIMAEJYUNI"]), out isKosa), Excel.XlHAlign.xlHAlignRight);
 					//2011.05.12 追加　選手のソート処理のみDataViewで来ないので対応
 					dtvTimeraceTotalSub.RowFilter = null;
 					// KYOGISYANO is put into the filter as plain text, so it must be numeric for
@@ -139,22 +139,22 @@ namespace MiteVio.DRADEBEX.UtilityEfml.TimeraceTotal
 					{
 						exlParamExcelFile.SetRowHeight(intRowIndex, 1, 15, objExcelWK);
 
-						exlParamExcelFile.Write4(intRowIndex, 5, MyParse.TO_Char(dtvTimeraceTotalSub[j]["SOUJUN"]), XlHAlign.xlHAlignRight);
-						exlParamExcelFile.Write4(intRowIndex, 7, Write_KyogisyaNumber(MyParse.TO_Char(dtvTimeraceTotalSub[j]["NUMBER1"]), MyParse.TO_Int(dtvTimeraceTotalSub[j]["NUMBER2"])), XlHAlign.xlHAlignRight);
+						exlParamExcelFile.Write4(intRowIndex, 5, MyParse.TO_Char(dtvTimeraceTotalSub[j]["SOUJUN"]), Excel.XlHAlign.xlHAlignRight);
+						exlParamExcelFile.Write4(intRowIndex, 7, Write_KyogisyaNumber(MyParse.TO_Char(dtvTimeraceTotalSub[j]["NUMBER1"]), MyParse.TO_Int(dtvTimeraceTotalSub[j]["NUMBER2"])), Excel.XlHAlign.xlHAlignRight);
 						string StrShimei = IniCov.Write_Shimei(MyParse.TO_Char(dtvTimeraceTotalSub[j]["KYOGISYAMEI"]), MyParse.TO_Char(dtvTimeraceTotalSub[j]["GAKUNEN"]), MyParse.TO_Char(dtvTimeraceTotalSub[j]["SEINEN"]));
-						exlParamExcelFile.Write4(intRowIndex, 9, StrShimei, XlHAlign.xlHAlignLeft);
-						exlParamExcelFile.Write4(intRowIndex, 11, MyParse.TO_Char(dtvTimeraceTotalSub[j]["KYOGISYAKANA"]), XlHAlign.xlHAlignLeft);
+						exlParamExcelFile.Write4(intRowIndex, 9, StrShimei, Excel.XlHAlign.xlHAlignLeft);
+						exlParamExcelFile.Write4(intRowIndex, 11, MyParse.TO_Char(dtvTimeraceTotalSub[j]["KYOGISYAKANA"]), Excel.XlHAlign.xlHAlignLeft);
 						//2011.05.12 修正　２...所属のみ ３...所属地のみ 　以外...両方印字
 						// 所属　
 						if (!(PrivateProFile.PrintSyozoku == "2"))
 						{
-							exlParamExcelFile.Write4(intRowIndex, 13, MyParse.TO_Char(dtvTimeraceTotalSub[j]["SYOZOKUTIMEI"]), XlHAlign.xlHAlignLeft);
+							exlParamExcelFile.Write4(intRowIndex, 13, MyParse.TO_Char(dtvTimeraceTotalSub[j]["SYOZOKUTIMEI"]), Excel.XlHAlign.xlHAlignLeft);
 						}
 
 						if (!(PrivateProFile.PrintSyozoku == "3"))
 						{
 							// 所属　半角
-							exlParamExcelFile.Write4(intRowIndex, 15, MyParse.TO_Char(dtvTimeraceTotalSub[j]["SYOZOKUMEI"]), XlHAlign.xlHAlignLeft);
+							exlParamExcelFile.Write4(intRowIndex, 15, MyParse.TO_Char(dtvTimeraceTotalSub[j]["SYOZOKUMEI"]), Excel.XlHAlign.xlHAlignLeft);
 						}
 						intRowIndex++;
 					}
@@ -193,7 +193,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.TimeraceTotal
 			IniCov = new IniConvert();
 			//2011.06.02 修正
 			ExcelWriteFormat objExcelWK = new ExcelWriteFormat();
-			objExcelWK.SetYokoIchi = XlHAlign.xlHAlignLeft;
+			objExcelWK.SetYokoIchi = Excel.XlHAlign.xlHAlignLeft;
 			objExcelWK.SetFontSize = 12;
 			objExcelWK.SetFontBold = true;
 
@@ -226,68 +226,68 @@ namespace MiteVio.DRADEBEX.UtilityEfml.TimeraceTotal
 
 			if (IsEnglishResult())
 			{
-				exlParamExcelFile.Write4(intParamRowIndex, 1, ToEnglishString("順位"), XlHAlign.xlHAlignLeft);
+				exlParamExcelFile.Write4(intParamRowIndex, 1, ToEnglishString("順位"), Excel.XlHAlign.xlHAlignLeft);
 				exlParamExcelFile.TextFit(intParamRowIndex, 1);
 
 				//2011.06.02 修正
-				exlParamExcelFile.Write4(intParamRowIndex, 3, ToEnglishString("ﾁｰﾑ"), XlHAlign.xlHAlignLeft);
+				exlParamExcelFile.Write4(intParamRowIndex, 3, ToEnglishString("ﾁｰﾑ"), Excel.XlHAlign.xlHAlignLeft);
 
-				exlParamExcelFile.Write4(intParamRowIndex, 5, ToEnglishString("ｵｰﾀﾞｰ"), XlHAlign.xlHAlignCenter);
+				exlParamExcelFile.Write4(intParamRowIndex, 5, ToEnglishString("ｵｰﾀﾞｰ"), Excel.XlHAlign.xlHAlignCenter);
 				exlParamExcelFile.TextFit(intParamRowIndex, 5);
 
-				exlParamExcelFile.Write4(intParamRowIndex, 7, ToEnglishString("ﾅﾝﾊﾞｰ"), XlHAlign.xlHAlignLeft);
-				exlParamExcelFile.Write4(intParamRowIndex, 9, ToEnglishString("氏名"), XlHAlign.xlHAlignLeft);
+				exlParamExcelFile.Write4(intParamRowIndex, 7, ToEnglishString("ﾅﾝﾊﾞｰ"), Excel.XlHAlign.xlHAlignLeft);
+				exlParamExcelFile.Write4(intParamRowIndex, 9, ToEnglishString("氏名"), Excel.XlHAlign.xlHAlignLeft);
 				//2011.05.12 修正　２...所属のみ ３...国籍のみ 　以外...所属
 				if (PrivateProFile.PrintSyozoku == "3")
 				{
-					exlParamExcelFile.Write4(intParamRowIndex, 13, ToEnglishString("国籍"), XlHAlign.xlHAlignLeft);
+					exlParamExcelFile.Write4(intParamRowIndex, 13, ToEnglishString("国籍"), Excel.XlHAlign.xlHAlignLeft);
 					exlParamExcelFile.TextFit(intParamRowIndex, 13);
 				}
 				else if (PrivateProFile.PrintSyozoku == "2")
 				{
-					exlParamExcelFile.Write4(intParamRowIndex, 15, ToEnglishString("所属"), XlHAlign.xlHAlignLeft);
+					exlParamExcelFile.Write4(intParamRowIndex, 15, ToEnglishString("所属"), Excel.XlHAlign.xlHAlignLeft);
 				}
 				else
 				{
-					exlParamExcelFile.Write4(intParamRowIndex, 13, ToEnglishString("所属"), XlHAlign.xlHAlignLeft);
+					exlParamExcelFile.Write4(intParamRowIndex, 13, ToEnglishString("所属"), Excel.XlHAlign.xlHAlignLeft);
 				}
 
 				//2011.06.02 修正
-				exlParamExcelFile.Write4(intParamRowIndex, 17, ToEnglishString("記録"), XlHAlign.xlHAlignRight);
-				exlParamExcelFile.Write4(intParamRowIndex, 19, ToEnglishString("ｺﾒﾝﾄ"), XlHAlign.xlHAlignLeft);
+				exlParamExcelFile.Write4(intParamRowIndex, 17, ToEnglishString("記録"), Excel.XlHAlign.xlHAlignRight);
+				exlParamExcelFile.Write4(intParamRowIndex, 19, ToEnglishString("ｺﾒﾝﾄ"), Excel.XlHAlign.xlHAlignLeft);
 
 				string sCOMMENT = "(" + ToEnglishString("組（トラック）") + "  " + ToEnglishString(XmlCov.LeanTitle()) + "  " + ToEnglishString("順位") + ")";
 				// The cell is cleared before the merge, so the merged range holds only the
 				// combined heat, lane and place caption.
-				exlParamExcelFile.Write4(intParamRowIndex, 21, string.Empty, XlHAlign.xlHAlignLeft);
+				exlParamExcelFile.Write4(intParamRowIndex, 21, string.Empty, Excel.XlHAlign.xlHAlignLeft);
 				exlParamExcelFile.MergeCellsTextFit(intParamRowIndex, 21, intParamRowIndex, 25, sCOMMENT);
 			}
 			else
 			{
-				exlParamExcelFile.Write4(intParamRowIndex, 1, "順位", XlHAlign.xlHAlignLeft);
-				exlParamExcelFile.Write4(intParamRowIndex, 3, "ﾁｰﾑ名", XlHAlign.xlHAlignLeft);
-				exlParamExcelFile.Write4(intParamRowIndex, 5, "ｵｰﾀﾞｰ", XlHAlign.xlHAlignCenter);
-				exlParamExcelFile.Write4(intParamRowIndex, 7, "ﾅﾝﾊﾞｰ", XlHAlign.xlHAlignLeft);
-				exlParamExcelFile.Write4(intParamRowIndex, 9, "氏名", XlHAlign.xlHAlignLeft);
+				exlParamExcelFile.Write4(intParamRowIndex, 1, "順位", Excel.XlHAlign.xlHAlignLeft);
+				exlParamExcelFile.Write4(intParamRowIndex, 3, "ﾁｰﾑ名", Excel.XlHAlign.xlHAlignLeft);
+				exlParamExcelFile.Write4(intParamRowIndex, 5, "ｵｰﾀﾞｰ", Excel.XlHAlign.xlHAlignCenter);
+				exlParamExcelFile.Write4(intParamRowIndex, 7, "ﾅﾝﾊﾞｰ", Excel.XlHAlign.xlHAlignLeft);
+				exlParamExcelFile.Write4(intParamRowIndex, 9, "氏名", Excel.XlHAlign.xlHAlignLeft);
 				//2011.06.02 修正
-				exlParamExcelFile.Write4(intParamRowIndex, 11, "ｶﾅ", XlHAlign.xlHAlignLeft);
+				exlParamExcelFile.Write4(intParamRowIndex, 11, "ｶﾅ", Excel.XlHAlign.xlHAlignLeft);
 				//2011.05.12 修正　２...所属のみ ３...所属地のみ 　以外...両方印字
 				if (!(PrivateProFile.PrintSyozoku == "2"))
 				{
-					exlParamExcelFile.Write4(intParamRowIndex, 13, "所属地", XlHAlign.xlHAlignLeft);
+					exlParamExcelFile.Write4(intParamRowIndex, 13, "所属地", Excel.XlHAlign.xlHAlignLeft);
 				}
 
 				if (!(PrivateProFile.PrintSyozoku == "3"))
 				{
-					exlParamExcelFile.Write4(intParamRowIndex, 15, "所属", XlHAlign.xlHAlignLeft);
+					exlParamExcelFile.Write4(intParamRowIndex, 15, "所属", Excel.XlHAlign.xlHAlignLeft);
 				}
 				//2011.06.02 修正
-				exlParamExcelFile.Write4(intParamRowIndex, 17, "記録", XlHAlign.xlHAlignRight);
-				exlParamExcelFile.Write4(intParamRowIndex, 19, "ｺﾒﾝﾄ", XlHAlign.xlHAlignLeft);
-				exlParamExcelFile.Write4(intParamRowIndex, 21, "組", XlHAlign.xlHAlignRight);
+				exlParamExcelFile.Write4(intParamRowIndex, 17, "記録", Excel.XlHAlign.xlHAlignRight);
+				exlParamExcelFile.Write4(intParamRowIndex, 19, "ｺﾒﾝﾄ", Excel.XlHAlign.xlHAlignLeft);
+				exlParamExcelFile.Write4(intParamRowIndex, 21, "組", Excel.XlHAlign.xlHAlignRight);
 
-				exlParamExcelFile.Write4(intParamRowIndex, 23, XmlCov.LeanTitle(), XlHAlign.xlHAlignRight);
-				exlParamExcelFile.Write4(intParamRowIndex, 25, "着順", XlHAlign.xlHAlignRight);
+				exlParamExcelFile.Write4(intParamRowIndex, 23, XmlCov.LeanTitle(), Excel.XlHAlign.xlHAlignRight);
+				exlParamExcelFile.Write4(intParamRowIndex, 25, "着順", Excel.XlHAlign.xlHAlignRight);
 			}
 
 			// 線引き

@@ -2,7 +2,6 @@ namespace MiteVio.DRADEBEX.UtilityEfml.TimeraceTotal
 {
 	using System.Data;
 
-	using MiteVio.DRADEBEX.Client.Utilities;
 	using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 	using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
 	using MiteVio.DRADEBEX.UtilityEfml.Common;

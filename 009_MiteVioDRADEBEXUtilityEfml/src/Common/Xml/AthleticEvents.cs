@@ -1,4 +1,5 @@
 using System;
+using MiteVio.DRADEBEX.CoreGadgets.CodeMap;
 
 namespace MiteVio.DRADEBEX.UtilityEfml.Common.Xml
 {
@@ -72,6 +73,59 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Common.Xml
             KONSEI,
             KYOSO,
             KYOHO,
+        }
+
+        /// <summary>
+        /// 帳票の種類 (ParamKyogi が帳票クラスを選ぶ)
+        /// </summary>
+        internal enum ChyohyoTYPE
+        {
+            Track,
+            Relay,
+            JumpOfHeight,
+            JumpOfLength,
+            Throwing,
+            Mixed,
+            RoadRaceOrWalkingRace,
+            LongRelayRace,
+        }
+
+        /// <summary>
+        /// 招集用紙の種類 (競技者、リレーチーム、駅伝チーム)
+        /// </summary>
+        internal enum RollCallCyohyo
+        {
+            KYOGISYA,
+            TEAMRELAY,
+            TEAMEKIDEN,
+        }
+
+        /// <summary>
+        /// ランキングリストの種類 (競技者、チーム、混成)
+        /// </summary>
+        internal enum RankingListCyohyo
+        {
+            KYOGISYA,
+            TEAM,
+            MIXED,
+        }
+
+        /// <summary>
+        /// レーンの種類 (固定レーン = レーン番号、変動 = 順番)
+        /// </summary>
+        internal enum LANETYPE
+        {
+            KOTEI,
+            HENDOU,
+        }
+
+        /// <summary>
+        /// 招集用紙のシートの単位 (組ごと、ラウンドごと)
+        /// </summary>
+        internal enum RollCallOutTh
+        {
+            KUMI,
+            ROUND,
         }
         #endregion
 
@@ -178,6 +232,130 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Common.Xml
                     return Sinpan.KYOHO;
                 default:
                     return Sinpan.TRACK;
+            }
+        }
+
+        /// <summary>
+        /// 種目区分の帳票の種類
+        /// </summary>
+        internal ChyohyoTYPE GetChyohyoTYPE(int SyumokuKbn)
+        {
+            switch (GetId(SyumokuKbn))
+            {
+                case ID_Relay:
+                    return ChyohyoTYPE.Relay;
+                case ID_JumpOfHeight:
+                    return ChyohyoTYPE.JumpOfHeight;
+                case ID_JumpOfLength:
+                    return ChyohyoTYPE.JumpOfLength;
+                case ID_Throwing:
+                    return ChyohyoTYPE.Throwing;
+                case ID_Mixed:
+                    return ChyohyoTYPE.Mixed;
+                case ID_RoadRace:
+                case ID_WalkingRace:
+                    return ChyohyoTYPE.RoadRaceOrWalkingRace;
+                case ID_LongRelayRace:
+                    return ChyohyoTYPE.LongRelayRace;
+                default:
+                    return ChyohyoTYPE.Track;
+            }
+        }
+
+        /// <summary>
+        /// 種目区分の招集用紙の種類
+        /// </summary>
+        internal RollCallCyohyo GetRollCallCyohyo(int SyumokuKbn)
+        {
+            switch (GetId(SyumokuKbn))
+            {
+                case ID_Relay:
+                    return RollCallCyohyo.TEAMRELAY;
+                case ID_LongRelayRace:
+                    return RollCallCyohyo.TEAMEKIDEN;
+                default:
+                    return RollCallCyohyo.KYOGISYA;
+            }
+        }
+
+        /// <summary>
+        /// 種目区分のランキングリストの種類
+        /// </summary>
+        internal RankingListCyohyo GetRankingListCyohyo(int SyumokuKbn)
+        {
+            switch (GetId(SyumokuKbn))
+            {
+                case ID_Relay:
+                case ID_LongRelayRace:
+                    return RankingListCyohyo.TEAM;
+                case ID_Mixed:
+                    return RankingListCyohyo.MIXED;
+                default:
+                    return RankingListCyohyo.KYOGISYA;
+            }
+        }
+
+        /// <summary>
+        /// 種目区分のレーンの種類 (風速あり・なしの短距離とリレーは固定レーン)
+        /// </summary>
+        internal LANETYPE GetLaneType(int SyumokuKbn)
+        {
+            switch (GetId(SyumokuKbn))
+            {
+                case ID_TrackInWindy:
+                case ID_TrackInWindless:
+                case ID_Relay:
+                    return LANETYPE.KOTEI;
+                default:
+                    return LANETYPE.HENDOU;
+            }
+        }
+
+        /// <summary>
+        /// 番組編成の帳票 (組分け) のレーンの種類: GetLaneType と同じ
+        /// </summary>
+        internal LANETYPE GetLaneTypeForProgram(int SyumokuKbn)
+        {
+            return GetLaneType(SyumokuKbn);
+        }
+
+        /// <summary>
+        /// 種目区分の種目の分類 (コード表の Category: EventCategories の Id)
+        /// </summary>
+        internal string GetEventCategory(int SyumokuKbn)
+        {
+            return GenericCodeMap.GroupOf(GroupTitle).GetValueOfCode(SyumokuKbn).OptionalValueOf("Category");
+        }
+
+        /// <summary>
+        /// ラップ表を出す種目区分か (周回ありの中長距離)
+        /// </summary>
+        internal bool TrackLapVisible(int SyumokuKbn)
+        {
+            return GetId(SyumokuKbn) == ID_TrackWithLap;
+        }
+
+        /// <summary>
+        /// 風速を出す種目区分か (風速ありのトラック、長さの跳躍)
+        /// </summary>
+        internal bool GetKazeVisible(int SyumokuKbn)
+        {
+            string id = GetId(SyumokuKbn);
+            return id == ID_TrackInWindy || id == ID_JumpOfLength;
+        }
+
+        /// <summary>
+        /// 種目区分の招集用紙のシートの単位 (ロード・競歩はラウンドごと、ほかは組ごと)
+        /// </summary>
+        internal RollCallOutTh GetRollCallOutTh(int SyumokuKbn)
+        {
+            switch (GetId(SyumokuKbn))
+            {
+                case ID_RoadRace:
+                case ID_WalkingRace:
+                    return RollCallOutTh.ROUND;
+                default:
+                    return RollCallOutTh.KUMI;
             }
         }
     }

@@ -1,3 +1,4 @@
+using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
 namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
 {
     /// <summary>
@@ -34,5 +35,16 @@ namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
 
     public class SQL_INSf104Unit
     {
+    }
+}
+
+namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess
+{
+    public static partial class Core
+    {
+        public static int ExecuteSQL_INSf104(SQL_INSf104Parameters parameters = null)
+        {
+            return DataAccessClient.Evaluate(new SQL_INSf104(parameters)).AffectedRows;
+        }
     }
 }

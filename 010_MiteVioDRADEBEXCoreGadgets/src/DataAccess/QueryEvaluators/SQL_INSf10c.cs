@@ -1,3 +1,4 @@
+using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
 namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
 {
     /// <summary>
@@ -47,5 +48,16 @@ namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
 
     public class SQL_INSf10cUnit
     {
+    }
+}
+
+namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess
+{
+    public static partial class Core
+    {
+        public static int ExecuteSQL_INSf10c(SQL_INSf10cParameters parameters = null)
+        {
+            return DataAccessClient.Evaluate(new SQL_INSf10c(parameters)).AffectedRows;
+        }
     }
 }

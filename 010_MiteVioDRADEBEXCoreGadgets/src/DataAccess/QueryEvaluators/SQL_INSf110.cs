@@ -1,3 +1,4 @@
+using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
 namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
 {
     /// <summary>
@@ -33,5 +34,16 @@ namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
 
     public class SQL_INSf110Unit
     {
+    }
+}
+
+namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess
+{
+    public static partial class Core
+    {
+        public static int ExecuteSQL_INSf110(SQL_INSf110Parameters parameters = null)
+        {
+            return DataAccessClient.Evaluate(new SQL_INSf110(parameters)).AffectedRows;
+        }
     }
 }

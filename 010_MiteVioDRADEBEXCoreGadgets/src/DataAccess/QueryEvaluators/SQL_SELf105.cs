@@ -1,3 +1,5 @@
+using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
+
 namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
 {
     /// <summary>
@@ -35,5 +37,16 @@ namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
         public int UTIWAKE { get; set; }
         public string COMMENTMEI { get; set; }
         public int PRINTNO { get; set; }
+    }
+}
+
+namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess
+{
+    public static partial class Core
+    {
+        public static SQL_SELf105 ExecuteSQL_SELf105(SQL_SELf105Parameters parameters = null)
+        {
+            return DataAccessClient.Evaluate(new SQL_SELf105(parameters));
+        }
     }
 }

@@ -1,0 +1,53 @@
+using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
+
+namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
+{
+    /// <summary>
+    /// 大会の詳細、記録主任、招集所と審判長 (招集の帳票の見出し)
+    /// </summary>
+    public class SQL_SELa504 : QueryEvaluator<SQL_SELa504Parameters, SQL_SELa504Unit>
+    {
+        public SQL_SELa504()
+        {
+        }
+
+        public SQL_SELa504(SQL_SELa504Parameters parameters)
+            : base(parameters)
+        {
+        }
+
+        protected override string CommandText
+        {
+            get
+            {
+                return "select TAIKAINO, TAIKAIMEI, SYOSAI, SOUMU, KIROKU_SYUNIN, SINPAN_TRACK, SINPAN_JUMP, SINPAN_THROW, SINPAN_KONSEI,"
+                    + " SINPAN_KYOSO, SINPAN_KYOHO, SINPAN_SYOSYUJO"
+                    + " from TBL_TAIKAI where TAIKAINO = @TAIKAINO";
+            }
+        }
+    }
+
+    public class SQL_SELa504Parameters
+    {
+        public int TAIKAINO { get; set; }
+    }
+
+    public class SQL_SELa504Unit
+    {
+        public string SYOSAI { get; set; }
+        public string KIROKU_SYUNIN { get; set; }
+        public string SINPAN_SYOSYUJO { get; set; }
+        public string TAIKAIMEI { get; set; }
+    }
+}
+
+namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess
+{
+    public static partial class PrintForRollCall
+    {
+        public static SQL_SELa504 ExecuteSQL_SELa504(SQL_SELa504Parameters parameters = null)
+        {
+            return DataAccessClient.Evaluate(new SQL_SELa504(parameters));
+        }
+    }
+}

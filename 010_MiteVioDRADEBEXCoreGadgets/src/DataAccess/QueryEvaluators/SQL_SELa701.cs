@@ -1,0 +1,61 @@
+using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
+
+namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
+{
+    /// <summary>
+    /// レーンの競技者の前のラウンドの記録
+    /// </summary>
+    public class SQL_SELa701 : QueryEvaluator<SQL_SELa701Parameters, SQL_SELa701Unit>
+    {
+        public SQL_SELa701()
+        {
+        }
+
+        public SQL_SELa701(SQL_SELa701Parameters parameters)
+            : base(parameters)
+        {
+        }
+
+        protected override string CommandText
+        {
+            get
+            {
+                return "select R.KIROKU, R.EXTEND2, P.ROUNDNO "
+                    + "from TBL_LANE L join TBL_LANE P on P.TAIKAINO = L.TAIKAINO and P.KYOGINO = L.KYOGINO and P.SUBNO = L.SUBNO "
+                    + "and P.ROUNDNO < L.ROUNDNO and P.KYOGISYANO = L.KYOGISYANO "
+                    + "join TBL_RESULT R on R.TAIKAINO = P.TAIKAINO and R.KYOGINO = P.KYOGINO and R.SUBNO = P.SUBNO "
+                    + "and R.ROUNDNO = P.ROUNDNO and R.KUMINO = P.KUMINO and R.LANE = P.LANE "
+                    + "where L.TAIKAINO = @TAIKAINO and L.KYOGINO = @KYOGINO and L.SUBNO = @SUBNO and L.ROUNDNO = @ROUNDNO "
+                    + "and L.KUMINO = @KUMINO and L.LANE = @LANE "
+                    + "order by P.ROUNDNO desc limit 1";
+            }
+        }
+    }
+
+    public class SQL_SELa701Parameters
+    {
+        public int TAIKAINO { get; set; }
+        public int KYOGINO { get; set; }
+        public int SUBNO { get; set; }
+        public int ROUNDNO { get; set; }
+        public int KUMINO { get; set; }
+        public int LANE { get; set; }
+    }
+
+    public class SQL_SELa701Unit
+    {
+        public decimal KIROKU { get; set; }
+        public string EXTEND2 { get; set; }
+    }
+}
+
+namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess
+{
+    public static partial class PrintForPrinting
+    {
+        public static SQL_SELa701 ExecuteSQL_SELa701(SQL_SELa701Parameters parameters = null)
+        {
+            return DataAccessClient.Evaluate(new SQL_SELa701(parameters));
+        }
+    }
+}

@@ -1,0 +1,67 @@
+using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
+
+namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
+{
+    /// <summary>
+    /// 招集用紙の競技者 (組・レーン順。混成は内訳の種目 UCHIWAKE_* と総合得点 TOKUTEN)
+    /// </summary>
+    public class SQL_SELa72a : QueryEvaluator<SQL_SELa72aParameters, SQL_SELa72aUnit>
+    {
+        public SQL_SELa72a()
+        {
+        }
+
+        public SQL_SELa72a(SQL_SELa72aParameters parameters)
+            : base(parameters)
+        {
+        }
+
+        protected override string CommandText
+        {
+            get
+            {
+                return "select L.TAIKAINO, L.KYOGINO, L.SUBNO, L.ROUNDNO, RD.ROUNDMEI, L.KUMINO, L.LANE, L.KYOGISYANO, L.SYUKKETU,"
+                    + " RD.KUMISUU, RD.TYAKUDORI, RD.PLUS, RD.TUKAKIROKU, KM.KYOGIFLG,"
+                    + " Y.NUMBER1, Y.NUMBER2, Y.KYOGISYAMEI, Y.KYOGISYAKANA, Y.GAKUNEN, Y.SEINEN, Y.KOJINSYOZOKUTIMEI, Z.SYOZOKUMEI, ZT.SYOZOKUTIMEI,"
+                    + " S.KIROKU as SANKAKYOGI_KIROKU, S.KIROKUFLG as SANKAKYOGI_KIROKUFLG, coalesce(S.OPENFLG, 0) as OPENFLG, YE.EXTEND7, YE.EXTEND8,"
+                    + " coalesce(C.TOKUTEN, 0) as TOKUTEN, null::numeric as UCHIWAKE_KIROKU, P.SYUMOKUKUBUN as UCHIWAKE_SYUMOKUKUBUN,"
+                    + " P.KIROKUKUBUN as UCHIWAKE_KIROKUKUBUN, null::integer as UCHIWAKE_KIROKU_FLG"
+                    + " from TBL_LANE L"
+                    + " join TBL_ROUND RD on RD.TAIKAINO = L.TAIKAINO and RD.KYOGINO = L.KYOGINO and RD.SUBNO = L.SUBNO and RD.ROUNDNO = L.ROUNDNO"
+                    + " left join TBL_KUMI KM on KM.TAIKAINO = L.TAIKAINO and KM.KYOGINO = L.KYOGINO and KM.SUBNO = L.SUBNO and KM.ROUNDNO = L.ROUNDNO and KM.KUMINO = L.KUMINO"
+                    + " join TBL_KYOGISYA Y on Y.TAIKAINO = L.TAIKAINO and Y.KYOGISYANO = L.KYOGISYANO"
+                    + " left join TBL_KYOGISYA_EX YE on YE.TAIKAINO = L.TAIKAINO and YE.KYOGISYANO = L.KYOGISYANO"
+                    + " left join TBL_SYOZOKU Z on Z.TAIKAINO = L.TAIKAINO and Z.SYOZOKUNO = Y.SYOZOKUNO1"
+                    + " left join TBL_SYOZOKUTI ZT on ZT.SYOZOKUTINO = Z.SYOZOKUTINO"
+                    + " left join TBL_KYOGISYA_SANKAKYOGI S on S.TAIKAINO = L.TAIKAINO and S.KYOGINO = L.KYOGINO and S.KYOGISYANO = L.KYOGISYANO"
+                    + " left join TBL_KONSEI_SYUKEI C on C.TAIKAINO = L.TAIKAINO and C.KYOGINO = L.KYOGINO and C.KYOGISYANO = L.KYOGISYANO"
+                    + " left join TBL_SYUMOKU_MASTER P on P.SYUMOKUNO = L.SUBNO"
+                    + " where L.TAIKAINO = @TAIKAINO and L.KYOGINO = @KYOGINO and L.SUBNO = @SUBNO"
+                    + " order by L.ROUNDNO, L.KUMINO, L.LANE";
+            }
+        }
+    }
+
+    public class SQL_SELa72aParameters
+    {
+        public int TAIKAINO { get; set; }
+        public int KYOGINO { get; set; }
+        public int SUBNO { get; set; }
+    }
+
+    public class SQL_SELa72aUnit
+    {
+
+    }
+}
+
+namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess
+{
+    public static partial class PrintForPrinting
+    {
+        public static SQL_SELa72a ExecuteSQL_SELa72a(SQL_SELa72aParameters parameters = null)
+        {
+            return DataAccessClient.Evaluate(new SQL_SELa72a(parameters));
+        }
+    }
+}
