@@ -74,6 +74,7 @@ namespace MiteVio.DRADEBEX.Tests
         [InlineData("C110101", BaseInfo.prFlgItem.PrintOnly, "", "晴れ")]
         [InlineData("C120101", BaseInfo.prFlgItem.PrintOnly, "KYOGINO=1;ResultSet=konsei", "鈴木 次郎")]
         [InlineData("C150301", BaseInfo.prFlgItem.ExcelVisible, "", "鈴木 次郎")]
+        [InlineData("C150201", BaseInfo.prFlgItem.PrintOnly, "", "鈴木 次郎")]
         [InlineData("C130101", BaseInfo.prFlgItem.ExcelVisible, "KYOGINO=1;ResultSet=lane", "鈴木 次郎")]
         [InlineData("C130102", BaseInfo.prFlgItem.PrintOnly, "KYOGINO=4;ResultSet=lane+order", "大阪TC")]
         [InlineData("C130103", BaseInfo.prFlgItem.ExcelVisible, "KYOGINO=1;SYUKEINO=1;SYUKEIMEI=男子100m総合;ResultSet=lane", "鈴木 次郎")]

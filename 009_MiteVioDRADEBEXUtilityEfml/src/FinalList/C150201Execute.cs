@@ -13,7 +13,6 @@ using MiteVio.DRADEBEX.UtilityEfml.Common.Xml;
 using MiteVio.DRADEBEX.UtilityEfml.Utility;
 
 using Excel = Microsoft.Office.Interop.Excel;
-using MyParse = MiteVio.DRADEBEX.CoreGadgets.DataAccess.Common.ParseValue;
 
 
 namespace MiteVio.DRADEBEX.UtilityEfml.FinalList

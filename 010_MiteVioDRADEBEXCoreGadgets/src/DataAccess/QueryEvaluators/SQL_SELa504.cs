@@ -37,6 +37,12 @@ namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
         public string SYOSAI { get; set; }
         public string KIROKU_SYUNIN { get; set; }
         public string SINPAN_SYOSYUJO { get; set; }
+        public string SINPAN_KYOSO { get; set; }
+        public string SINPAN_KYOHO { get; set; }
+        public string SINPAN_KONSEI { get; set; }
+        public string SINPAN_THROW { get; set; }
+        public string SINPAN_JUMP { get; set; }
+        public string SINPAN_TRACK { get; set; }
         public string TAIKAIMEI { get; set; }
     }
 }
