@@ -931,7 +931,7 @@ namespace Microsoft.Office.Interop.Excel
         private void WriteCell(int row, int column, object value)
         {
             string text = value as string;
-            if (value == null || (text != null && text.Length == 0))
+            if (value == null || value is DBNull || (text != null && text.Length == 0))
             {
                 ICell old = this.Sheet.GetCell(row, column, false);
                 if (old != null)

@@ -3,9 +3,6 @@ using System.Windows.Forms;
 using System.Data;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xml;
-using MiteVio.DRADEBEX.CoreGadgets.StringOriented;
-using MiteVio.DRADEBEX.CoreGadgets.NumericalOriented;
-using MiteVio.DRADEBEX.CoreGadgets.Security;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
 
@@ -95,7 +92,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Competition
             ExcelExClass ExcelFile = null;
             try
             {
-                bool blnPrint = ValueOutputFlg;
+                BaseInfo.prFlgItem blnPrint = ValueOutputFlg;
                 int TAIKAINO = ValueTAIKAINO;
 
                 //性別コードを取得

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using Excel = Microsoft.Office.Interop.Excel;
 using MiteVio.DRADEBEX.CoreGadgets;
-using MiteVio.DRADEBEX.CoreGadgets.VisualizationObjects;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
 using MiteVio.DRADEBEX.UtilityEfml.Common;
@@ -70,7 +69,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Competition
             {
 
                 // 入力項目値の取得
-                int outputFlg = this.ValueOutputFlg;
+                BaseInfo.prFlgItem outputFlg = this.ValueOutputFlg;
 
 
 

@@ -11,11 +11,9 @@ using Excel = Microsoft.Office.Interop.Excel;
 using MiteVio.DRADEBEX.UtilityEfml.Common;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xml;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
-using MiteVio.DRADEBEX.UtilityEfml.Sysfunc;
 using MiteVio.DRADEBEX.UtilityEfml.Utility;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
-using MiteVio.DRADEBEX.ClientUtilities.PrintUtility;
 
 namespace MiteVio.DRADEBEX.UtilityEfml.Competition
 {

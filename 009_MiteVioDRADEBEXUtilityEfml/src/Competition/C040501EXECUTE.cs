@@ -2,7 +2,6 @@
 using System.Data;
 using System.Windows.Forms;
 using MiteVio.DRADEBEX.CoreGadgets;
-using MiteVio.DRADEBEX.CoreGadgets.Logging;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators; 
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
@@ -67,7 +66,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Competition
             try
             {
                 
-                int intOutputFlg = this.ValueOutputFlg;
+                BaseInfo.prFlgItem intOutputFlg = this.ValueOutputFlg;
                 int intTaikaiNo = this.ValueTAIKAINO;
                 int SyozokuNo = ValueSYOZOKU;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using MiteVio.DRADEBEX.CoreGadgets;
-using MiteVio.DRADEBEX.CoreGadgets.VisualizationObjects;
 using static MiteVio.DRADEBEX.CoreGadgets.PrimaryGears;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
@@ -12,6 +11,8 @@ using MiteVio.DRADEBEX.UtilityEfml.Common.Xml;
 
 namespace MiteVio.DRADEBEX.UtilityEfml.Competition
 {
+    using ResultRegistration = MiteVio.DRADEBEX.CoreGadgets.DataAccess.ResultRegistration;
+
 	/// <summary>
     /// 040502エントリーリスト（競技別）の帳票群を出力する
 	/// </summary>
@@ -91,7 +92,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Competition
                     m_IsUsePBSB = true;
                 }
 
-                int outputFlg = this.ValueOutputFlg;
+                BaseInfo.prFlgItem outputFlg = this.ValueOutputFlg;
 
                 // 入力項目値の取得
                 int taikaiNo = this.ValueTAIKAINO;

@@ -2,9 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Data;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
-using MiteVio.DRADEBEX.CoreGadgets.StringOriented;
-using MiteVio.DRADEBEX.CoreGadgets.NumericalOriented;
-using MiteVio.DRADEBEX.CoreGadgets.Security;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
 
@@ -70,7 +67,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Competition
             ExcelExClass ExcelFile = null;
             try
             {
-                bool blnPrint = ValueOutputFlg;
+                BaseInfo.prFlgItem blnPrint = ValueOutputFlg;
                 int TAIKAINO = ValueTAIKAINO;
                 int KYOGINO = ValueKYOGINO;
 

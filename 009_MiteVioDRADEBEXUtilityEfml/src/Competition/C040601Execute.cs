@@ -4,7 +4,6 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Competition
 	using System.Collections.Generic;
 	using System.Linq;
 	using System.Data;
-	using MiteVio.DRADEBEX.Client.Utilities;
 	using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 	using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
 	using MiteVio.DRADEBEX.UtilityEfml.Common;

@@ -1,10 +1,5 @@
 using System.Data.OleDb;
 using System.Windows.Forms;
-using MiteVio.DRADEBEX.UtilityEfml.Properties;
-using MiteVio.DRADEBEX.DataAccessor;
-using MiteVio.DRADEBEX.DataAccessor.Create;
-using MiteVio.DRADEBEX.DataAccessor.Execute;
-using MiteVio.DRADEBEX.DataAccessor.Obtain;
 
 namespace MiteVio.DRADEBEX.UtilityEfml.Competition
 {
@@ -19,7 +14,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Competition
         public C040901()
         {
             // Tab-separated log title with three fields: code, function and screen.
-            LogTitle = "040101\t競技管理\t競技一覧";
+            LogTitle = "040901\t競技管理\t競技者一覧（簡易データ入力用）";
             ValueKinoID = KinoItem.Competition;
             ValueCyohyoID = Cyohyo.C040901;
         }

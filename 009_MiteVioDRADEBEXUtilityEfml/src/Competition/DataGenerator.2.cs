@@ -4,9 +4,6 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Competition
 	// プロジェクト定数定義 中種別コード
 	//----------------------------------------------------
 	using GENERIC_CODE_MAP = MiteVio.DRADEBEX.CoreGadgets.CodeMap.GenericCodeMap;
-	using SEXES = MiteVio.DRADEBEX.CoreGadgets.CodeMap.SexCodeMap.Sexes;
-	using RECORDCLASSES = MiteVio.DRADEBEX.CoreGadgets.CodeMap.RecordClassCodeMap.RecordClasses;
-	using ENCOUNTERS = MiteVio.DRADEBEX.CoreGadgets.CodeMap.EncounterClassCodeMap.Encounters;
 
 	//----------------------------------------------------
 	// プロジェクト定数定義 プライベート定数
@@ -19,7 +16,6 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Competition
 
 	using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 	using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
-	using MiteVio.DRADEBEX.CoreGadgets.WindowsUIGadgets.MDIMainBase;
 	using System.Windows.Forms;
 
 	using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
@@ -28,7 +24,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Competition
 	/// データ生成クラス
 	/// </summary>
 	/// <remarks>選択されたExcelファイルからデータベースへ、要素入力情報を生成する</remarks>
-	internal class DataGenerator : DataGenerator_Base
+	internal partial class DataGenerator : DataGenerator_Base
 	{
 		/// <summary>
 		/// Loads the master data that the import compares against: every region, the meet header

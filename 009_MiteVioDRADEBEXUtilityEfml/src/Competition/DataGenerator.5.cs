@@ -4,12 +4,6 @@ using System.Windows.Forms;
 
 using Excel = Microsoft.Office.Interop.Excel;
 
-using MiteVio.DRADEBEX.Core.Common;
-using MiteVio.DRADEBEX.Core.Ex;
-using MiteVio.DRADEBEX.DataAccessors;
-using MiteVio.DRADEBEX.Core.Gadgets.Partial;
-using MiteVio.DRADEBEX.UtilityEfml.Entities;
-using MiteVio.DRADEBEX.UtilityEfml.CompetitionService;
 
 namespace MiteVio.DRADEBEX.UtilityEfml.Competition
 {

@@ -8,6 +8,8 @@ using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
 // ******************************************************************************
 namespace MiteVio.DRADEBEX.UtilityEfml.Competition
 {
+    using ProgramOrganization = MiteVio.DRADEBEX.CoreGadgets.DataAccess.ProgramOrganization;
+
     internal partial class DataGenerator : DataGenerator_Base
     {
         /// -------------------------------------------------------------------------------

@@ -2,21 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 
-using MiteVio.DRADEBEX.Constants;
-using MiteVio.DRADEBEX.Constants.BaseInfo;
 using MiteVio.DRADEBEX.CoreGadgets.CodeMap;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
-using MiteVio.DRADEBEX.CoreGadgets.Exceptions;
-using MiteVio.DRADEBEX.CoreGadgets.Items;
-using MiteVio.DRADEBEX.Debugging;
 using MiteVio.DRADEBEX.UtilityEfml.Common;
-using MiteVio.DRADEBEX.UtilityEfml.Common.Design;
-using MiteVio.DRADEBEX.UtilityEfml.Common.Excel;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xml;
-using MiteVio.DRADEBEX.UtilityEfml.Constants;
-using MiteVio.DRADEBEX.UtilityEfml.MasterDataInitialization;
-using MiteVio.DRADEBEX.Utility.Resources;
 
 namespace MiteVio.DRADEBEX.UtilityEfml.Competition
 {

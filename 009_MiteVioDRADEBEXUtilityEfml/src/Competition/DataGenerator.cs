@@ -3,12 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Excel = Microsoft.Office.Interop.Excel;
-using MiteVio.DRADEBEX.Messages;
-using MiteVio.DRADEBEX.Constants;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
-using MiteVio.DRADEBEX.ClientUtilities.DataHandler;
-using MiteVio.DRADEBEX.CoreGadgets.DataAccess.SystemInf;
-using MiteVio.DRADEBEX.CodeMaster.Constants;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
 using System.Windows.Forms;
 

@@ -7,7 +7,6 @@ using DataAccess = MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using Common     = MiteVio.DRADEBEX.UtilityEfml.Common;
 using Comp       = MiteVio.DRADEBEX.UtilityEfml.Competition;
 using ClUt       = MiteVio.DRADEBEX.ClientUtilities;
-using Data       = MiteVio.DRADEBEX.DataAccessors;
 
 using Xls        = Microsoft.Office.Interop.Excel;
 
@@ -90,7 +89,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Competition
 
                         // 組内人数取得
                         #region 組内人数のチェック（組内レーン数＞組内人数かチェック）
-                        if (Comp.DataGenerator.IsShhumokuKB_Track_Short(intShumokuKB, intSubNo) || Comp.DataGenerator.IsShhumokuKB_Track_Relay(intShumokuKB))
+                        if (IsShhumokuKB_Track_Short(intShumokuKB, intSubNo) || IsShhumokuKB_Track_Relay(intShumokuKB))
                         {
                             // Only short track and relay events reach this point; the limit of 10
                             // is both the threshold here and the number placed in the message.
@@ -301,7 +300,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Competition
                         }
 
                         // トラック競技の場合
-                        if (Comp.DataGenerator.IsShhumokuKB_Track(intShumokuKB, intSubNo))
+                        if (IsShhumokuKB_Track(intShumokuKB, intSubNo))
                         {
                             // Lane rows are sorted by lane, so the first and last rows hold the
                             // lowest and highest lane used in this heat.
@@ -369,7 +368,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Competition
                                 eeiEntryInf.ERROR_KYOUGISHA_VAILDITY = true;
                             }
 
-                            if (Comp.DataGenerator.IsShhumokuKB_Track_Short(intShumokuKB, intSubNo) || Comp.DataGenerator.IsShhumokuKB_Track_Relay(intShumokuKB))
+                            if (IsShhumokuKB_Track_Short(intShumokuKB, intSubNo) || IsShhumokuKB_Track_Relay(intShumokuKB))
                             {
                                 intStartLane = this.GetStartLane_Fixed(intShumokuKB, intSubNo);
                                 // The allowed range is the fixed start lane plus the fixed lane
@@ -432,7 +431,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Competition
                                     }
                                 }
                             }
-                            else if (Comp.DataGenerator.IsShhumokuKB_Track_MiddleLong(intShumokuKB, intSubNo))
+                            else if (IsShhumokuKB_Track_MiddleLong(intShumokuKB, intSubNo))
                             {
                                 intStartLane = this.GetStartLane_Fixed(intShumokuKB, intSubNo);
                                 // Middle and long track events only check the lower bound, because
@@ -466,7 +465,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Competition
                             }
                         }
                         // フィールド競技の場合
-                        else if (Comp.DataGenerator.IsShhumokuKB_Field(intShumokuKB, intSubNo))
+                        else if (IsShhumokuKB_Field(intShumokuKB, intSubNo))
                         {
                             // For field events the lane column only has to be positive. No upper
                             // bound or gap rule applies here beyond the gap check above.
@@ -678,10 +677,10 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Competition
         {
             Int32 iResult = 0;
 
-            // The end row is found from the entry sheet's end-row index constant. How the second
-            // argument (2) is used is decided inside GetEndRowCount.
+            // The entries follow the last sample row (B5) without a gap, so Ctrl+Down from it
+            // (column 2, the athlete name) lands on the last entry row.
             iResult = exlParamExcelFile.GetEndRowCount(
-                DataGenerator.CS_ENTRYINF_ROWINDEX_END,
+                DataGenerator.CS_ENTRYINF_POSIOSN_SAMPLE_END,
                  2);
 
             return iResult;

@@ -2,7 +2,7 @@ using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
 namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
 {
     /// <summary>
-    /// 所属の競技者とその参加競技 (競技者ごとに参加競技の数だけの行。参加競技のない競技者は1行) (帳票 C040401 競技者一覧(所属別))
+    /// 所属の競技者とその参加競技 (競技者ごとに参加競技の数だけの行。参加競技のない競技者は1行。参加記録のないときは 0) (帳票 C040401 競技者一覧(所属別))
     /// </summary>
     public class SQL_SELa101 : QueryEvaluator<SQL_SELa101Parameters, SQL_SELa101Unit>
     {
@@ -21,7 +21,7 @@ namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
             {
                 return "select KY.TAIKAINO, KY.KYOGISYANO, KY.NUMBER1, KY.NUMBER2, KY.KYOGISYAMEI, KY.KYOGISYAKANA, KY.KYOGISYARYAKU, KY.KYOGISYASEISIKI,"
                     + " KY.SEIBETU, KY.GAKUNEN, KY.SEINEN, KY.KOJINSYOZOKUTIMEI, KY.RIKUREN, SZ.SYOZOKUMEI, ST.SYOZOKUTIMEI,"
-                    + " S.KYOGINO, K.KYOGIMEI, M.SYUMOKUMEI, M.SYUMOKUKUBUN, M.KIROKUKUBUN, S.KIROKU, S.KIROKUFLG, S.OPENFLG"
+                    + " S.KYOGINO, K.KYOGIMEI, M.SYUMOKUMEI, M.SYUMOKUKUBUN, M.KIROKUKUBUN, coalesce(S.KIROKU, 0) as KIROKU, S.KIROKUFLG, S.OPENFLG"
                     + " from TBL_KYOGISYA KY"
                     + " left join TBL_SYOZOKU SZ on SZ.TAIKAINO = KY.TAIKAINO and SZ.SYOZOKUNO = KY.SYOZOKUNO1"
                     + " left join TBL_SYOZOKUTI ST on ST.SYOZOKUTINO = SZ.SYOZOKUTINO"

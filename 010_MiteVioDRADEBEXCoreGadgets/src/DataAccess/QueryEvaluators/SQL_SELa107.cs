@@ -2,7 +2,7 @@ using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
 namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
 {
     /// <summary>
-    /// 大会の競技一覧と参加者数 (SANKANINZU)、競技番号の順 (帳票 C040101 競技一覧)
+    /// 大会の競技一覧と参加者数 (SANKANINZU)、競技番号の順。参加標準記録のない競技は 0 (帳票 C040101 競技一覧)
     /// </summary>
     public class SQL_SELa107 : QueryEvaluator<SQL_SELa107Parameters, SQL_SELa107Unit>
     {
@@ -20,7 +20,8 @@ namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
             get
             {
                 return "select K.KYOGINO, K.KYOGIMEI, K.KYOGIKANA, K.KYOGISEISIKI, M.KIROKUKUBUN, M.SYUMOKUKUBUN, K.SEIBETUNO,"
-                    + " K.SYUBETUNO, SB.SYUBETUMEI, K.KIROKUA, K.KIROKUB, K.KIROKUFLGA, K.KIROKUFLGB,"
+                    + " K.SYUBETUNO, SB.SYUBETUMEI, coalesce(K.KIROKUA, 0) as KIROKUA, coalesce(K.KIROKUB, 0) as KIROKUB,"
+                    + " coalesce(K.KIROKUFLGA, 0) as KIROKUFLGA, coalesce(K.KIROKUFLGB, 0) as KIROKUFLGB,"
                     + " (select count(*) from TBL_KYOGISYA_SANKAKYOGI S where S.TAIKAINO = K.TAIKAINO and S.KYOGINO = K.KYOGINO) as SANKANINZU"
                     + " from TBL_KYOGI K"
                     + " left join TBL_SYUMOKU_MASTER M on M.SYUMOKUNO = K.SYUMOKUNO"

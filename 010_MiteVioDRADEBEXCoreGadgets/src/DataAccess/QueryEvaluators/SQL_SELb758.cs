@@ -24,7 +24,7 @@ namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
                     + " X.TEAMMEI, X.TEAMRYAKU, X.TEAMKANA, X.TEAMMEI_E, X.TEAMCOUNTRY, X.KYOGIMEI,"
                     + " case L.ROUNDNO when 7 then 'T' when 6 then 'K' else '' end as ROUNDMEI,"
                     + " coalesce(cast(L.KUMINO as varchar), '') as KUMINO, coalesce(cast(L.LANE as varchar), '') as LANE,"
-                    + " case when X.OPENFLG = 1 then '〇' else '' end as OPENFLG, cast(X.KIROKU as varchar) as KIROKU,"
+                    + " case when X.OPENFLG = 1 then '〇' else '' end as OPENFLG, cast(coalesce(X.KIROKU, 0) as varchar) as KIROKU,"
                     + " X.KIROKUKUBUN, X.SYUMOKUKUBUN, X.KIROKUFLG"
                     + " from (select 0 as GRP, KY.TAIKAINO, KY.KYOGISYANO as LANEKYOGISYANO, KY.KYOGISYANO as SORTNO, S.KYOGINO, coalesce(C.KONSEINO, 0) as SUBNO, coalesce(C.ID, 0) as SORTID,"
                     + " coalesce(KY.NUMBER1, '') || coalesce(cast(KY.NUMBER2 as varchar), '') as NUMBER, KY.KYOGISYAMEI, KY.KYOGISYAKANA, KX.KYOGISYAMEI_E,"
