@@ -183,11 +183,11 @@ namespace MiteVio.DRADEBEX.MN00600
 
                 if (0 == mOutpuListKind)
                 {
-                    w_PrflgItem = MiteVio.DRADEBEX.UtilityEfml.BaseInfo.prFlgItem.PrintFormC6Program;
+                    w_PrflgItem = MiteVio.DRADEBEX.UtilityEfml.BaseInfo.prFlgItem.AllProgram;
                 }
                 else
                 {
-                    w_PrflgItem = MiteVio.DRADEBEX.UtilityEfml.BaseInfo.prFlgItem.PrintFormC6Result;
+                    w_PrflgItem = MiteVio.DRADEBEX.UtilityEfml.BaseInfo.prFlgItem.AllResult;
                 }
 
                 // 初めてのループの時のみ、テンプレートファイルを保存する
@@ -240,7 +240,7 @@ namespace MiteVio.DRADEBEX.MN00600
                             }
                             if (w_Flag)
                             {
-                                C06Parameter wC03param = new C06Parameter(BaseInfo.PrintingForm.FormC5);
+                                C06Parameter wC03param = new C06Parameter(BaseInfo.PrintingForm.AllProgramResultTemplate);
                                 wC03param.AllProgramResultFileName = wFileName;
                                 wC03param.AllProgramResultSavePath = mOutputPath;
                                 wC03param.prflg = w_PrflgItem;
@@ -253,7 +253,7 @@ namespace MiteVio.DRADEBEX.MN00600
                     {
                         foreach (String wFileName in this.mFileNameList)
                         {
-                            C06Parameter wC03param = new C06Parameter(BaseInfo.PrintingForm.FormC5);
+                            C06Parameter wC03param = new C06Parameter(BaseInfo.PrintingForm.AllProgramResultTemplate);
                             wC03param.AllProgramResultFileName = wFileName;
                             wC03param.AllProgramResultSavePath = mOutputPath;
                             wC03param.prflg = w_PrflgItem;
@@ -275,13 +275,13 @@ namespace MiteVio.DRADEBEX.MN00600
                     ThreadLblCommentSet("全競技のプログラムを出力中です...");
                     // PRINTTYPE value written into each row: 1 for program and 2 for result.
                     w_OutputListKind = 1;
-                    w_PrflgItem = MiteVio.DRADEBEX.UtilityEfml.BaseInfo.prFlgItem.PrintFormC6Program;
+                    w_PrflgItem = MiteVio.DRADEBEX.UtilityEfml.BaseInfo.prFlgItem.AllProgram;
                 }
                 else
                 {
                     ThreadLblCommentSet("全競技のリザルトを出力中です...");
                     w_OutputListKind = 2;
-                    w_PrflgItem = MiteVio.DRADEBEX.UtilityEfml.BaseInfo.prFlgItem.PrintFormC6Result;
+                    w_PrflgItem = MiteVio.DRADEBEX.UtilityEfml.BaseInfo.prFlgItem.AllResult;
                 }
 
                 ThreadLblSyoriCommentSet("出力件数により、処理に時間を要する場合があります。");
@@ -335,7 +335,7 @@ namespace MiteVio.DRADEBEX.MN00600
                             }
                         }
                     }
-                    C06Parameter wC03param = new C06Parameter(BaseInfo.PrintingForm.FormC6);
+                    C06Parameter wC03param = new C06Parameter(BaseInfo.PrintingForm.AllProgramResult);
                     wC03param.ResultSet = w_DSdata;
                     wC03param.prflg = w_PrflgItem;
                     wC03param.AllProgramResultFileName = this.mFileNameList[w_IndexNo];

@@ -209,11 +209,11 @@ namespace MiteVio.DRADEBEX.MN00600
 		{
             if(e.CalledFunction.Id.Equals(r_EXCEL))
             {
-                ExecuteExcelPrint(BaseSkeleton.prFlgItem.prFlgExcelItem);
+                ExecuteExcelPrint(BaseSkeleton.prFlgItem.ExcelVisible);
             }
             else if (e.CalledFunction.Id.Equals(r_PRINT))
 			{
-                ExecuteExcelPrint(BaseSkeleton.prFlgItem.prFlgPrintItem);
+                ExecuteExcelPrint(BaseSkeleton.prFlgItem.PrintOnly);
             }
 			else if (e.CalledFunction.Id.Equals(r_RELOAD))
 			{
@@ -645,7 +645,7 @@ namespace MiteVio.DRADEBEX.MN00600
 				return;
 			}
 
-			C06Parameter C0620A = new C06Parameter(BaseSkeleton.PrintingForm.D1_xls);
+			C06Parameter C0620A = new C06Parameter(BaseSkeleton.PrintingForm.Calendar);
 			DataTable dt_C0620 = new DataTable();
 			dt_C0620.Columns.Add(new DataColumn("TAIKAINO"));
 			dt_C0620.Columns.Add(new DataColumn("KYOGINO"));

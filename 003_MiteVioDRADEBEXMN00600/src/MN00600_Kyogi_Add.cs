@@ -78,7 +78,7 @@ namespace MiteVio.DRADEBEX.MN00600
             // The Excel folder is resolved only after validation, so the folder is not created
             // when the print is cancelled.
             string excelOutputPath = AdjustPath(PrimaryGears.PrintSettings["Print"]["ExcelDir"].Value);
-            C06Parameter C0621A = new C06Parameter(BaseInfo.PrintingForm.D2_xls);
+            C06Parameter C0621A = new C06Parameter(BaseInfo.PrintingForm.Competition);
 
             DataTable dt_C06210 = new DataTable();
             dt_C06210.Columns.Add(new DataColumn("TAIKAINO"));

@@ -13,6 +13,9 @@ using MiteVio.DRADEBEX.UtilityEfml.Utility;
 
 namespace MiteVio.DRADEBEX.UtilityEfml.Printing
 {
+    using RollCall = MiteVio.DRADEBEX.CoreGadgets.DataAccess.RollCall;
+    using ProgramOrganization = MiteVio.DRADEBEX.CoreGadgets.DataAccess.ProgramOrganization;
+
     /// <summary>
     /// 印刷の基底クラスです。
     /// </summary>
@@ -201,9 +204,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
             int intPrintNo = Convert.ToInt32(CommentCov.CommentInf[CommentCov.CommentInf.Count - 1]["PRINTNO"].ToString());
 
             CommentCov.CommentInf.AllowNew = true;
-            // This first AddNew adds a row that is never filled or ended; the loop below reassigns
-            // drv for each advancing comment.
-            DataRowView drv =CommentCov.CommentInf.AddNew();
+            DataRowView drv;
 
             SQL_SEL0125 sqlComment = MasterMaintenance.ExecuteSQL_SEL0125();
 

@@ -281,9 +281,9 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
 
                 String strExcelPath = string.Empty;
 
-                // A dated output path is built only in Excel-only mode when a save folder is set.
+                // A dated output path is built only when the list is shown in Excel (ExcelVisible) and a save folder is set.
                 // In other modes the path stays empty.
-                if (this.ValueOutputFlg == BaseInfo.prFlgItem.ExcelOnly &&
+                if (this.ValueOutputFlg == BaseInfo.prFlgItem.ExcelVisible &&
                         !String.IsNullOrEmpty(this.ValueExcelOutputSavePath))
                 {
                     int intSyumokuKbn;

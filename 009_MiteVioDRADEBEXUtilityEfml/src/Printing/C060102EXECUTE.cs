@@ -4,15 +4,11 @@ using System.Collections;
 using System.Data;
 using System.IO;
 
-using MiteVio.DRADEBEX.UtilityEfml.Data;
 using MiteVio.DRADEBEX.UtilityEfml.Utility;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
-using MiteVio.DRADEBEX.UtilityEfml.Common.SQL;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xml;
 
-using MiteVio.DRADEBEX.CoreGadgets.Foundations;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
-using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryAssemblers;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
 using Excel = Microsoft.Office.Interop.Excel;
 
@@ -386,7 +382,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                 string strxlsAreaAllFilePath = string.Empty;
 
                 //エクセル出力時ならば出力パスを作成
-                if (this.ValueOutputFlg == BaseInfo.prFlgItem.No && !string.IsNullOrEmpty(ValueExcelOutputSavePath))
+                if (this.ValueOutputFlg == BaseInfo.prFlgItem.ExcelVisible && !string.IsNullOrEmpty(ValueExcelOutputSavePath))
                 {
                     //大会名取得
                     int intDummy1;

@@ -6,9 +6,6 @@ using MiteVio.DRADEBEX.UtilityEfml.Common;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xml;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
 using MiteVio.DRADEBEX.UtilityEfml.Utility;
-using MiteVio.DRADEBEX.UtilityEfml.Control.Reservation;
-using MiteVio.DRADEBEX.UtilityEfml.ADO;
-using MiteVio.DRADEBEX.DataAccessors;
 using Excel = Microsoft.Office.Interop.Excel;
 
 namespace MiteVio.DRADEBEX.UtilityEfml.Printing

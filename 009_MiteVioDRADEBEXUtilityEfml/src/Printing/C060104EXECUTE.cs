@@ -340,7 +340,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                 // empty path goes to ExcelExClass.
                 string OutFullPath = string.Empty;
                 //コンボオールの時、共有サーバへ出力
-                if (ValueOutputFlg == BaseInfo.prFlgItem.ByCombined && !string.IsNullOrEmpty(ValueExcelOutputSavePath))
+                if (ValueOutputFlg == BaseInfo.prFlgItem.ExcelVisible && !string.IsNullOrEmpty(ValueExcelOutputSavePath))
                 {
                     //プログラムリスト共有サーバエクセルファイルの保存
                     //出力先パスを作成

@@ -4,13 +4,10 @@ using System.IO;
 using Excel = Microsoft.Office.Interop.Excel;
 using System.Runtime.InteropServices;
 
-using MiteVio.DRADEBEX.CoreGadgets.Text;
 using MiteVio.DRADEBEX.UtilityEfml.Common;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
-using MiteVio.DRADEBEX.CoreGadgets.XmlInfHelpers;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
-using MiteVio.DRADEBEX.CoreGadgets.DataAccess.Helpers;
 using MiteVio.DRADEBEX.UtilityEfml.Utility;
 
 namespace MiteVio.DRADEBEX.UtilityEfml.Printing
@@ -158,9 +155,9 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
             try
             {
                 string savePath = string.Empty;
-                // A file name is built only for Excel-only output with a save folder set.
+                // A file name is built only when the list is shown in Excel (ExcelVisible) with a save folder set.
                 // Otherwise savePath stays empty.
-                if (base.ValueOutputFlg == BaseInfo.prFlgItem.MakeExcelOnly
+                if (base.ValueOutputFlg == BaseInfo.prFlgItem.ExcelVisible
                     && !string.IsNullOrEmpty(base.ValueExcelOutputSavePath))
                 {
                     int gintParamTaikaiNo;

@@ -5,13 +5,10 @@ using System.Threading;
 
 using Excel = Microsoft.Office.Interop.Excel;
 
-using MiteVio.DRADEBEX.CoreGadgets.Common;
 using MiteVio.DRADEBEX.UtilityEfml;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xml;
-using MiteVio.DRADEBEX.UtilityEfml.DataAccessor;
 using MiteVio.DRADEBEX.UtilityEfml.Utility;
-using MiteVio.DRADEBEX.UtilityEfml.Printing.SQLServerAccessor;
 
 
 
@@ -397,7 +394,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                 string exlFilePath = string.Empty;
                 // A file name is only built when saving without printing and a save folder is set.
                 // Otherwise the output path stays empty.
-                if (ValueOutputFlg == BaseInfo.prFlgItem.OutputOnly
+                if (ValueOutputFlg == BaseInfo.prFlgItem.ExcelVisible
                     && !string.IsNullOrEmpty(ValueExcelOutputSavePath))
                 {
                     int miKyogino, iKinmode;

@@ -2,14 +2,12 @@ using MiteVio.DRADEBEX.CoreGadgets;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xml;
 using MiteVio.DRADEBEX.UtilityEfml.Utility;
-using MiteVio.DRADEBEX.UtilityEfml.Printing.Const;
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Data;
 using MiteVio.DRADEBEX.UtilityEfml.Common;
-using MiteVio.DRADEBEX.DataAccessors.Queries.EFML;
 using Microsoft.VisualBasic;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
@@ -340,7 +338,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                 int intKyogiNo;
                 int intSubNo;
                 string fileName;
-                if (ValueOutputFlg == BaseInfo.prFlgItem.ExcelSave
+                if (ValueOutputFlg == BaseInfo.prFlgItem.ExcelVisible
                     && !string.IsNullOrEmpty(ValueExcelOutputSavePath))
                 {
                     // The name from SQL_Kyogimei is replaced on the next line; the call stays for

@@ -314,7 +314,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                     // same workbook.
                     ReadTempletePath(mRoundNo, out mess, out intPARAM6, out intPARAM7);
                     string strFilePath = string.Empty;
-                    if (ValueOutputFlg == BaseInfo.prFlgItem.Excel)
+                    if (ValueOutputFlg == BaseInfo.prFlgItem.ExcelVisible)
                     {
                         if (!String.IsNullOrEmpty(this.ValueExcelOutputSavePath))
                         {

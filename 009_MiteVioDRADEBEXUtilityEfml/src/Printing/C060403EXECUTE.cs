@@ -5,7 +5,6 @@ using System.Threading;
 using MiteVio.DRADEBEX.UtilityEfml.Utility;
 using MiteVio.DRADEBEX.UtilityEfml.Common;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
-using MiteVio.DRADEBEX.UtilityEfml.DaoClasses;
 using MiteVio.DRADEBEX.CoreGadgets;
 using System.Data;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
@@ -236,7 +235,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
 
                 // An output path is built only when saving to a file and a folder is set.
                 // Otherwise it stays empty.
-                if (ValueOutputFlg == BaseInfo.prFlgItem.SaveAsXLSFile && !string.IsNullOrEmpty(ValueExcelOutputSavePath))
+                if (ValueOutputFlg == BaseInfo.prFlgItem.ExcelVisible && !string.IsNullOrEmpty(ValueExcelOutputSavePath))
                 {
                     //競技名
                     kyogimei = SQL_Kyogimei(out taikaiNo, out kyogiNo);

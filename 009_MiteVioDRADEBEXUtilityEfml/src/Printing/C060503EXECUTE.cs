@@ -6,13 +6,8 @@ using System.Threading;
 using System.Windows.Forms;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
 using Excel = Microsoft.Office.Interop.Excel;
-using IniCov = MiteVio.DRADEBEX.UtilityEfml.Common.IniCov;
-using KarinooChange = MiteVio.DRADEBEX.UtilityEfml.Common.KariNooChange;
 using MyLinePosition = MiteVio.DRADEBEX.UtilityEfml.Common.Xls.ExcelBaseClass.MyLinePosition;
-using MyParse = MiteVio.DRADEBEX.CoreGadgets.ClientProcessing.MyParseClass;
-using MyStrLib = MiteVio.DRADEBEX.CoreGadgets.ClientProcessing.MyStringLib;
 using PriP = MiteVio.DRADEBEX.UtilityEfml.Utility.PrivateProFile;
-using XmlCov = MiteVio.DRADEBEX.UtilityEfml.Common.Xml.Covariant;
 
 namespace MiteVio.DRADEBEX.UtilityEfml.Printing
 {
@@ -165,7 +160,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                 string strFilePath = string.Empty;
                 // A named file is built only when saving to a set folder. Otherwise strFilePath
                 // stays empty and the target is left to ExcelExClass.
-                if (ValueOutputFlg == BaseInfo.prFlgItem.SaveOnly 
+                if (ValueOutputFlg == BaseInfo.prFlgItem.ExcelVisible 
                     && string.IsNullOrEmpty(ValueExcelOutputSavePath) == false)
                 {
                     // MEI を取得するためだけにSQLを呼び出す                    

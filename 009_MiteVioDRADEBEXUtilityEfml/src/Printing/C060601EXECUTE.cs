@@ -197,7 +197,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
 				string strSavePath = string.Empty;
 				// With no save folder, strSavePath stays empty and the workbook is handled by the
 				// output mode alone.
-				if (ValueOutputFlg == BaseInfo.OutputKind.SAVE && !string.IsNullOrEmpty(ValueExcelOutputSavePath))
+				if (ValueOutputFlg == BaseInfo.prFlgItem.ExcelVisible && !string.IsNullOrEmpty(ValueExcelOutputSavePath))
 				{
 					int iTaikaiNo, iSendNo;
 					String sKyogimei = SQL_Kyogimei(out iTaikaiNo, out iSendNo);
@@ -667,21 +667,21 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
 			{
 				ExcelWriteFormat WriteFormat = new ExcelWriteFormat();
 				ExcelFile.SetRowHeight(Row, 1, 15, WriteFormat);
-				ExcelFile.Write4(Row, 1, this.XmlCov.LeanTitle(), XlHAlign.xlHAlignRight);
-				ExcelFile.Write4(Row, 2 + 1, "ﾅﾝﾊﾞｰ", XlHAlign.xlHAlignRight);
-				ExcelFile.Write4(Row, 4 + 1, "氏名", XlHAlign.xlHAlignLeft);
-				ExcelFile.Write4(Row, 6 + 1, "ｶﾅ", XlHAlign.xlHAlignLeft);
+				ExcelFile.Write4(Row, 1, this.XmlCov.LeanTitle(), Excel.XlHAlign.xlHAlignRight);
+				ExcelFile.Write4(Row, 2 + 1, "ﾅﾝﾊﾞｰ", Excel.XlHAlign.xlHAlignRight);
+				ExcelFile.Write4(Row, 4 + 1, "氏名", Excel.XlHAlign.xlHAlignLeft);
+				ExcelFile.Write4(Row, 6 + 1, "ｶﾅ", Excel.XlHAlign.xlHAlignLeft);
 				if (this.IniCov.Visible_Syozokuchi)
 				{
-					ExcelFile.Write4(Row, 8 + 1, "所属地", XlHAlign.xlHAlignLeft);
+					ExcelFile.Write4(Row, 8 + 1, "所属地", Excel.XlHAlign.xlHAlignLeft);
 				}
 				if (this.IniCov.Visible_Syozoku)
 				{
-					ExcelFile.Write4(Row, 10 + 1, "所属", XlHAlign.xlHAlignLeft);
+					ExcelFile.Write4(Row, 10 + 1, "所属", Excel.XlHAlign.xlHAlignLeft);
 				}
-				ExcelFile.Write4(Row, 12 + 1, "順位", XlHAlign.xlHAlignLeft);
-				ExcelFile.Write4(Row, 14 + 1, "記録", XlHAlign.xlHAlignLeft);
-				ExcelFile.Write4(Row, 16 + 1, "得点", XlHAlign.xlHAlignLeft);
+				ExcelFile.Write4(Row, 12 + 1, "順位", Excel.XlHAlign.xlHAlignLeft);
+				ExcelFile.Write4(Row, 14 + 1, "記録", Excel.XlHAlign.xlHAlignLeft);
+				ExcelFile.Write4(Row, 16 + 1, "得点", Excel.XlHAlign.xlHAlignLeft);
 				// Underline across columns 1 to 17, the same width as the right end column used by
 				// the callers.
 				ExcelFile.Line(Row, 1 + 0, Row, 1 + 16);
@@ -739,14 +739,14 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                             m_HanreiCommnetList.Add(strComment);
                         }
                     }
-                    ExcelFile.Write4(Row, 11 + 1, strBikoStr, XlHAlign.xlHAlignCenter);
+                    ExcelFile.Write4(Row, 11 + 1, strBikoStr, Excel.XlHAlign.xlHAlignCenter);
                     ExcelFile.TextFit(Row, 11 + 1);
                 }
 				int OPENFLG = MyParse.TO_Int(MainRow["OPENFLG"]);
 				// OPENFLG 1 marks an open (non-scoring) entry and puts "OP" in the place column.
 				if (OPENFLG == 1)
 				{
-					ExcelFile.Write4(Row, 12 + 1, "OP", XlHAlign.xlHAlignCenter);
+					ExcelFile.Write4(Row, 12 + 1, "OP", Excel.XlHAlign.xlHAlignCenter);
 				}
 				// Boxes for place, time and points are left empty for writing in by hand.
 				ExcelFile.Line3(Row, 12 + 1, Row, 12 + 1);
@@ -784,7 +784,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
 				for (int i = iLaneStart; i < iLaneStart + iLaneCnt; i++)
 				{
 					ExcelFile.SetRowHeight(Row, 1, 15, WriteFormat);
-					ExcelFile.Write4(Row, 1, i.ToString(), XlHAlign.xlHAlignRight);
+					ExcelFile.Write4(Row, 1, i.ToString(), Excel.XlHAlign.xlHAlignRight);
 					ExcelFile.Line3(Row, 2 + 1, Row, 2 + 1);
 					ExcelFile.Line3(Row, 4 + 1, Row, 4 + 1);
 					ExcelFile.Line3(Row, 6 + 1, Row, 6 + 1);
@@ -817,7 +817,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
 			{
 				ExcelWriteFormat WriteFormat = new ExcelWriteFormat();
 				ExcelFile.SetRowHeight(Row, 1, 15, WriteFormat);
-				ExcelFile.Write4(Row, 1, Lane.ToString(), XlHAlign.xlHAlignRight);
+				ExcelFile.Write4(Row, 1, Lane.ToString(), Excel.XlHAlign.xlHAlignRight);
 				ExcelFile.Line3(Row, 2 + 1, Row, 2 + 1);
 				ExcelFile.Line3(Row, 4 + 1, Row, 4 + 1);
 				ExcelFile.Line3(Row, 6 + 1, Row, 6 + 1);

@@ -4,12 +4,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 
-using MiteVio.DRADEBEX.Common;
-using MiteVio.DRADEBEX.CoreGadgets.Utility;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
-using MiteVio.DRADEBEX.DataAccessors;
-using MiteVio.DRADEBEX.Printing;
 using MiteVio.DRADEBEX.UtilityEfml.Common;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
 using MiteVio.DRADEBEX.UtilityEfml.Utility;
@@ -374,7 +370,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                 string ExcelOutputPath = string.Empty;
                 // A file name is built only for Excel output with a save folder set. Otherwise the
                 // empty path is passed to ExcelExClass.
-                if (this.ValueOutputFlg == BaseInfo.OutputFLG.EXCEL &&
+                if (this.ValueOutputFlg == BaseInfo.prFlgItem.ExcelVisible &&
                     !string.IsNullOrEmpty(this.ValueExcelOutputSavePath))
                 {
                     int RecordCount;  //ダミー
@@ -964,7 +960,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
 
                 //オープン
                 int OpenNaiyo = MyParse.TO_Int(MainRow["OPENFLG"]);
-                if (OpenNaiyo == (int)MiteVio.DRADEBEX.CoreGadgets.Common.DataAccess.EntOpenDivision.InOpen)
+                if (OpenNaiyo == 1)
                 {
                     ExcelFile.Write4(Row + 1, ColStart + 8, "OP", Excel.XlHAlign.xlHAlignCenter);
                 }

@@ -7,7 +7,6 @@ using System.IO;
 using System.Collections;
 
 using MiteVio.DRADEBEX.UtilityEfml.Common;
-using MiteVio.DRADEBEX.UtilityEfml.Common.DB;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xml;
 using Excel = Microsoft.Office.Interop.Excel;
@@ -388,7 +387,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
             {
                 string xlsPath = string.Empty;
 
-                if (this.ValueOutputFlg == ExcelExClass.OutputType.Excel && string.IsNullOrEmpty(this.ValueExcelOutputSavePath) == false)
+                if (this.ValueOutputFlg == BaseInfo.prFlgItem.ExcelVisible && string.IsNullOrEmpty(this.ValueExcelOutputSavePath) == false)
                 {
                     int i;
                     int j;

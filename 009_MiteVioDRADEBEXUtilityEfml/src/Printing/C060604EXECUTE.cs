@@ -393,7 +393,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                 // stays empty.
                 string OutputPath = string.Empty;
                 //出力方法：ファイル出力 &&    出力パス：設定されている
-                if (ValueOutputFlg == BaseInfo.OutputFLG.FileSave && !string.IsNullOrEmpty(ValueExcelOutputSavePath))
+                if (ValueOutputFlg == BaseInfo.prFlgItem.ExcelVisible && !string.IsNullOrEmpty(ValueExcelOutputSavePath))
                 {
                     int sKaipaku, sBasyoMei;
                     string KYOGIMEI = this.SQL_Kyogimei(out sKaipaku, out sBasyoMei);
@@ -893,7 +893,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                 ExcelFile.Write(Row + 1, ColStart + 4, IniCov.SyozokuChiSyozoku(MyParse.TO_Char(MainRow["KOJINSYOZOKUTIMEI"]), MyParse.TO_Char(MainRow["SYOZOKUMEI"])));
                 ExcelFile.TextFit(Row + 1, ColStart + 4);
                 
-                if (MyParse.TO_Int(MainRow["OPENFLG"]) == (int)BaseInfo.OPENFLG.Open)
+                if (MyParse.TO_Int(MainRow["OPENFLG"]) == 1)
                 {
                     // Open entries get "OP" in the rank box, and the box border is still drawn
                     // over it.

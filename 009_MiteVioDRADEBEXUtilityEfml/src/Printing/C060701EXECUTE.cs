@@ -152,8 +152,8 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
 				string MyOutPath = string.Empty;
 				int KyogikaisaiNichiji;
 				int KyogikaisaiJiji;
-				// CSVを選択している場合はExcelの保存先にI/Fファイルも出力する。
-				if( ValueOutputFlg == eTarget_Output.CSV ){
+				// Shown in Excel (ExcelVisible) with a save folder set: the list is also saved there.
+				if( ValueOutputFlg == BaseInfo.prFlgItem.ExcelVisible ){
 					// ValueExcelOutputSavePathが設定されているか
 					if( !string.IsNullOrEmpty( ValueExcelOutputSavePath ) ){
 						var mKyogiName = SQL_Kyogimei( out KyogikaisaiNichiji, out KyogikaisaiJiji );

@@ -1,16 +1,11 @@
 using System;
 using System.Data;
 
-using MiteVio.DRADEBEX.CoreGadgets.Common;
-using MiteVio.DRADEBEX.CoreGadgets.CompetitionManagement;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using MiteVio.DRADEBEX.CoreGadgets.MissionAssistant;
-using MiteVio.DRADEBEX.CoreGadgets.Printing.Command;
-using MiteVio.DRADEBEX.CoreGadgets.Printing.Mixer;
 using MiteVio.DRADEBEX.UtilityEfml.Common;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xml;
-using MiteVio.DRADEBEX.UtilityEfml.IniCov;
 using Excel = Microsoft.Office.Interop.Excel;
 
 namespace MiteVio.DRADEBEX.UtilityEfml.Printing
@@ -218,7 +213,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                 #region Excelの出力を行う場合のOutputパスの設定
                 // A named output file is built only for Excel output with a save path set.
                 // Otherwise mFile stays empty.
-                if (this.ValueOutputFlg == BaseInfo.prFlgItem.Excel)
+                if (this.ValueOutputFlg == BaseInfo.prFlgItem.ExcelVisible)
                 {
                     if (!string.IsNullOrEmpty(ValueExcelOutputSavePath))
                     {
@@ -411,8 +406,8 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                 ExcelRow++;
                 ExcelFile.Line(ExcelRow, 1, ExcelRow + 1, 4, ExcelExClass.MyLinePosition.Vertical);
                 ExcelFile.Write(ExcelRow + 1, 1, "ﾅﾝﾊﾞｰ", 8, false);
-                ExcelFile.Write(ExcelRow, 2, IniCov.IniCov.Write_TeamColTitleFirst(), 8, false);
-                ExcelFile.Write(ExcelRow + 1, 2, IniCov.IniCov.Write_TeamColTitleSecond(), 8, false);
+                ExcelFile.Write(ExcelRow, 2, IniCov.Write_TeamColTitleFirst(), 8, false);
+                ExcelFile.Write(ExcelRow + 1, 2, IniCov.Write_TeamColTitleSecond(), 8, false);
                 ExcelFile.Write(ExcelRow + 1, 3, "順位", 8, false, Excel.XlHAlign.xlHAlignCenter);
                 ExcelFile.Write(ExcelRow + 1, 4, "記録", 8, false, Excel.XlHAlign.xlHAlignCenter);
                 int StartCol = 1;
@@ -474,7 +469,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                         ExcelFile.Write(ExcelRow + 1, 1, MyParse.TO_Char(wDR["KYOGISYANO"]));
                         ExcelFile.Write(ExcelRow, 2, MyParse.TO_Char(wDR["KYOGISYAKANA"]));
                         ExcelFile.Write(ExcelRow + 1, 2, MyParse.TO_Char(wDR["KYOGISYAMEI"]));
-                        ExcelFile.Write(ExcelRow + 2, 2, IniCov.IniCov.WriteTeamCol(MyParse.TO_Char(wDR["SYOZOKUMEI"]), MyParse.TO_Char(wDR["KOJINSYOZOKUTIMEI"])), 8, false, Excel.XlHAlign.xlHAlignRight);
+                        ExcelFile.Write(ExcelRow + 2, 2, IniCov.WriteTeamCol(MyParse.TO_Char(wDR["SYOZOKUMEI"]), MyParse.TO_Char(wDR["KOJINSYOZOKUTIMEI"])), 8, false, Excel.XlHAlign.xlHAlignRight);
                         // Each of the three name cells is shrunk to fit the width of column 2.
                         ExcelFile.TextFit(ExcelRow, 2);
                         ExcelFile.TextFit(ExcelRow + 1, 2);
@@ -509,7 +504,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                             string mKyogisyaMei = MyParse.TO_Char(wRowKyogisyaDR["KYOGISYAMEI"]);
                             string mKyogisyaSeinen = MyParse.TO_Char(wRowKyogisyaDR["SEINEN"]);
                             string mKyogisyaGakuNen = MyParse.TO_Char(wRowKyogisyaDR["GAKUNEN"]);
-                            ExcelFile.Write(ExcelRow, StartCol, IniCov.IniCov.Write_Shimei(mKyogisyaMei, mKyogisyaGakuNen,  mKyogisyaSeinen));
+                            ExcelFile.Write(ExcelRow, StartCol, IniCov.Write_Shimei(mKyogisyaMei, mKyogisyaGakuNen,  mKyogisyaSeinen));
                             #endregion
                             long lngWork;
                             // After every fifth runner, writing wraps to the next row. With 7

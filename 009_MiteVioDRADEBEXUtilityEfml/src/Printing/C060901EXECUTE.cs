@@ -292,7 +292,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
 
 				string strSheet = string.Empty;
 
-				if (this.ValueOutputFlg == BaseInfo.prFlgItem.Excel)
+				if (this.ValueOutputFlg == BaseInfo.prFlgItem.ExcelVisible)
 				{
 					if (!string.IsNullOrEmpty(this.ValueExcelOutputSavePath))
 					{

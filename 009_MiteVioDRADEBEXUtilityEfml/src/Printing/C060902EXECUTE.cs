@@ -6,9 +6,6 @@ using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xml;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
-using MiteVio.DRADEBEX.UtilityEfml.Extensibility;
-using MiteVio.DRADEBEX.CoreGadgets.Standard.WrappedComObjects;
-using MiteVio.DRADEBEX.CoreGadgets.Standard.Data;
 using System.Data;
 using MiteVio.DRADEBEX.CoreGadgets.CodeMap;
 using MiteVio.DRADEBEX.CoreGadgets.MissionAssistant;
@@ -290,7 +287,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
             string strOutputName;
             int intKAIKYOGINO;
             int intSUBNO;
-            if (ValueOutputFlg == BaseInfo.prFlgItem.Excel)
+            if (ValueOutputFlg == BaseInfo.prFlgItem.ExcelVisible)
             {
                 // With Excel output and no save path, xlsPath stays empty and is passed on empty
                 // to ExcelExClass.

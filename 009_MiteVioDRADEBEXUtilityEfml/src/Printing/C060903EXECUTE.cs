@@ -314,7 +314,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                 string strSaveFilename = string.Empty;
                 // A file name is built only for Excel output with a save folder set. HTML output
                 // uses the configured HTML path, and any other mode passes an empty name.
-                if (ValueOutputFlg == BaseInfo.prFlgItem.Excel)
+                if (ValueOutputFlg == BaseInfo.prFlgItem.ExcelVisible)
                 {
                     if (!string.IsNullOrEmpty(this.ValueExcelOutputSavePath))
                     {
@@ -829,7 +829,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
         {
             // 行の高さ
             ExcelWriteFormat ewfLineHeight = new ExcelWriteFormat();
-            ewfLineHeight.SetYokoIchi = XlHAlign.xlHAlignGeneral;
+            ewfLineHeight.SetYokoIchi = Excel.XlHAlign.xlHAlignGeneral;
 
             int intLaneStart = 0, intLaneEnd = 0;
             switch (this.mAthleticEvents.GetLaneType(this.SyumokuKbn))
@@ -890,8 +890,8 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
 
             ewfWriteFormat.SetFontSize = 11;
             ewfWriteFormat.SetFontBold = true;
-            ewfWriteFormat.SetYokoIchi = XlHAlign.xlHAlignLeft;
-            ewfWriteFormat.SetTateIchi = XlVAlign.xlVAlignCenter;
+            ewfWriteFormat.SetYokoIchi = Excel.XlHAlign.xlHAlignLeft;
+            ewfWriteFormat.SetTateIchi = Excel.XlVAlign.xlVAlignCenter;
 
             exlParamExcelFile.Write2(intParamRowIndex, intParamColumnIndex, "タイムレース上位8位", ewfWriteFormat);
 
@@ -899,7 +899,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
 
 
             intParamRowIndex = intParamRowIndex + 1;
-            exlParamExcelFile.Write4(intParamRowIndex, intParamColumnIndex, "順位", XlHAlign.xlHAlignCenter);
+            exlParamExcelFile.Write4(intParamRowIndex, intParamColumnIndex, "順位", Excel.XlHAlign.xlHAlignCenter);
             exlParamExcelFile.Write(intParamRowIndex, intParamColumnIndex + 4, "ﾅﾝﾊﾞｰ");
             exlParamExcelFile.Write(intParamRowIndex, intParamColumnIndex + 6, "氏名");
             exlParamExcelFile.Write(intParamRowIndex, intParamColumnIndex + 8, "所属");
@@ -928,7 +928,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
             SQL_SEL0c0a sql_SEL0c0a = MiteVio.DRADEBEX.CoreGadgets.DataAccess.Printing.ExecuteSQL_SEL0c0a(parameters);
             foreach (SQL_SEL0c0aUnit row in sql_SEL0c0a)
             {
-                 exlParamExcelFile.Write(intParamRowIndex, intParamColumnIndex, row.JYUNI.ToString(),8,false,XlHAlign.xlHAlignRight);
+                 exlParamExcelFile.Write(intParamRowIndex, intParamColumnIndex, row.JYUNI.ToString(),8,false,Excel.XlHAlign.xlHAlignRight);
                 // The bib shown is NUMBER1 followed by NUMBER2. When NUMBER1 is empty, only
                 // NUMBER2 is shown.
                 string haneNo = row.NUMBER1;
@@ -940,10 +940,10 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                 {
                     haneNo = row.NUMBER2.ToString();
                 }
-                exlParamExcelFile.Write(intParamRowIndex, intParamColumnIndex + 4, haneNo, 8, false, XlHAlign.xlHAlignRight);
-                exlParamExcelFile.Write(intParamRowIndex, intParamColumnIndex + 6, IniCov.Write_Shimei(row.KYOGISYAMEI, row.GAKUNEN, row.SEINEN), 8, false, XlHAlign.xlHAlignLeft);
+                exlParamExcelFile.Write(intParamRowIndex, intParamColumnIndex + 4, haneNo, 8, false, Excel.XlHAlign.xlHAlignRight);
+                exlParamExcelFile.Write(intParamRowIndex, intParamColumnIndex + 6, IniCov.Write_Shimei(row.KYOGISYAMEI, row.GAKUNEN, row.SEINEN), 8, false, Excel.XlHAlign.xlHAlignLeft);
                 exlParamExcelFile.TextFit(intParamRowIndex, intParamColumnIndex + 6);
-                exlParamExcelFile.Write(intParamRowIndex, intParamColumnIndex + 8, IniCov.SyozokuChiSyozoku(row.KOJINSYOZOKUTIMEI, row.SYOZOKUMEI), 8, false, XlHAlign.xlHAlignLeft);
+                exlParamExcelFile.Write(intParamRowIndex, intParamColumnIndex + 8, IniCov.SyozokuChiSyozoku(row.KOJINSYOZOKUTIMEI, row.SYOZOKUMEI), 8, false, Excel.XlHAlign.xlHAlignLeft);
                 exlParamExcelFile.TextFit(intParamRowIndex, intParamColumnIndex + 8);
 
                 string kiroku= string.Empty;
@@ -966,17 +966,17 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                         kiroku = row.KIROKU;
                     }
                 }
-                exlParamExcelFile.Write(intParamRowIndex, intParamColumnIndex + 10, kiroku, 8, false, XlHAlign.xlHAlignRight);
+                exlParamExcelFile.Write(intParamRowIndex, intParamColumnIndex + 10, kiroku, 8, false, Excel.XlHAlign.xlHAlignRight);
                 exlParamExcelFile.TextFit(intParamRowIndex, intParamColumnIndex + 10);
                 if (mAthleticEvents.GetKazeVisible(SyumokuKbn))
 	            {
-                    exlParamExcelFile.Write(intParamRowIndex, intParamColumnIndex + 12, row.EXTEND1, 8, false, XlHAlign.xlHAlignRight);
+                    exlParamExcelFile.Write(intParamRowIndex, intParamColumnIndex + 12, row.EXTEND1, 8, false, Excel.XlHAlign.xlHAlignRight);
                     exlParamExcelFile.TextFit(intParamRowIndex, intParamColumnIndex + 12);
-                    exlParamExcelFile.Write(intParamRowIndex, intParamColumnIndex + 14, CommentCov.CovRyaku(row.RCOMMENT, true), 8, false, XlHAlign.xlHAlignLeft);
+                    exlParamExcelFile.Write(intParamRowIndex, intParamColumnIndex + 14, CommentCov.CovRyaku(row.RCOMMENT, true), 8, false, Excel.XlHAlign.xlHAlignLeft);
 	            }
                 else
 	            {
-                    exlParamExcelFile.Write(intParamRowIndex, intParamColumnIndex + 12, CommentCov.CovRyaku(row.RCOMMENT, true), 8, false, XlHAlign.xlHAlignLeft);
+                    exlParamExcelFile.Write(intParamRowIndex, intParamColumnIndex + 12, CommentCov.CovRyaku(row.RCOMMENT, true), 8, false, Excel.XlHAlign.xlHAlignLeft);
 	            }
 
                 intParamRowIndex = intParamRowIndex + 1;
@@ -1032,14 +1032,14 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
         {
             // 行の高さ
             ExcelWriteFormat ewfLineHeight = new ExcelWriteFormat();
-            ewfLineHeight.SetYokoIchi = XlHAlign.xlHAlignGeneral;
+            ewfLineHeight.SetYokoIchi = Excel.XlHAlign.xlHAlignGeneral;
 
             // 罫線・タテ表示ツール
             ExcelWriteFormat ewfWriteFormat = new ExcelWriteFormat();
-            ewfWriteFormat.SetYokoIchi = XlHAlign.xlHAlignRight;
+            ewfWriteFormat.SetYokoIchi = Excel.XlHAlign.xlHAlignRight;
 
             ExcelWriteFormat ewfcenter = new ExcelWriteFormat();
-            ewfcenter.SetYokoIchi = XlHAlign.xlHAlignCenter;
+            ewfcenter.SetYokoIchi = Excel.XlHAlign.xlHAlignCenter;
 
             exlParamExcelFile.SetRowHeight(intParamRowIndex, 1, 10.5, ewfLineHeight);
 
@@ -1181,7 +1181,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
             // 罫線・フォント設定ツール
             ExcelWriteFormat ewfWriteFormatRowLines = new ExcelWriteFormat();
             ewfWriteFormatRowLines.SetFontSize = 8;
-            ewfWriteFormatRowLines.SetTateIchi = XlVAlign.xlVAlignCenter;
+            ewfWriteFormatRowLines.SetTateIchi = Excel.XlVAlign.xlVAlignCenter;
             // The 8-point font and vertical centring cover columns start to start+16, the full
             // width of one heat.
             exlParamExcelFile.SetFormat(intParamRowIndex, intParamStartColumnIndex, intParamRowIndex,

@@ -7,11 +7,9 @@ using System.Windows.Forms;
 
 using MiteVio.DRADEBEX.UtilityEfml.Utility;
 using MiteVio.DRADEBEX.CoreGadgets;
-using MiteVio.DRADEBEX.CoreGadgets.CompetitionAssistant;
 using MiteVio.DRADEBEX.CoreGadgets.MissionAssistant;
 using MiteVio.DRADEBEX.UtilityEfml.Common;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xml;
-using MiteVio.DRADEBEX.UtilityEfml.Common.AppLog;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
 
 
@@ -138,7 +136,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
 
                 if (0 < dtvRoundInfo.Count)
                 {
-                    intCheckRoundNo = Utility.MyParse.TO_Int(dtvRoundInfo[0].Row["ROUNDNO"]);
+                    intCheckRoundNo = MyParse.TO_Int(dtvRoundInfo[0].Row["ROUNDNO"]);
                 }
                 System.Data.DataRow drwRoundInfo;
                 System.Data.DataTable dtbRoundKumi;
@@ -155,8 +153,8 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                 for (int intIndex = 0; intIndex < dtvRoundInfo.Count; intIndex++)
                 {
                     drwRoundInfo = dtvRoundInfo[intIndex].Row;
-                    intRoundNo = Utility.MyParse.TO_Int(drwRoundInfo["ROUNDNO"]);
-                    intKumiNo = Utility.MyParse.TO_Int(drwRoundInfo["KUMINO"]);
+                    intRoundNo = MyParse.TO_Int(drwRoundInfo["ROUNDNO"]);
+                    intKumiNo = MyParse.TO_Int(drwRoundInfo["KUMINO"]);
 
                     // 組の競技者情報を取得
                     dtvParamKyougishaInf.RowFilter = string.Format("ROUNDNO = {0} AND KUMINO = {1}", intRoundNo, intKumiNo);
@@ -292,7 +290,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
 
                 // With Excel output and an empty save folder, the path stays empty and is passed
                 // on as is. HTML output writes to the fixed HTML path.
-                if (ValueOutputFlg == BaseInfo.prFlgItem.Excel)
+                if (ValueOutputFlg == BaseInfo.prFlgItem.ExcelVisible)
                 {
                     if (!string.IsNullOrEmpty(ValueExcelOutputSavePath))
                     {
@@ -333,7 +331,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
 
                 if (0 < dtvRoundInfo.Count)
                 {
-                    intCheckRoundNo = Utility.MyParse.TO_Int(dtvRoundInfo[0].Row["ROUNDNO"]);
+                    intCheckRoundNo = MyParse.TO_Int(dtvRoundInfo[0].Row["ROUNDNO"]);
                 }
                 System.Data.DataRow drwRoundInfo;
                 System.Data.DataTable dtbRoundKumi;
@@ -350,8 +348,8 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                 for (int intIndex = 0; intIndex < dtvRoundInfo.Count; intIndex++)
                 {
                     drwRoundInfo = dtvRoundInfo[intIndex].Row;
-                    intRoundNo = Utility.MyParse.TO_Int(drwRoundInfo["ROUNDNO"]);
-                    intKumiNo = Utility.MyParse.TO_Int(drwRoundInfo["KUMINO"]);
+                    intRoundNo = MyParse.TO_Int(drwRoundInfo["ROUNDNO"]);
+                    intKumiNo = MyParse.TO_Int(drwRoundInfo["KUMINO"]);
 
                     // 組の競技者情報を取得
                     dtvParamKyougishaInf.RowFilter = string.Format("ROUNDNO = {0} AND KUMINO = {1}", intRoundNo, intKumiNo);
@@ -486,7 +484,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                     }
                 }
 
-                intRoundNo = Utility.MyParse.TO_Int(dtvRoundInfo[intIndex].Row["ROUNDNO"]);
+                intRoundNo = MyParse.TO_Int(dtvRoundInfo[intIndex].Row["ROUNDNO"]);
 
                 // ラウンドの競技者情報を取得
                 dtvParamKyougishaInf.RowFilter = string.Format("ROUNDNO = {0}", intRoundNo);
@@ -574,7 +572,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
 
                 for (int intIndex = 0; intIndex < dtvRoundInfo.Count; intIndex++)
                 {
-                    intKumiNo = Utility.MyParse.TO_Int(dtvRoundInfo[intIndex].Row["KUMINO"]);
+                    intKumiNo = MyParse.TO_Int(dtvRoundInfo[intIndex].Row["KUMINO"]);
 
                     // 組の競技者情報を取得
                     dtvParamKyougishaInf.RowFilter = string.Format("ROUNDNO = {0} AND KUMINO = {1}", intParamRoundNo, intKumiNo);
@@ -673,13 +671,13 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
             int intKumiSuu;
             int intLane;
 
-            intKyougiNo = Utility.MyParse.TO_Int(drwParamKyougishaInf["KYOGINO"]);
-            intSubNo = Utility.MyParse.TO_Int(drwParamKyougishaInf["SUBNO"]);
-            intRoundNo = Utility.MyParse.TO_Int(drwParamKyougishaInf["ROUNDNO"]);
-            strRoundMei = Utility.MyParse.TO_Char(drwParamKyougishaInf["ROUNDMEI"]);
-            intKumiNo = Utility.MyParse.TO_Int(drwParamKyougishaInf["KUMINO"]);
-            intKumiSuu = Utility.MyParse.TO_Int(drwParamKyougishaInf["KUMISUU"]);
-            intLane = Utility.MyParse.TO_Int(drwParamKyougishaInf["LANE"]);
+            intKyougiNo = MyParse.TO_Int(drwParamKyougishaInf["KYOGINO"]);
+            intSubNo = MyParse.TO_Int(drwParamKyougishaInf["SUBNO"]);
+            intRoundNo = MyParse.TO_Int(drwParamKyougishaInf["ROUNDNO"]);
+            strRoundMei = MyParse.TO_Char(drwParamKyougishaInf["ROUNDMEI"]);
+            intKumiNo = MyParse.TO_Int(drwParamKyougishaInf["KUMINO"]);
+            intKumiSuu = MyParse.TO_Int(drwParamKyougishaInf["KUMISUU"]);
+            intLane = MyParse.TO_Int(drwParamKyougishaInf["LANE"]);
 
             //ラップ情報作成
             LapRow lstlapRow;
@@ -704,7 +702,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
             else
             {
                 string strParamKaze;
-                strParamKaze = Utility.MyParse.TO_Char(drwParamKyougishaInf["KAZE"]);
+                strParamKaze = MyParse.TO_Char(drwParamKyougishaInf["KAZE"]);
                 OutputKaze(intParamRowIndex, PosCol + 10, strParamKaze, exlParamExcelFile);
             }
 
@@ -744,8 +742,8 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
             int intLaneNo;
             System.Data.DataRow drwParamKyougishaInf = dtvParamKyougishaInf[0].Row;
 
-            intHeatNo = Utility.MyParse.TO_Int(drwParamKyougishaInf["ROUNDNO"]);
-            intLaneNo = Utility.MyParse.TO_Int(drwParamKyougishaInf["LANE"]);
+            intHeatNo = MyParse.TO_Int(drwParamKyougishaInf["ROUNDNO"]);
+            intLaneNo = MyParse.TO_Int(drwParamKyougishaInf["LANE"]);
 
             // Heats with no lane numbers get a pre-drawn empty grid from BrankKUMI in place of
             // athlete rows.
@@ -781,7 +779,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                                 if (intIndexParamMainList < dtvParamKyougishaInf.Count)
                                 {
                                     drwParamKyougishaInf = dtvParamKyougishaInf[intIndexParamMainList].Row;
-                                    intLaneNo = Utility.MyParse.TO_Int(drwParamKyougishaInf["LANE"]);
+                                    intLaneNo = MyParse.TO_Int(drwParamKyougishaInf["LANE"]);
 
                                     if (lc == intLaneNo)
                                     {
@@ -1035,7 +1033,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
             string strParamJyuni;
 
             // 順位
-            strParamJyuni = XmlCov.JyuniDisplayCov(Utility.MyParse.TO_Int(dtrParamKyougishaInf["JYUNI"]), out blnParamJyuniUmu);
+            strParamJyuni = XmlCov.JyuniDisplayCov(MyParse.TO_Int(dtrParamKyougishaInf["JYUNI"]), out blnParamJyuniUmu);
 
             if (!blnParamIsProgram)
             {
@@ -1043,21 +1041,21 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
             }
 
             // レーン
-            exlParamExcelFile.Write(intParamRowIndex, intColumnIndex_Start + 2, Utility.MyParse.TO_Char(Utility.MyParse.TO_Int(dtrParamKyougishaInf["LANE"])));
+            exlParamExcelFile.Write(intParamRowIndex, intColumnIndex_Start + 2, MyParse.TO_Char(MyParse.TO_Int(dtrParamKyougishaInf["LANE"])));
             // ナンバー
-            exlParamExcelFile.Write(intParamRowIndex, intColumnIndex_Start + 4, Write_KyogisyaNumber(Utility.MyParse.TO_Char(dtrParamKyougishaInf["NUMBER1"]), Utility.MyParse.TO_Int(dtrParamKyougishaInf["NUMBER2"])));
+            exlParamExcelFile.Write(intParamRowIndex, intColumnIndex_Start + 4, Write_KyogisyaNumber(MyParse.TO_Char(dtrParamKyougishaInf["NUMBER1"]), MyParse.TO_Int(dtrParamKyougishaInf["NUMBER2"])));
 
             // 氏名
             exlParamExcelFile.Write(intParamRowIndex, intColumnIndex_Start + 6, this.IniCov.Write_Shimei(
-                                                                                                Utility.MyParse.TO_Char(dtrParamKyougishaInf["KYOGISYAMEI"]),
-                                                                                                Utility.MyParse.TO_Char(dtrParamKyougishaInf["GAKUNEN"]),
-                                                                                                Utility.MyParse.TO_Char(dtrParamKyougishaInf["SEINEN"])));
+                                                                                                MyParse.TO_Char(dtrParamKyougishaInf["KYOGISYAMEI"]),
+                                                                                                MyParse.TO_Char(dtrParamKyougishaInf["GAKUNEN"]),
+                                                                                                MyParse.TO_Char(dtrParamKyougishaInf["SEINEN"])));
             exlParamExcelFile.TextFit(intParamRowIndex, intColumnIndex_Start + 6);
 
             // 所属
             exlParamExcelFile.Write(intParamRowIndex + 1, intColumnIndex_Start + 6, this.IniCov.SyozokuChiSyozoku(
-                                                                                                Utility.MyParse.TO_Char(dtrParamKyougishaInf["KOJINSYOZOKUTIMEI"]),
-                                                                                                Utility.MyParse.TO_Char(dtrParamKyougishaInf["SYOZOKUMEI"])));
+                                                                                                MyParse.TO_Char(dtrParamKyougishaInf["KOJINSYOZOKUTIMEI"]),
+                                                                                                MyParse.TO_Char(dtrParamKyougishaInf["SYOZOKUMEI"])));
             exlParamExcelFile.TextFit(intParamRowIndex + 1, intColumnIndex_Start + 6);
 
             // プログラム用の印刷の場合は、ブランクレーンの表示のみで終了
@@ -1073,8 +1071,8 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
             decimal decParamKiroku;
             int intParamKirokuFlg;
 
-            decParamKiroku = Utility.MyParse.TO_Decimal(dtrParamKyougishaInf["KIROKU"]);
-            intParamKirokuFlg = Utility.MyParse.TO_Int(dtrParamKyougishaInf["KIROKUFLG"]);
+            decParamKiroku = MyParse.TO_Decimal(dtrParamKyougishaInf["KIROKU"]);
+            intParamKirokuFlg = MyParse.TO_Int(dtrParamKyougishaInf["KIROKUFLG"]);
 
             string strKiroku = string.Empty;
 
@@ -1098,14 +1096,14 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
             exlParamExcelFile.Write(intParamRowIndex, intColumnIndex_Start + 10, strKiroku);
             // The record comment abbreviation goes under the time. CovRyaku is also called for its
             // effect on the footer legend.
-            exlParamExcelFile.Write(intParamRowIndex + 1, intColumnIndex_Start + 10, CommentCov.CovRyaku(Utility.MyParse.TO_Char(dtrParamKyougishaInf["RCOMMENT"]), blnParamJyuniUmu));
+            exlParamExcelFile.Write(intParamRowIndex + 1, intColumnIndex_Start + 10, CommentCov.CovRyaku(MyParse.TO_Char(dtrParamKyougishaInf["RCOMMENT"]), blnParamJyuniUmu));
 
             if (XmlCov.LastRoundCheck(intParamRoundNo) == false)
             {
                 #region ４，５月対応作成
                 string strPassResult = string.Empty;
 
-                int intWork = Utility.MyParse.TO_Int(dtrParamKyougishaInf["TUUKA"]);
+                int intWork = MyParse.TO_Int(dtrParamKyougishaInf["TUUKA"]);
                 // Looks up the short pass label for this TUUKA code. An unknown code prints an
                 // empty pass cell.
                 int index = this.m_AdvancingCommentList.FindIndex(info => info.COMMENT_NO == intWork);

@@ -231,7 +231,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                 int KyogiNameSeqNo, KyogiNameSeqNo2;
                 string StrFileName = "";
                 // 画面から印刷
-                if (this.ValueOutputFlg == BaseInfo.prFlgItem.TempExcel)
+                if (this.ValueOutputFlg == BaseInfo.prFlgItem.ExcelVisible)
                 {
                     // If no save folder is set, strOutPath stays empty and ExcelExClass receives
                     // an empty output path.

@@ -5,9 +5,6 @@ using System.Data;                                        //DataViewを使用
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xml;          //Xmlクラスを使用
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;          //Excelクラスを使用
 using MiteVio.DRADEBEX.UtilityEfml.Utility;             //My～クラスを使用
-using MiteVio.DRADEBEX.UtilityEfml.Data;                //Sql～クラスを使用
-using MiteVio.DRADEBEX.UtilityEfml.Control;             //Control～クラスを使用
-using MiteVio.DRADEBEX.UtilityEfml.Exceptions;          //MyClientExceptionを使用
 using Excel = Microsoft.Office.Interop.Excel;
 
 namespace MiteVio.DRADEBEX.UtilityEfml.Printing
@@ -343,7 +340,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
 
                 // Excel output without a save path leaves the file name empty. HTML output takes
                 // its path as it is.
-                if (this.ValueOutputFlg == BaseInfo.prFlgItem.Excel)
+                if (this.ValueOutputFlg == BaseInfo.prFlgItem.ExcelVisible)
                 {
                     //出力パスの指定がない場合はExcel出力しない
                     //出力するパスを指定

@@ -3,9 +3,6 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
 {
     using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
     using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
-    using MiteVio.DRADEBEX.CoreGadgets.DataAccess.Sdo;
-    using MiteVio.DRADEBEX.CoreGadgets.InterOp;
-    using MiteVio.DRADEBEX.CoreGadgets.Math;
     using MiteVio.DRADEBEX.CoreGadgets.MissionAssistant;
     using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
     using MiteVio.DRADEBEX.UtilityEfml.Common.Xml;
@@ -111,7 +108,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                 exlExcelFile.SheetsSelect(idx);
 
                 //シート名を『競技ｺｰﾄﾞ_競技名』に変更する
-                string strKyogimeiKigo;
+                int strKyogimeiKigo;
                 int intKyogimeiKigoNameMargin;
                 exlExcelFile.SetSheetMei(string.Format("{0}_{1}", this.ValueKYOGINO, SQL_Kyogimei(out strKyogimeiKigo, out intKyogimeiKigoNameMargin)));
 
@@ -333,7 +330,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
             {
                 string strOutputPath = string.Empty;
 
-                if (this.ValueOutputFlg == BaseInfo.prFlgItem.Xls_AND_Print)
+                if (this.ValueOutputFlg == BaseInfo.prFlgItem.ExcelVisible)
                 {
                     if (string.IsNullOrEmpty(this.ValueExcelOutputSavePath) == false)
                     {

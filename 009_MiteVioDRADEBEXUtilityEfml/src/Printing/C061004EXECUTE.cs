@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.Data;
 using System.Threading;
 using Microsoft.VisualBasic;
-using Core = MiteVio.DRADEBEX.CoreGadgets.Core;
 using MiteVio.DRADEBEX.CoreGadgets.MissionAssistant;
-using ADODB = MiteVio.DRADEBEX.DataAccessors.ADODB;
 using MiteVio.DRADEBEX.UtilityEfml;
 using MiteVio.DRADEBEX.UtilityEfml.Utility;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xml;
-using MiteVio.DRADEBEX.UtilityEfml.Common.Debug;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
 using Excel = Microsoft.Office.Interop.Excel;
 

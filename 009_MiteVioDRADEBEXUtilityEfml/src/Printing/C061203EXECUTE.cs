@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
-using MiteVio.DRADEBEX.CoreGadgets.Log;
 using MiteVio.DRADEBEX.UtilityEfml.Utility;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xml;
 using MiteVio.DRADEBEX.UtilityEfml.Common;
@@ -16,6 +15,8 @@ using Excel = Microsoft.Office.Interop.Excel;
 //==========================================================================
 namespace MiteVio.DRADEBEX.UtilityEfml.Printing
 {
+    using ResultRegistration = MiteVio.DRADEBEX.CoreGadgets.DataAccess.ResultRegistration;
+
     /// <summary>
     /// リザルトリスト（跳躍長さ）の実際の処理実行を行うクラス
     /// </summary>
@@ -245,7 +246,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                 //'-------------
                 //'* Excelファイル名取得
                 //'-------------
-                if (this.ValueOutputFlg == BaseInfo.prFlgItem.Excel)
+                if (this.ValueOutputFlg == BaseInfo.prFlgItem.ExcelVisible)
                 {
                     if (this.ValueExcelOutputSavePath != null && this.ValueExcelOutputSavePath != "")
                     {

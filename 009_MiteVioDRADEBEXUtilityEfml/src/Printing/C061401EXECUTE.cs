@@ -177,7 +177,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
             {
                 string strExcelFilePath = string.Empty;
                 // The path stays empty when no Excel save folder is set, and for printer output.
-                if ((int)this.ValueOutputFlg == (int)MiteVio.DRADEBEX.UtilityEfml.Common.BaseInfo.prFlgItem.Exc)
+                if ((int)this.ValueOutputFlg == (int)MiteVio.DRADEBEX.UtilityEfml.BaseInfo.prFlgItem.ExcelVisible)
                 {
                     if (!string.IsNullOrEmpty(this.ValueExcelOutputSavePath))
                     {
@@ -196,7 +196,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                         strExcelFilePath = System.IO.Path.Combine(this.ValueExcelOutputSavePath, strFileName);
                     }
                 }
-                else if (this.ValueOutputFlg == MiteVio.DRADEBEX.UtilityEfml.Common.BaseInfo.prFlgItem.Html)
+                else if (this.ValueOutputFlg == MiteVio.DRADEBEX.UtilityEfml.BaseInfo.prFlgItem.Html)
                 {
                     // Html保存なら出力フォルダを指定
                     strExcelFilePath = this.ValueHtmlOutputPath;

@@ -295,7 +295,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
             {
                 string strOutputSavePath = string.Empty;
 
-                if (ValueOutputFlg == BaseInfo.prFlgItem.File)
+                if (ValueOutputFlg == BaseInfo.prFlgItem.ExcelVisible)
                 {
 
                     Int32 intLapIndex, intYosenNo;

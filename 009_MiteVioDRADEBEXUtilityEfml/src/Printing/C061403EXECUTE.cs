@@ -9,7 +9,6 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing {
     using MiteVio.DRADEBEX.CoreGadgets;
     using MiteVio.DRADEBEX.CoreGadgets.MissionAssistant;
     using MiteVio.DRADEBEX.ClientUtilities;
-    using MiteVio.DRADEBEX.DataAccessors;
     using MiteVio.DRADEBEX.UtilityEfml.Common;
     using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
     using MiteVio.DRADEBEX.UtilityEfml.Common.Xml;
@@ -229,7 +228,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing {
                 string strOutputPath = string.Empty;
                 // The path stays empty for Excel output when no save folder is set, and also for
                 // any output type other than Excel or HTML. ExcelExClass receives it as given.
-                if (this.ValueOutputFlg == BaseInfo.prFlgItem.Excel) {
+                if (this.ValueOutputFlg == BaseInfo.prFlgItem.ExcelVisible) {
                     if (!string.IsNullOrEmpty(ValueExcelOutputSavePath)) {
                         int intKyougiNo, intSubNo;
                         string strFile = this.SQL_Kyogimei(out intKyougiNo, out intSubNo);

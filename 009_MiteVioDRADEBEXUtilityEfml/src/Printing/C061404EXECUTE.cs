@@ -281,7 +281,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                 string strExcelCheckSavePath = string.Empty;
 
                 // 直接入力の場合は日付やコード入力をしないようにする
-                if (this.ValueOutputFlg == MiteVio.DRADEBEX.UtilityEfml.Common.BaseInfo.prFlgItem.BP)
+                if (this.ValueOutputFlg == MiteVio.DRADEBEX.UtilityEfml.BaseInfo.prFlgItem.ExcelVisible)
                 {
                     if (!string.IsNullOrEmpty(this.ValueExcelOutputSavePath))
                     {

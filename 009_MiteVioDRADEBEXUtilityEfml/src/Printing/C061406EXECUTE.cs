@@ -20,6 +20,8 @@ using MiteVio.DRADEBEX.UtilityEfml.Utility;
 
 namespace MiteVio.DRADEBEX.UtilityEfml.Printing
 {
+    using ResultRegistration = MiteVio.DRADEBEX.CoreGadgets.DataAccess.ResultRegistration;
+
     /// <summary>
     /// リザルト用リザルトリスト作成（混成跳躍 長さ）クラス
     /// </summary>
@@ -165,7 +167,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                 string strFileName;
                 // If the Excel save path is empty, strOutPath stays empty and is passed to
                 // ExcelExClass as is.
-                if (ValueOutputFlg == BaseInfo.prFlgItem.Excel)
+                if (ValueOutputFlg == BaseInfo.prFlgItem.ExcelVisible)
                 {
                     if (!string.IsNullOrEmpty(ValueExcelOutputSavePath)) // Excel出力はhtmlとパスが違う
                     {

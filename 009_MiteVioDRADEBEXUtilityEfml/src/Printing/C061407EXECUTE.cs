@@ -3,7 +3,6 @@ using System.Data;
 using R = System.Windows.Forms;
 using DAC = MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using RGS = MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
-using INI = MiteVio.DRADEBEX.CoreGadgets.IniSystem;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xml;
 using MiteVio.DRADEBEX.UtilityEfml.Common;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
@@ -14,10 +13,12 @@ using Excel = Microsoft.Office.Interop.Excel;
 
 namespace MiteVio.DRADEBEX.UtilityEfml.Printing
 {
+    using ResultRegistration = MiteVio.DRADEBEX.CoreGadgets.DataAccess.ResultRegistration;
+
     /// <summary>
     /// リザルトリスト（混成投てき）の出力
     /// </summary>
-    internal class C061407EXECUTE : C061303EXECUTE
+    internal class C061407EXECUTE : C061203EXECUTE
     {
         #region 変数
 
@@ -198,7 +199,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                 // For Excel output the file name is built from the event name. For HTML the
                 // configured output path is used. Any other flag, or an empty save path, leaves
                 // the name empty.
-                if (ValueOutputFlg == BaseInfo.prFlgItem.Excel)
+                if (ValueOutputFlg == BaseInfo.prFlgItem.ExcelVisible)
                 {
                     if (!string.IsNullOrEmpty(this.ValueExcelOutputSavePath))
                     {

@@ -265,7 +265,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
 
                     // With no Excel save path set, the save path stays empty and is passed to
                     // ExcelExClass as it is.
-                    if (this.ValueOutputFlg == BaseInfo.prFlgItem.Excel)
+                    if (this.ValueOutputFlg == BaseInfo.prFlgItem.ExcelVisible)
                     {
                         if (!string.IsNullOrEmpty(ValueExcelOutputSavePath))
                         {

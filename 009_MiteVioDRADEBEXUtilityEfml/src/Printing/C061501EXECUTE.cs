@@ -3,7 +3,6 @@ using System.Collections;
 using System.Data;
 using Excel = Microsoft.Office.Interop.Excel;
 
-using MyLib = MiteVio.DRADEBEX.CoreGadgets.BaseInfo;
 using DataLib = MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using QueryLib = MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
 using EfmlLib = MiteVio.DRADEBEX.UtilityEfml.Printing;

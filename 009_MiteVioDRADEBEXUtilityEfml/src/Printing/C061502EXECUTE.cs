@@ -2,18 +2,12 @@ using System;
 using System.Data;
 using System.Collections;
 
-using Config = MiteVio.DRADEBEX.CoreGadgets.Config;
-using SystemInfJyBaseInfo = MiteVio.DRADEBEX.CoreGadgets.SystemInfJy.BaseInfo;
 using KyogiInfDataAccess = MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
-using KirokuSeigen = MiteVio.DRADEBEX.DataAccessors.KirokuSeigen;
-using MyParse = MiteVio.DRADEBEX.CoreGadgets.Utility.Parse;
-using PrintingForDataProcessing = MiteVio.DRADEBEX.CoreGadgets.DataAccess.PrintForDataProcessing;
 using PrintingForPrinting = MiteVio.DRADEBEX.CoreGadgets.DataAccess.PrintForPrinting;
 using ExcelBase = MiteVio.DRADEBEX.UtilityEfml.Common.Xls.ExcelBaseClass;
 using ResultSort = MiteVio.DRADEBEX.UtilityEfml.Common.ResultSort;
 using System.Windows.Forms;
 using Excel = Microsoft.Office.Interop.Excel;
-using ParseForSanmon = MiteVio.DRADEBEX.CoreGadgets.ForAreas.EFML.Sanmon;
 
 namespace MiteVio.DRADEBEX.UtilityEfml.Printing
 {

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Data;
 using Excel = Microsoft.Office.Interop.Excel;
 
-using MyLib = MiteVio.DRADEBEX.CoreGadgets.BaseInfo;
+using MyLib = MiteVio.DRADEBEX.UtilityEfml;
 using DataLib = MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using QueryLib = MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
 using EfmlLib = MiteVio.DRADEBEX.UtilityEfml.Printing;

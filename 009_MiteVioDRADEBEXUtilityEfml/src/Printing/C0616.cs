@@ -3,16 +3,11 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 
-using MiteVio.DRADEBEX.CoreGadgets.Common;
-using MiteVio.DRADEBEX.CoreGadgets.CompetitionManagement;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using MiteVio.DRADEBEX.CoreGadgets.MissionAssistant;
-using MiteVio.DRADEBEX.CoreGadgets.Printing.Command;
-using MiteVio.DRADEBEX.CoreGadgets.Printing.Mixer;
 using MiteVio.DRADEBEX.UtilityEfml.Common;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xml;
-using MiteVio.DRADEBEX.UtilityEfml.IniCov;
 
 
 namespace MiteVio.DRADEBEX.UtilityEfml.Printing
@@ -311,7 +306,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
 
                     string mFile = string.Empty;
                     #region Excel または、Htmlの出力を行う場合のOutputパスの設定
-                    if (this.ValueOutputFlg == BaseInfo.prFlgItem.Excel)
+                    if (this.ValueOutputFlg == BaseInfo.prFlgItem.ExcelVisible)
                     {
                         if (!string.IsNullOrEmpty(ValueExcelOutputSavePath))
                         {

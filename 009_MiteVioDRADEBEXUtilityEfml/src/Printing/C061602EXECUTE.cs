@@ -8,8 +8,6 @@ using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
 
 using MiteVio.DRADEBEX.ClientUtilities;
 using MiteVio.DRADEBEX.CoreGadgets;
-using MiteVio.DRADEBEX.DataAccessors;
-using MiteVio.DRADEBEX.DataAccessors.DataEvaluators;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
 using Excel = Microsoft.Office.Interop.Excel;

@@ -1,19 +1,7 @@
 using System;
 using System.Data;
-using MiteVio.DRADEBEX.Assists.Config;
-using MiteVio.DRADEBEX.Assists.MissionAssistants.Asign;
-using MiteVio.DRADEBEX.Assists.MissionAssistants.Entry;
-using MiteVio.DRADEBEX.Assists.MissionAssistants.KirokuSoukan;
-using MiteVio.DRADEBEX.Assists.MissionAssistants.Matching;
-using MiteVio.DRADEBEX.Assists.MissionAssistants.Score;
-using MiteVio.DRADEBEX.Assists.Ranking;
-using MiteVio.DRADEBEX.Assists.Reject;
-using MiteVio.DRADEBEX.Assists.Wareate;
-using MiteVio.DRADEBEX.ClientUtilities.Misc;
-using MiteVio.DRADEBEX.CoreGadgets.Misc;
 using MiteVio.DRADEBEX.CoreGadgets.MissionAssistant;
 using MiteVio.DRADEBEX.UtilityEfml.Common;
-using MiteVio.DRADEBEX.UtilityEfml.Common.Misc;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
 using Excel = Microsoft.Office.Interop.Excel;
 

@@ -584,7 +584,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                         break;
                     }
                     // LINE出力
-                    if (mAthleticEvents.GetLaneType(SyumokuKbn) == Common.Xml.LaneType.BiLaneBarrier)
+                    if (mAthleticEvents.GetLaneType(SyumokuKbn) == Common.Xml.AthleticEvents.LANETYPE.KOTEI)
                     {
                         #region ハードルの場合
 
@@ -780,7 +780,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                         break;
                     }
                     // LINE出力
-                    if (mAthleticEvents.GetLaneType(SyumokuKbn) == Common.Xml.LaneType.BiLaneBarrier)
+                    if (mAthleticEvents.GetLaneType(SyumokuKbn) == Common.Xml.AthleticEvents.LANETYPE.KOTEI)
                     {
                         #region ハードルの場合
 
@@ -1178,7 +1178,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
 
                         decTukaRecord = TO_Decimal(dtrParamTrackInf["SANKAKYOGI_KIROKU"]);
                         int intThisTemp = TO_Int(dtrParamTrackInf["SANKAKYOGI_KIROKUFLG"]);
-                        strRecord = IniCov.Write_Kiroku(
+                        strRecord = XmlCov.Write_Kiroku(
                             this.KirokuKbn,
                             this.SyumokuKbn,
                             decTukaRecord,
@@ -1236,7 +1236,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
             {
                 exlParamExcelFile.Write2(intParamTargetRowIndex, 15, TO_Char(this.mAttendance.TitleSelect(TO_Int(dtrParamTrackInf["SYUKKETU"]))), exlformat);
             }
-            else if (TO_Int(dtrParamTrackInf["SYUKKETU"]) == MiteVio.DRADEBEX.CoreGadgets.CodeMap.GenericCodeMap.GroupOf("AttendanceKbn")["UnRegister"].Code)
+            else if (TO_Int(dtrParamTrackInf["SYUKKETU"]) == MiteVio.DRADEBEX.CoreGadgets.CodeMap.GenericCodeMap.GroupOf("Attendance")["UnRegister"].Code)
             {
                 exlParamExcelFile.Write2(intParamTargetRowIndex, 15, TO_Char(this.mAttendance.TitleSelect(TO_Int(dtrParamTrackInf["SYUKKETU"]))), exlformat);
             }
@@ -1302,6 +1302,36 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
             }
 
             return dtvTrackInf;
+        }
+        #endregion
+        #region MyParse の変換 (このクラスでは修飾なしで呼ぶ)
+
+        private string TO_Char(object Value)
+        {
+            return MyParse.TO_Char(Value);
+        }
+
+        private string TO_Char(int Value)
+        {
+            return MyParse.TO_Char(Value);
+        }
+
+        private int TO_Int(object Value)
+        {
+            return MyParse.TO_Int(Value);
+        }
+
+        private decimal TO_Decimal(object Value)
+        {
+            return MyParse.TO_Decimal(Value);
+        }
+
+        /// <summary>
+        /// 記録欄に記録を出すか (印刷設定 ShikakuKiroku が 1)
+        /// </summary>
+        private bool IsThisEventHasRecordNum()
+        {
+            return MyParse.TO_Int(Utility.PrivateProFile.PrintShikakuKiroku) == 1;
         }
         #endregion
     }

@@ -11,8 +11,6 @@ using MiteVio.DRADEBEX.UtilityEfml;
 
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xml;
-using MiteVio.DRADEBEX.UtilityEfml.Common.SQL;
-using MiteVio.DRADEBEX.UtilityEfml.StudyAid;
 using Excel = Microsoft.Office.Interop.Excel;
 
 namespace MiteVio.DRADEBEX.UtilityEfml.Printing

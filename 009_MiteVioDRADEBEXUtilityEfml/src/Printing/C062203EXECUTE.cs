@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using MiteVio.DRADEBEX.CoreGadgets.Logging;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;

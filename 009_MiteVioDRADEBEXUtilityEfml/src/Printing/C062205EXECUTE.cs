@@ -1,10 +1,7 @@
 using System;
 using System.Data;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
-using MiteVio.DRADEBEX.CoreGadgets.DateTimeOrieted;
 
-using MiteVio.DRADEBEX.CoreGadgets.Security;
-using MiteVio.DRADEBEX.CoreGadgets.Components;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
 using System.Windows.Forms;

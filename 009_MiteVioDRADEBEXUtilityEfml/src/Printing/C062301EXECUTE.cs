@@ -4,11 +4,8 @@ using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using MiteVio.DRADEBEX.UtilityEfml;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xml;
-using MiteVio.DRADEBEX.UtilityEfml.Common.SQL;
 using System.IO;
-using MiteVio.DRADEBEX.ClientUtilities.Printing;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
-using MiteVio.DRADEBEX.UtilityEfml.StudyAid;
 
 namespace MiteVio.DRADEBEX.UtilityEfml.Printing
 {

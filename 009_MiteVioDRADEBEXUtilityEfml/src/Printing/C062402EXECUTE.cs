@@ -13,9 +13,6 @@ using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
 
 
 using MiteVio.DRADEBEX.UtilityEfml.Common;
-using MiteVio.DRADEBEX.UtilityEfml.Common.Finals;
-using MiteVio.DRADEBEX.UtilityEfml.Common.RunningEvent;
-using MiteVio.DRADEBEX.UtilityEfml.Common.Basic;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xml;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
 
@@ -23,6 +20,7 @@ using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
 namespace MiteVio.DRADEBEX.UtilityEfml.Printing
 {
 	using Printing = MiteVio.DRADEBEX.CoreGadgets.DataAccess.Printing;
+	using RollCall = MiteVio.DRADEBEX.CoreGadgets.DataAccess.RollCall;
 
 	/// <summary>
 	/// [062400 所属／個人所属地別記録一覧]

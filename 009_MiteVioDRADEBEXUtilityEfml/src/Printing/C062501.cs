@@ -1,15 +1,5 @@
 using System.Windows.Forms;
 
-using MiteVio.CommonConst;
-using MiteVio.DRADEBEX.Data;
-using MiteVio.DRADEBEX.Data.Taikai;
-using MiteVio.DRADEBEX.Printing;
-using MiteVio.DRADEBEX.Reserve;
-using MiteVio.DRADEBEX.Data.ClubTeam.Harai;
-using MiteVio.DRADEBEX.Data.Person.Ejikan;
-using MiteVio.DRADEBEX.Data.PoolBle;
-using MiteVio.DRADEBEX.Data.Set;
-using User = MiteVio.DRADEBEX.UserInfo;
 
 namespace MiteVio.DRADEBEX.UtilityEfml.Printing
 {

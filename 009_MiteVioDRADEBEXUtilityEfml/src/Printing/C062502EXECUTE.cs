@@ -5,14 +5,6 @@ using Shift_JIS = System.Text.Encoding;
 
 using MiteVio.DRADEBEX.CoreGadgets;
 using MiteVio.DRADEBEX.CoreGadgets.CodeMap;
-using MiteVio.DRADEBEX.DataAccessors;
-using MiteVio.DRADEBEX.DataAccessors.DataTransject;
-using MiteVio.DRADEBEX.DataAccessors.Database;
-
-using MiteVio.DRADEBEX.ClientUtilities.Subscreens;
-using MiteVio.DRADEBEX.ClientUtilities.Sunfields;
-using MiteVio.DRADEBEX.ClientUtilities.Userdomain;
-using MiteVio.DRADEBEX.ClientUtilities.Transaction;
 
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;

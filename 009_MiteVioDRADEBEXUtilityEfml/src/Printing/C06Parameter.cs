@@ -118,9 +118,9 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                     drSub = dvKyogi[SubCnt].Row;
                     intRoundNo = MyParse.TO_Int(drSub["ROUNDNO"]);
 
-                    // Results are filtered by round, heat and lap; other forms are filtered by
-                    // round only.
-                    if (PrintingForm.Result == base.PrintingFormFLG)
+                    // The calendar list (its rows carry KUMINO and LAPNO) is filtered by round,
+                    // heat and lap; other forms are filtered by round only.
+                    if (PrintingForm.Calendar == base.PrintingFormFLG)
                     {
                         intKumiNo = MyParse.TO_Int(drSub["KUMINO"]);
                         intLapNo = MyParse.TO_Int(drSub["LAPNO"]);

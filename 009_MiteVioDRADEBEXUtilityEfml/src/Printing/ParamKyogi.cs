@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
-using NstData.BaseInfo;
 using MiteVio.DRADEBEX.UtilityEfml.Utility;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xml;
 
@@ -721,7 +720,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
 		{
 			string RowFilter = CreateRowFilter(true, true, false);
 			
-			if(RowFilter != string.Empty)	new C061303EXECUTE() {prflg=OutputPattern, HtmlOutputPath=OutputPath, TAIKAINO=TaikaiNo, KYOGINO=KyogiNo, SUBNO=SubNo, OutputForm=prfParamOutForm, RowFilter0=RowFilter, AllProgramResultFileName=AllOutputFileName, AllProgramResultSavePath=AllOutputPath, AllProgramResultOutputLast=AllOutputFlg, ExcelOutputSavePath=ExcelOutputPath, PrintType=System.Convert.ToInt32(PrintType)}.EXECUTE();
+			if(RowFilter != string.Empty)	new C061203EXECUTE() {prflg=OutputPattern, HtmlOutputPath=OutputPath, TAIKAINO=TaikaiNo, KYOGINO=KyogiNo, SUBNO=SubNo, OutputForm=prfParamOutForm, RowFilter0=RowFilter, AllProgramResultFileName=AllOutputFileName, AllProgramResultSavePath=AllOutputPath, AllProgramResultOutputLast=AllOutputFlg, ExcelOutputSavePath=ExcelOutputPath, PrintType=System.Convert.ToInt32(PrintType)}.EXECUTE();
 		}
 		
 		private void C0606ProgramListMixedInThrowing(BaseInfo.PrintingForm prfParamOutForm)

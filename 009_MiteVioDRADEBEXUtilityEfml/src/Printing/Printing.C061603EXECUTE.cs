@@ -6,12 +6,9 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
 	using System.Windows.Forms;
 
 	using MiteVio.DRADEBEX;
-	using MiteVio.DRADEBEX.ClientUtilities.MyException;
 	using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
-	using MiteVio.DRADEBEX.CoreGadgets.DataAccess.Entities;
 	using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
 	using MiteVio.DRADEBEX.CoreGadgets.MissionAssistant;
-	using MiteVio.DRADEBEX.UtilityEfml.ResultListPrint;
 	using MiteVio.DRADEBEX.UtilityEfml;
 	using MiteVio.DRADEBEX.UtilityEfml.Common;
 	using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;

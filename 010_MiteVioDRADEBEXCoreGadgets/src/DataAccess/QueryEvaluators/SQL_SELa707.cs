@@ -20,7 +20,7 @@ namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
         {
             get
             {
-                return "select SL.LAPNO, SL.ID, SL.ID as LAPID, LM.LAPMEI, LM.LAPKANA, LM.KUBUNFLG "
+                return "select SL.LAPNO, SL.ID, SL.ID as LAPID, LM.LAPMEI, LM.LAPKANA, LM.KUBUNFLG, LM.BIKOU "
                     + "from TBL_KYOGI K join TBL_SYUMOKU_LAP SL on SL.SYUMOKUNO = K.SYUMOKUNO "
                     + "join TBL_LAP_MASTER LM on LM.LAPNO = SL.LAPNO "
                     + "where K.TAIKAINO = @TAIKAINO and K.KYOGINO = @KYOGINO order by SL.ID";

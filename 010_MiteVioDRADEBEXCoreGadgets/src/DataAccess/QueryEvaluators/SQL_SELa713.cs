@@ -20,10 +20,11 @@ namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
         {
             get
             {
-                // Print order: the last row's PRINTNO is the base the reports number the advancing marks after.
-        // No MYATTA column: CommentCollection.GetCommentTable adds it and would fail on a second one.
+                // Print order (rows without one first): the last row's PRINTNO is the base the
+                // reports number the advancing marks after. No MYATTA column: CommentCollection.
+                // GetCommentTable adds it and would fail on a second one.
                 return "select COMMENTNO, COMMENTRYAKU, COMMENTMEI, PRINTNO "
-                    + "from TBL_COMMENT_MASTER order by PRINTNO, COMMENTNO";
+                    + "from TBL_COMMENT_MASTER order by PRINTNO nulls first, COMMENTNO";
             }
         }
     }
@@ -38,7 +39,6 @@ namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
         public string COMMENTRYAKU { get; set; }
         public string COMMENTMEI { get; set; }
         public int PRINTNO { get; set; }
-        public int MYATTA { get; set; }
     }
 }
 

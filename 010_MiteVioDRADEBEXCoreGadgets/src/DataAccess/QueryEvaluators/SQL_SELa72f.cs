@@ -29,7 +29,7 @@ namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
                     + " S.SIGINO, (S.SIGINO + 1) / 2 as SIGINO2, S.KIROKU as KUKANKIROKU,"
                     + " lag(S.KIROKU) over (partition by S.ROUNDNO, S.KUMINO, S.LANE order by S.SIGINO) as MAEKIROKU, S.EXTEND1 as KUKANCOMMENT,"
                     + " O.SOUJUN, Y.KYOGISYANO, Y.KYOGISYAMEI, Y.KYOGISYAKANA, Y.GAKUNEN, Y.SEINEN, Y.KOJINSYOZOKUTIMEI, Z.SYOZOKUMEI as KYOGISYASYOZOKUMEI,"
-                    + " SL.LAPNO, SL.ID, LM.LAPMEI, LM.LAPKANA"
+                    + " SL.LAPNO, SL.ID, SL.ID as LAPID, LM.LAPMEI, LM.LAPKANA"
                     + " from TBL_RESSIGI S"
                     + " join TBL_LANE L on L.TAIKAINO = S.TAIKAINO and L.KYOGINO = S.KYOGINO and L.SUBNO = S.SUBNO and L.ROUNDNO = S.ROUNDNO and L.KUMINO = S.KUMINO and L.LANE = S.LANE"
                     + " join TBL_KYOGI K on K.TAIKAINO = S.TAIKAINO and K.KYOGINO = S.KYOGINO"

@@ -30,7 +30,7 @@ namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
                     + "coalesce(RE.ROUNDMEI_E, RD.ROUNDMEI) as ROUNDMEI, "
                     + "S.KIROKU as SANKAKYOGI_KIROKU, S.KIROKUFLG as SANKAKYOGI_KIROKUFLG, S.KIROKUFLG, coalesce(S.OPENFLG, 0) as OPENFLG, "
                     + "YE.EXTEND7, YE.EXTEND8, "
-                    + "R.KIROKU, R.JYUNI, R.RCOMMENT, R.EXTEND1 as KAZE, R.EXTEND3 as TOKUTEN, R.EXTEND5, R.PLUS as TUUKA, SM.BIKOU "
+                    + "R.KIROKU, R.JYUNI, R.RCOMMENT, R.EXTEND1, R.EXTEND3 as TOKUTEN, R.EXTEND5, R.PLUS as TUUKA, SM.BIKOU "
                     + "from TBL_LANE L "
                     + "join TBL_ROUND RD on RD.TAIKAINO = L.TAIKAINO and RD.KYOGINO = L.KYOGINO and RD.SUBNO = L.SUBNO and RD.ROUNDNO = L.ROUNDNO "
                     + "left join TBL_KUMI KM on KM.TAIKAINO = L.TAIKAINO and KM.KYOGINO = L.KYOGINO and KM.SUBNO = L.SUBNO and KM.ROUNDNO = L.ROUNDNO and KM.KUMINO = L.KUMINO "
