@@ -24,7 +24,7 @@ namespace MiteVio.DRADEBEX.PrintReport
         {
             Assembly library = typeof(BaseInfo).Assembly;
             List<Type> reports = library.GetTypes()
-                .Where(t => t.IsPublic && !t.IsAbstract && t.IsSubclassOf(typeof(BaseInfo)))
+                .Where(t => t.IsPublic && !t.IsAbstract && t.IsSubclassOf(typeof(BaseInfo)) && t.GetConstructor(Type.EmptyTypes) != null)
                 .OrderBy(t => t.Name)
                 .ToList();
             if (args.Length == 0)
@@ -66,7 +66,7 @@ namespace MiteVio.DRADEBEX.PrintReport
             Dictionary<string, DateTime> before = Files(folders).ToDictionary(f => f, File.GetLastWriteTimeUtc);
             try
             {
-                ReportRunner.Run(report);
+                new MakeExcelIFClass().Output(report);
             }
             catch (Exception ex)
             {

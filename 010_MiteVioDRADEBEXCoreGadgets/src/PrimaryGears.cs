@@ -80,11 +80,11 @@ namespace MiteVio.DRADEBEX.CoreGadgets
         }
 
         /// <summary>
-        /// 帳票の見出しの英訳表 (英訳表は用意していないので null: 見出しはそのまま出力される)
+        /// 帳票の見出しの英訳表 (英訳表は用意していないので空: 見出しはそのまま出力される)
         /// </summary>
         public static Hashtable JPNToENG
         {
-            get { return null; }
+            get { return new Hashtable(); }
         }
 
         /// <summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using MiteVio.DRADEBEX.CoreGadgets;
@@ -17,8 +16,8 @@ using Xunit;
 namespace MiteVio.DRADEBEX.Tests
 {
     /// <summary>
-    /// The Excel reports of 009 for competition management (C04xxxx, meet 310), run as
-    /// MakeExcelIFClass.Output runs them, each writing its workbook through the Excel stand-in.
+    /// The Excel reports of 009 for competition management (C04xxxx, meet 310), run through
+    /// MakeExcelIFClass.Output, each writing its workbook through the Excel stand-in.
     /// </summary>
     public class UtilityEfmlCompetitionTests : IDisposable
     {
@@ -86,8 +85,8 @@ namespace MiteVio.DRADEBEX.Tests
             }
             string file = Path.Combine(Path.GetTempPath(), "C040901_" + Guid.NewGuid().ToString("N") + ".xls");
 
-            Run(Report("C040901", BaseInfo.prFlgItem.KaniData_Output, "KaniDataShoriKB=2", 311, file));
-            Run(Report("C040901", BaseInfo.prFlgItem.KaniData_Input, "KaniDataShoriKB=1", 312, file));
+            new MakeExcelIFClass().Output(Report("C040901", BaseInfo.prFlgItem.KaniData_Output, "KaniDataShoriKB=2", 311, file));
+            new MakeExcelIFClass().Output(Report("C040901", BaseInfo.prFlgItem.KaniData_Input, "KaniDataShoriKB=1", 312, file));
             File.Delete(file);
 
             SQL_SELa106 entrants = PrintForCompetitionManagement.ExecuteSQL_SELa106(new SQL_SELa106Parameters { TAIKAINO = 312, KYOGINO = 1 });
@@ -126,26 +125,6 @@ namespace MiteVio.DRADEBEX.Tests
                 CloseMonitorWhenDone();
             }
             return report;
-        }
-
-        /// <summary>
-        /// The steps MakeExcelIFClass.Output takes for a report, for one that writes no workbook.
-        /// </summary>
-        private static void Run(BaseInfo report)
-        {
-            report.WriteLog();
-            PrivateProFile.ReadProfileByKyogikai();
-            Type executeType = report.GetType().Assembly.GetType(report.GetType().FullName + "EXECUTE", true, true);
-            BaseInfo execute = (BaseInfo)Activator.CreateInstance(executeType, true);
-            execute.ParamSet(report);
-            try
-            {
-                executeType.GetMethod("Execute", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(execute, null);
-            }
-            catch (TargetInvocationException ex)
-            {
-                ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
-            }
         }
 
         /// <summary>

@@ -1,21 +1,20 @@
 using System;
+using System.Data;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Runtime.ExceptionServices;
-using System.Text;
 using MiteVio.DRADEBEX.CoreGadgets;
 using MiteVio.DRADEBEX.UtilityEfml;
+using MiteVio.DRADEBEX.UtilityEfml.Printing;
 using MiteVio.DRADEBEX.UtilityEfml.Utility;
 using NPOI.HSSF.UserModel;
-using NPOI.SS.UserModel;
 using Xunit;
 
 namespace MiteVio.DRADEBEX.Tests
 {
     /// <summary>
     /// The programme and result lists of 009 Printing (C0601xx-C0610xx) on the small meet of
-    /// MeetData, run the way ParamKyogi runs them for one event. Meet 340; comment and advancing
+    /// MeetData, printed for one event through MakeExcelIFClass.Output as the printing page asks
+    /// for them. Meet 340; comment and advancing
     /// comment master rows 34001-34099.
     /// </summary>
     public class UtilityEfmlPrintingATests : IDisposable
@@ -56,7 +55,6 @@ namespace MiteVio.DRADEBEX.Tests
             // What a page does before it prints (PrivateProFile.ReadTempletePath / ReadProFile).
             PrivateProFile.ReadTempletePath = PrimaryGears.TemplatesPath;
             PrivateProFile.ReadProFile(PrimaryGears.PrintSettingsPath);
-            PrivateProFile.ReadProfileByKyogikai();
         }
 
         public void Dispose()
@@ -68,38 +66,38 @@ namespace MiteVio.DRADEBEX.Tests
         }
 
         [Theory]
-        [InlineData("C060101", BaseInfo.prFlgItem.ExcelVisible, 1, 0, 1, "山田 太郎")]
-        [InlineData("C060102", BaseInfo.prFlgItem.PrintOnly, 1, 0, 1, "鈴木 次郎")]
-        [InlineData("C060103", BaseInfo.prFlgItem.ExcelVisible, 1, 0, 1, "佐藤 三郎")]
-        [InlineData("C060104", BaseInfo.prFlgItem.PrintOnly, 1, 0, 1, "田中 四郎")]
-        [InlineData("C060201", BaseInfo.prFlgItem.ExcelVisible, 4, 0, 1, "東京陸協")]
-        [InlineData("C060202", BaseInfo.prFlgItem.PrintOnly, 4, 0, 1, "大阪TC")]
-        [InlineData("C060203", BaseInfo.prFlgItem.ExcelVisible, 4, 0, 1, "東京陸協")]
-        [InlineData("C060204", BaseInfo.prFlgItem.PrintOnly, 4, 0, 1, "大阪TC")]
-        [InlineData("C060302", BaseInfo.prFlgItem.PrintOnly, 3, 0, 1, "佐藤 三郎")]
-        [InlineData("C060403", BaseInfo.prFlgItem.ExcelVisible, 2, 0, 1, "鈴木 次郎")]
-        [InlineData("C060503", BaseInfo.prFlgItem.PrintOnly, 5, 0, 1, "田中 四郎")]
-        [InlineData("C060601", BaseInfo.prFlgItem.PrintOnly, 7, 8101, 1, "山田 太郎")]
-        [InlineData("C060602", BaseInfo.prFlgItem.ExcelVisible, 7, 8101, 1, "鈴木 次郎")]
-        [InlineData("C060603", BaseInfo.prFlgItem.PrintOnly, 7, 8101, 1, "佐藤 三郎")]
-        [InlineData("C060604", BaseInfo.prFlgItem.ExcelVisible, 7, 8101, 1, "田中 四郎")]
-        [InlineData("C060605", BaseInfo.prFlgItem.ExcelVisible, 7, 8103, 1, "田中 四郎")]
-        [InlineData("C060606", BaseInfo.prFlgItem.PrintOnly, 7, 8102, 1, "鈴木 次郎")]
-        [InlineData("C060607", BaseInfo.prFlgItem.ExcelVisible, 7, 8105, 1, "佐藤 三郎")]
-        [InlineData("C060701", BaseInfo.prFlgItem.PrintOnly, 8, 0, 1, "山田 太郎")]
-        [InlineData("C060702", BaseInfo.prFlgItem.ExcelVisible, 9, 0, 1, "大阪TC")]
-        [InlineData("C060901", BaseInfo.prFlgItem.ExcelVisible, 1, 0, 2, "山田 太郎")]
-        [InlineData("C060902", BaseInfo.prFlgItem.PrintOnly, 1, 0, 2, "鈴木 次郎")]
-        [InlineData("C060903", BaseInfo.prFlgItem.ExcelVisible, 1, 0, 2, "佐藤 三郎")]
-        [InlineData("C060904", BaseInfo.prFlgItem.PrintOnly, 1, 0, 2, "田中 四郎")]
-        [InlineData("C061001", BaseInfo.prFlgItem.ExcelVisible, 4, 0, 2, "東京陸協")]
-        [InlineData("C061002", BaseInfo.prFlgItem.PrintOnly, 4, 0, 2, "大阪TC")]
-        [InlineData("C061003", BaseInfo.prFlgItem.ExcelVisible, 4, 0, 2, "東京陸協")]
-        [InlineData("C061004", BaseInfo.prFlgItem.PrintOnly, 4, 0, 2, "大阪TC")]
-        [InlineData("C061005", BaseInfo.prFlgItem.ExcelVisible, 4, 0, 2, "東京陸協")]
-        public void ListPrintsTheEvent(string report, BaseInfo.prFlgItem output, int kyogino, int subno, int printType, string expected)
+        [InlineData("C060101", BaseInfo.prFlgItem.ExcelVisible, 1, 0, 1, "RetusuTrack=1", "山田 太郎")]
+        [InlineData("C060102", BaseInfo.prFlgItem.PrintOnly, 1, 0, 1, "RetusuTrack=2", "鈴木 次郎")]
+        [InlineData("C060103", BaseInfo.prFlgItem.ExcelVisible, 1, 0, 1, "RetusuTrack=3", "佐藤 三郎")]
+        [InlineData("C060104", BaseInfo.prFlgItem.PrintOnly, 1, 0, 1, "RetusuTrack=4", "田中 四郎")]
+        [InlineData("C060201", BaseInfo.prFlgItem.ExcelVisible, 4, 0, 1, "RetusuRelay=1", "東京陸協")]
+        [InlineData("C060202", BaseInfo.prFlgItem.PrintOnly, 4, 0, 1, "RetusuRelay=2", "大阪TC")]
+        [InlineData("C060203", BaseInfo.prFlgItem.ExcelVisible, 4, 0, 1, "RetusuRelay=3", "東京陸協")]
+        [InlineData("C060204", BaseInfo.prFlgItem.PrintOnly, 4, 0, 1, "RetusuRelay=4", "大阪TC")]
+        [InlineData("C060302", BaseInfo.prFlgItem.PrintOnly, 3, 0, 1, "", "佐藤 三郎")]
+        [InlineData("C060403", BaseInfo.prFlgItem.ExcelVisible, 2, 0, 1, "", "鈴木 次郎")]
+        [InlineData("C060503", BaseInfo.prFlgItem.PrintOnly, 5, 0, 1, "", "田中 四郎")]
+        [InlineData("C060601", BaseInfo.prFlgItem.PrintOnly, 7, 8101, 1, "RetusuTrack=1", "山田 太郎")]
+        [InlineData("C060602", BaseInfo.prFlgItem.ExcelVisible, 7, 8101, 1, "RetusuTrack=2", "鈴木 次郎")]
+        [InlineData("C060603", BaseInfo.prFlgItem.PrintOnly, 7, 8101, 1, "RetusuTrack=3", "佐藤 三郎")]
+        [InlineData("C060604", BaseInfo.prFlgItem.ExcelVisible, 7, 8101, 1, "RetusuTrack=4", "田中 四郎")]
+        [InlineData("C060605", BaseInfo.prFlgItem.ExcelVisible, 7, 8103, 1, "", "田中 四郎")]
+        [InlineData("C060606", BaseInfo.prFlgItem.PrintOnly, 7, 8102, 1, "", "鈴木 次郎")]
+        [InlineData("C060607", BaseInfo.prFlgItem.ExcelVisible, 7, 8105, 1, "", "佐藤 三郎")]
+        [InlineData("C060701", BaseInfo.prFlgItem.PrintOnly, 8, 0, 1, "", "山田 太郎")]
+        [InlineData("C060702", BaseInfo.prFlgItem.ExcelVisible, 9, 0, 1, "", "大阪TC")]
+        [InlineData("C060901", BaseInfo.prFlgItem.ExcelVisible, 1, 0, 2, "RetusuTrack=1", "山田 太郎")]
+        [InlineData("C060902", BaseInfo.prFlgItem.PrintOnly, 1, 0, 2, "RetusuTrack=2", "鈴木 次郎")]
+        [InlineData("C060903", BaseInfo.prFlgItem.ExcelVisible, 1, 0, 2, "RetusuTrack=3", "佐藤 三郎")]
+        [InlineData("C060904", BaseInfo.prFlgItem.PrintOnly, 1, 0, 2, "RetusuTrack=4", "田中 四郎")]
+        [InlineData("C061001", BaseInfo.prFlgItem.ExcelVisible, 4, 0, 2, "RetusuRelay=1", "東京陸協")]
+        [InlineData("C061002", BaseInfo.prFlgItem.PrintOnly, 4, 0, 2, "RetusuRelay=2", "大阪TC")]
+        [InlineData("C061003", BaseInfo.prFlgItem.ExcelVisible, 4, 0, 2, "RetusuRelay=3", "東京陸協")]
+        [InlineData("C061004", BaseInfo.prFlgItem.PrintOnly, 4, 0, 2, "", "大阪TC")]
+        [InlineData("C061005", BaseInfo.prFlgItem.ExcelVisible, 4, 0, 2, "RelayTokusyuResult=1", "東京陸協")]
+        public void ListPrintsTheEvent(string report, BaseInfo.prFlgItem output, int kyogino, int subno, int printType, string setting, string expected)
         {
-            Assert.Contains(expected, Print(report, output, kyogino, subno, printType));
+            Assert.Contains(expected, Print(report, output, kyogino, subno, printType, setting));
         }
 
         [Fact]
@@ -110,7 +108,7 @@ namespace MiteVio.DRADEBEX.Tests
             string folder = Path.Combine(Path.GetTempPath(), "UtilityEfmlPrintingATests", Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
 
-            Print("C060901", BaseInfo.prFlgItem.ExcelVisible, 1, 0, 2, folder);
+            Print("C060901", BaseInfo.prFlgItem.ExcelVisible, 1, 0, 2, "", folder);
 
             string saved = Path.Combine(folder, "100100100_男子100m_リザルトリスト.xls");
             Assert.True(File.Exists(saved), string.Join(", ", Directory.GetFiles(folder)));
@@ -122,55 +120,70 @@ namespace MiteVio.DRADEBEX.Tests
         }
 
         /// <summary>
-        /// Runs the list the way ParamKyogi does for one event (all of its rounds, one workbook per
-        /// event) and gives the text of the workbook the Excel stand-in wrote: shown (output folder)
-        /// or printed (print folder).
+        /// Prints the list as the page's by-event tab does (the rounds of one event, and the list
+        /// kind, in the selection it passes to MakeExcelIFClass.Output), with PRINT.ini's setting
+        /// that picks the layout (name=value), and gives the text of the workbook named by the list.
         /// </summary>
-        private static string Print(string report, BaseInfo.prFlgItem output, int kyogino, int subno, int printType, string excelFolder = null)
+        private static string Print(string report, BaseInfo.prFlgItem output, int kyogino, int subno, int printType, string setting, string excelFolder = null)
         {
-            string key = output == BaseInfo.prFlgItem.PrintOnly ? "PrintFolder" : "OutputFolder";
-            string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, PrimaryGears.PrintSettings["ExcelStandIn"][key].Value.Replace('\\', '/'));
-            string[] before = Directory.Exists(folder) ? Directory.GetFiles(folder) : new string[0];
-
-            Type type = typeof(BaseInfo).Assembly.GetType("MiteVio.DRADEBEX.UtilityEfml.Printing." + report + "EXECUTE", true);
-            BaseInfo execute = (BaseInfo)Activator.CreateInstance(type, true);
-            execute.prflg = output;
-            Set(execute, "TAIKAINO", Meet);
-            Set(execute, "KYOGINO", kyogino);
-            Set(execute, "SUBNO", subno);
-            Set(execute, "OutputForm", BaseInfo.PrintingForm.Competition);
-            Set(execute, "RowFilter0", "(ROUNDNO = 6)");
-            Set(execute, "PrintType", printType);
-            execute.ExcelOutputSavePath = excelFolder;
-            try
+            Choose(setting);
+            C06Parameter parameters = Selection(Meet, BaseInfo.PrintingForm.Competition, output, printType, kyogino, subno);
+            parameters.ExcelOutputSavePath = excelFolder;
+            Action run = () => new MakeExcelIFClass().Output(parameters);
+            if (report == "C061004")
             {
-                type.GetMethod("EXECUTE", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(execute, null);
-            }
-            catch (TargetInvocationException ex)
-            {
-                ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
-            }
-
-            string written = Assert.Single(Directory.GetFiles(folder).Except(before));
-            StringBuilder text = new StringBuilder();
-            using (FileStream stream = File.OpenRead(written))
-            {
-                HSSFWorkbook book = new HSSFWorkbook(stream);
-                for (int s = 0; s < book.NumberOfSheets; s++)
+                // Nothing dispatches to this layout (RetusuRelay 4 prints C061003 without kana):
+                // it runs as ParamKyogi runs the other relay result lists.
+                run = () =>
                 {
-                    foreach (IRow row in book.GetSheetAt(s))
-                    {
-                        text.AppendLine(string.Join("\t", row.Cells.Select(c => c.ToString())));
-                    }
-                }
+                    PrivateProFile.ReadProfileByKyogikai();
+                    new C061004EXECUTE { prflg = output, TAIKAINO = Meet, KYOGINO = kyogino, SUBNO = subno, OutputForm = BaseInfo.PrintingForm.Competition, RowFilter0 = "(ROUNDNO = 6)", PrintType = printType }.EXECUTE();
+                };
             }
-            File.Delete(written);
-            return text.ToString();
+            return UtilityEfmlTests.Text(UtilityEfmlTests.Written(output, run, Book(report)).Workbook);
         }
 
-        private static void Set(object target, string name, object value)
+        /// <summary>
+        /// The printing page's selection of the final (round 6) of an event of the meet: TAIKAINO,
+        /// KYOGINO, SUBNO, ROUNDNO and PRINTTYPE (1 programme, 2 results, 3 roll call, 4 ranking,
+        /// 5 record sheet, 8 wind sheet); from the calendar tab with the heat and lap (0: none) too.
+        /// </summary>
+        internal static C06Parameter Selection(int meet, BaseInfo.PrintingForm form, BaseInfo.prFlgItem output, int printType, int kyogino, int subno, int kumino = 1)
         {
-            target.GetType().GetProperty(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value, null);
+            DataTable rows = new DataTable();
+            foreach (string column in form == BaseInfo.PrintingForm.Calendar
+                ? new[] { "TAIKAINO", "KYOGINO", "SUBNO", "ROUNDNO", "KUMINO", "LAPNO", "PRINTTYPE" }
+                : new[] { "TAIKAINO", "KYOGINO", "SUBNO", "ROUNDNO", "PRINTTYPE" })
+            {
+                rows.Columns.Add(column);
+            }
+            rows.Rows.Add(form == BaseInfo.PrintingForm.Calendar
+                ? new object[] { meet, kyogino, subno, 6, kumino, 0, printType }
+                : new object[] { meet, kyogino, subno, 6, printType });
+            DataSet set = new DataSet();
+            set.Tables.Add(rows);
+            return new C06Parameter(form) { ResultSet = set, prflg = output };
+        }
+
+        /// <summary>
+        /// Sets the PRINT.ini setting (name=value; none if empty) as the settings page does.
+        /// </summary>
+        internal static void Choose(string setting)
+        {
+            if (setting.Length > 0)
+            {
+                PrivateProFile.UpdateProFile(setting.Split('=')[0], setting.Split('=')[1]);
+            }
+        }
+
+        /// <summary>
+        /// The number the list's workbook is named by (its template's; 060300 for C060302, ...).
+        /// </summary>
+        internal static string Book(string report)
+        {
+            string number = report.Substring(1);
+            return new[] { "C060302", "C060403", "C060503", "C061102", "C061203", "C062401", "C062402" }.Contains(report)
+                ? number.Substring(0, 4) + "00" : number;
         }
     }
 }

@@ -1,25 +1,19 @@
 using System;
 using System.Data;
 using System.IO;
-using System.Linq;
-using System.Reflection;
-using System.Runtime.ExceptionServices;
-using System.Text;
 using MiteVio.DRADEBEX.CoreGadgets;
 using MiteVio.DRADEBEX.UtilityEfml;
 using MiteVio.DRADEBEX.UtilityEfml.Printing;
 using MiteVio.DRADEBEX.UtilityEfml.Utility;
-using NPOI.HSSF.UserModel;
-using NPOI.SS.UserModel;
 using Xunit;
 
 namespace MiteVio.DRADEBEX.Tests
 {
     /// <summary>
-    /// The result, ranking, roll-call and record-sheet lists of 009 Printing (C0611xx-C0622xx, run
-    /// the way ParamKyogi runs them for one event) and its own reports C0623xx-C0625xx (run the
-    /// way MakeExcelIFClass runs them), on the small meet of MeetData. Meet 350; master rows of
-    /// these tests (events, laps, comments) 35001-35099.
+    /// The result, ranking, roll-call and record-sheet lists of 009 Printing (C0611xx-C0622xx, for
+    /// one event), the combined-event standings printed with them and Printing's own reports
+    /// C0623xx-C0625xx, on the small meet of MeetData, through MakeExcelIFClass as the pages ask
+    /// for them. Meet 350; master rows of these tests (events, laps, comments) 35001-35099.
     /// </summary>
     public class UtilityEfmlPrintingBTests : IDisposable
     {
@@ -50,7 +44,7 @@ namespace MiteVio.DRADEBEX.Tests
             Heat(7, 0, new[] { 1 }, new[] { 1850.4m });
             Heat(8, 0, new[] { 11, 12 }, new[] { 1501.0m, 1530.0m });
             Heat(9, 8101, new[] { 3, 4 }, new[] { 11.02m, 11.35m });
-            Heat(9, 8102, new[] { 3, 4 }, new[] { 691m, 655m });
+            Heat(9, 8102, new[] { 4, 3 }, new[] { 760m, 691m });
             Heat(9, 8105, new[] { 3, 4 }, new[] { 1230m, 1180m });
             Heat(9, 8103, new[] { 3, 4 }, new[] { 195m, 190m });
             // Road race laps (SIGINO = LAPNO), ekiden legs (SIGINO 1 start, 2 first relay station,
@@ -61,6 +55,12 @@ namespace MiteVio.DRADEBEX.Tests
                 + " (@p0, 8, 0, 6, 1, 2, 1, 0), (@p0, 8, 0, 6, 1, 2, 2, 770), (@p0, 8, 0, 6, 1, 2, 3, 770), (@p0, 8, 0, 6, 1, 2, 4, 1530)", Meet);
             Db.Execute("insert into TBL_ORDER (TAIKAINO, KYOGINO, SUBNO, ROUNDNO, KUMINO, LANE, SOUJUN, KYOGISYANO) values"
                 + " (@p0, 8, 0, 6, 1, 1, 1, 1), (@p0, 8, 0, 6, 1, 1, 2, 3), (@p0, 8, 0, 6, 1, 2, 1, 2), (@p0, 8, 0, 6, 1, 2, 2, 4)", Meet);
+            // 田中's 100m (+3.0) and 7m60 long jump (+3.5) average over +2.0: the combined standings
+            // add his total with his legal-wind jump instead (7m45 at +1.0, scored by the table).
+            Db.Execute("update TBL_RESULT set EXTEND1 = case SUBNO when 8101 then '+3.0' else '+3.5' end"
+                + " where TAIKAINO = @p0 and KYOGINO = 9 and (SUBNO, LANE) in ((8101, 2), (8102, 1))", Meet);
+            Db.Execute("insert into TBL_RESSIGI (TAIKAINO, KYOGINO, SUBNO, ROUNDNO, KUMINO, LANE, SIGINO, KIROKU, EXTEND1) values"
+                + " (@p0, 9, 8102, 6, 1, 1, 1, 745, '+1.0'), (@p0, 9, 8102, 6, 1, 1, 2, 760, '+3.5')", Meet);
             Db.Execute("insert into TBL_KONSEI_SYUKEI (TAIKAINO, KYOGINO, KYOGISYANO, JYUNI, TOKUTEN, TOKUTENFLG, RCOMMENT) values"
                 + " (@p0, 9, 3, 1, 2650, 0, ''), (@p0, 9, 4, 2, 2480, 0, '')", Meet);
             // Lane infringement (event, round), yellow card (event, part) and protest (event, part,
@@ -71,7 +71,6 @@ namespace MiteVio.DRADEBEX.Tests
             // What a page does before it prints (PrivateProFile.ReadTempletePath / ReadProFile).
             PrivateProFile.ReadTempletePath = PrimaryGears.TemplatesPath;
             PrivateProFile.ReadProFile(PrimaryGears.PrintSettingsPath);
-            PrivateProFile.ReadProfileByKyogikai();
         }
 
         public void Dispose()
@@ -85,44 +84,45 @@ namespace MiteVio.DRADEBEX.Tests
         }
 
         /// <summary>
-        /// Each list, run for one event of the meet (KYOGINO, SUBNO; results PRINTTYPE 2), writes a
-        /// workbook through the Excel stand-in holding a name or mark of the data.
+        /// Each list, printed for one event of the meet (KYOGINO, SUBNO, PRINTTYPE; the PRINT.ini
+        /// setting that picks the layout), writes a workbook through the Excel stand-in holding a
+        /// name or mark of the data.
         /// </summary>
         [Theory]
-        [InlineData("C061102", BaseInfo.prFlgItem.PrintOnly, 3, 0, "2m10")]
-        [InlineData("C061203", BaseInfo.prFlgItem.ExcelVisible, 2, 0, "鈴木 次郎")]
-        [InlineData("C061203", BaseInfo.prFlgItem.PrintOnly, 5, 0, "田中 四郎")]
-        [InlineData("C061401", BaseInfo.prFlgItem.ExcelVisible, 9, 8101, "佐藤 三郎")]
-        [InlineData("C061402", BaseInfo.prFlgItem.PrintOnly, 9, 8101, "田中 四郎")]
-        [InlineData("C061403", BaseInfo.prFlgItem.ExcelVisible, 9, 8101, "佐藤 三郎")]
-        [InlineData("C061404", BaseInfo.prFlgItem.PrintOnly, 9, 8101, "田中 四郎")]
-        [InlineData("C061405", BaseInfo.prFlgItem.PrintOnly, 9, 8103, "1m95")]
-        [InlineData("C061406", BaseInfo.prFlgItem.ExcelVisible, 9, 8102, "6m91")]
-        [InlineData("C061407", BaseInfo.prFlgItem.PrintOnly, 9, 8105, "12m30")]
-        [InlineData("C0615", BaseInfo.prFlgItem.ExcelVisible, 7, 0, "山田 太郎")]
-        [InlineData("C0616", BaseInfo.prFlgItem.PrintOnly, 8, 0, "大阪TC")]
-        [InlineData("C061801", BaseInfo.prFlgItem.ExcelVisible, 1, 0, "山田 太郎")]
-        [InlineData("C061802", BaseInfo.prFlgItem.PrintOnly, 4, 0, "大阪TC")]
-        [InlineData("C061803", BaseInfo.prFlgItem.ExcelVisible, 9, 0, "2650")]
-        [InlineData("C062101", BaseInfo.prFlgItem.PrintOnly, 1, 0, "田中 四郎")]
-        [InlineData("C062102", BaseInfo.prFlgItem.ExcelVisible, 4, 0, "東京陸協")]
-        [InlineData("C062103", BaseInfo.prFlgItem.PrintOnly, 8, 0, "大阪TC")]
-        [InlineData("C062201", BaseInfo.prFlgItem.ExcelVisible, 3, 0, "佐藤 三郎")]
-        [InlineData("C062202", BaseInfo.prFlgItem.PrintOnly, 2, 0, "鈴木 次郎")]
-        [InlineData("C062203", BaseInfo.prFlgItem.ExcelVisible, 2, 0, "山田 太郎")]
-        [InlineData("C062204", BaseInfo.prFlgItem.PrintOnly, 5, 0, "田中 四郎")]
-        [InlineData("C062205", BaseInfo.prFlgItem.ExcelVisible, 5, 0, "佐藤 三郎")]
-        [InlineData("C062221", BaseInfo.prFlgItem.PrintOnly, 2, 0, "鈴木 次郎")]
-        [InlineData("C062301", BaseInfo.prFlgItem.AllProgram, 0, 0, "sheets 28")]
-        [InlineData("C062302", BaseInfo.prFlgItem.AllResult, 0, 0, "sheets 35")]
-        [InlineData("C062401", BaseInfo.prFlgItem.ExcelVisible, 0, 0, "山田 太郎")]
-        [InlineData("C062402", BaseInfo.prFlgItem.PrintOnly, 0, 0, "鈴木 次郎")]
-        [InlineData("C062501", BaseInfo.prFlgItem.ExcelVisible, 0, 0, "山田 太郎")]
-        [InlineData("C062502", BaseInfo.prFlgItem.PrintOnly, 0, 0, "山田 太郎")]
-        [InlineData("C062503", BaseInfo.prFlgItem.ExcelVisible, 0, 0, "鈴木 次郎")]
-        public void ListPrintsTheEvent(string report, BaseInfo.prFlgItem output, int kyogino, int subno, string expected)
+        [InlineData("C061102", BaseInfo.prFlgItem.PrintOnly, 3, 0, 2, "", "2m10")]
+        [InlineData("C061203", BaseInfo.prFlgItem.ExcelVisible, 2, 0, 2, "", "鈴木 次郎")]
+        [InlineData("C061401", BaseInfo.prFlgItem.ExcelVisible, 9, 8101, 2, "RetusuTrack=1", "佐藤 三郎")]
+        [InlineData("C061402", BaseInfo.prFlgItem.PrintOnly, 9, 8101, 2, "RetusuTrack=2", "田中 四郎")]
+        [InlineData("C061403", BaseInfo.prFlgItem.ExcelVisible, 9, 8101, 2, "RetusuTrack=3", "佐藤 三郎")]
+        [InlineData("C061404", BaseInfo.prFlgItem.PrintOnly, 9, 8101, 2, "RetusuTrack=4", "田中 四郎")]
+        [InlineData("C061405", BaseInfo.prFlgItem.PrintOnly, 9, 8103, 2, "", "1m95")]
+        [InlineData("C061406", BaseInfo.prFlgItem.ExcelVisible, 9, 8102, 2, "", "6m91")]
+        [InlineData("C061407", BaseInfo.prFlgItem.PrintOnly, 9, 8105, 2, "", "12m30")]
+        [InlineData("C0615", BaseInfo.prFlgItem.ExcelVisible, 7, 0, 2, "", "山田 太郎")]
+        [InlineData("C0616", BaseInfo.prFlgItem.PrintOnly, 8, 0, 2, "", "大阪TC")]
+        [InlineData("C061801", BaseInfo.prFlgItem.ExcelVisible, 1, 0, 4, "", "山田 太郎")]
+        [InlineData("C061802", BaseInfo.prFlgItem.PrintOnly, 4, 0, 4, "", "大阪TC")]
+        [InlineData("C061803", BaseInfo.prFlgItem.ExcelVisible, 9, 0, 4, "", "2650")]
+        [InlineData("C120101", BaseInfo.prFlgItem.ExcelVisible, 9, 8102, 2, "", "走幅跳  7m45／1.0(922)")]
+        [InlineData("C062101", BaseInfo.prFlgItem.PrintOnly, 1, 0, 3, "", "田中 四郎")]
+        [InlineData("C062102", BaseInfo.prFlgItem.ExcelVisible, 4, 0, 3, "", "東京陸協")]
+        [InlineData("C062103", BaseInfo.prFlgItem.PrintOnly, 8, 0, 3, "", "大阪TC")]
+        [InlineData("C062201", BaseInfo.prFlgItem.ExcelVisible, 3, 0, 5, "", "佐藤 三郎")]
+        [InlineData("C062202", BaseInfo.prFlgItem.PrintOnly, 2, 0, 5, "RecTop8Distance=1", "鈴木 次郎")]
+        [InlineData("C062203", BaseInfo.prFlgItem.ExcelVisible, 2, 0, 5, "RecTop8Distance=2", "山田 太郎")]
+        [InlineData("C062204", BaseInfo.prFlgItem.PrintOnly, 5, 0, 5, "RecTop8Throw=1", "田中 四郎")]
+        [InlineData("C062205", BaseInfo.prFlgItem.ExcelVisible, 5, 0, 5, "RecTop8Throw=2", "佐藤 三郎")]
+        [InlineData("C062221", BaseInfo.prFlgItem.PrintOnly, 2, 0, 8, "", "鈴木 次郎")]
+        [InlineData("C062301", BaseInfo.prFlgItem.AllProgram, 0, 0, 0, "", "sheets 28")]
+        [InlineData("C062302", BaseInfo.prFlgItem.AllResult, 0, 0, 0, "", "sheets 35")]
+        [InlineData("C062401", BaseInfo.prFlgItem.ExcelVisible, 0, 0, 0, "", "山田 太郎")]
+        [InlineData("C062402", BaseInfo.prFlgItem.PrintOnly, 0, 0, 0, "", "鈴木 次郎")]
+        [InlineData("C062501", BaseInfo.prFlgItem.ExcelVisible, 0, 0, 0, "", "山田 太郎")]
+        [InlineData("C062502", BaseInfo.prFlgItem.PrintOnly, 0, 0, 0, "", "山田 太郎")]
+        [InlineData("C062503", BaseInfo.prFlgItem.ExcelVisible, 0, 0, 0, "", "鈴木 次郎")]
+        public void ListPrintsTheEvent(string report, BaseInfo.prFlgItem output, int kyogino, int subno, int printType, string setting, string expected)
         {
-            string text = Print(output, folder => Run(report, output, kyogino, subno, folder));
+            string text = Print(report, output, kyogino, subno, printType, setting);
 
             Assert.Contains(expected, text);
         }
@@ -138,7 +138,8 @@ namespace MiteVio.DRADEBEX.Tests
             Db.Execute("insert into TBL_LANE (TAIKAINO, KYOGINO, SUBNO, ROUNDNO, KUMINO, LANE, KYOGISYANO, SYUKKETU) values (@p0, 2, 0, 6, 2, 1, 1, 1)", Meet);
             Db.Execute("insert into TBL_RESULT (TAIKAINO, KYOGINO, SUBNO, ROUNDNO, KUMINO, LANE, KIROKU, JYUNI, RANK, PLUS, RCOMMENT) values (@p0, 2, 0, 6, 2, 1, 700, 1, 1, 0, '')", Meet);
 
-            string text = Print(BaseInfo.prFlgItem.ExcelVisible, folder => Select(BaseInfo.PrintingForm.Calendar, BaseInfo.prFlgItem.ExcelVisible, 2, 2));
+            C06Parameter selection = UtilityEfmlPrintingATests.Selection(Meet, BaseInfo.PrintingForm.Calendar, BaseInfo.prFlgItem.ExcelVisible, 2, 2, 0, 2);
+            string text = UtilityEfmlTests.Text(UtilityEfmlTests.Print(selection, "061200").Workbook);
 
             Assert.Contains("山田 太郎", text);
             Assert.DoesNotContain("鈴木 次郎", text);
@@ -151,129 +152,58 @@ namespace MiteVio.DRADEBEX.Tests
         [Fact]
         public void ThrowingResultListPrintsThroughTheDistanceLayout()
         {
-            string text = Print(BaseInfo.prFlgItem.PrintOnly, folder => Select(BaseInfo.PrintingForm.Competition, BaseInfo.prFlgItem.PrintOnly, 5, int.MinValue));
+            C06Parameter selection = UtilityEfmlPrintingATests.Selection(Meet, BaseInfo.PrintingForm.Competition, BaseInfo.prFlgItem.PrintOnly, 2, 5, 0);
+            string text = UtilityEfmlTests.Text(UtilityEfmlTests.Print(selection, "061200").Workbook);
 
             Assert.Contains("男子砲丸投", text);
             Assert.Contains("15m20", text);
         }
 
         /// <summary>
-        /// What MakeExcelIFClass.CyohyoPrinting does with a page's selection (one row: results of
-        /// round 6, and the heat when given) for the event.
+        /// Prints the report through MakeExcelIFClass as its page asks for it, and gives the text
+        /// of the workbook it wrote: C0623xx the all-events workbook saved from its template
+        /// (AllOutputFileSaved, into a folder of the test), C0624xx for the affiliation (home
+        /// region) chosen, C0625xx for the meet, the others for the final of one event (PRINTTYPE,
+        /// with PRINT.ini's setting that picks the layout); C120101 is the combined-event
+        /// standings (results layout, MixedTotaleFlg 2) printed before the result list of a part.
         /// </summary>
-        private static void Select(BaseInfo.PrintingForm form, BaseInfo.prFlgItem output, int kyogino, int kumino)
+        private static string Print(string report, BaseInfo.prFlgItem output, int kyogino, int subno, int printType, string setting)
         {
-            DataTable rows = new DataTable();
-            foreach (string column in new[] { "PRINTTYPE", "TAIKAINO", "KYOGINO", "SUBNO", "ROUNDNO", "KUMINO", "LAPNO" })
-            {
-                rows.Columns.Add(column);
-            }
-            rows.Rows.Add(2, Meet, kyogino, 0, 6, kumino == int.MinValue ? null : (object)kumino, null);
-            DataSet set = new DataSet();
-            set.Tables.Add(rows);
-            C06Parameter parameters = new C06Parameter(form) { ResultSet = set };
-            parameters.prflg = output;
-            foreach (ParamKyogi kyogi in parameters.GetKyogiList())
-            {
-                kyogi.CyohyoExecute(parameters.OutputForm);
-            }
-        }
-
-        /// <summary>
-        /// Runs the report: C0623xx as MakeExcelIFClass.AllOutputFileSaved does (the all-events
-        /// workbook saved from its template into the folder given), C0624xx/C0625xx through their
-        /// parameter class (ParamSet + EXECUTE, as MakeExcelIFClass.Output does), the others the
-        /// way ParamKyogi builds them for one event.
-        /// </summary>
-        private static void Run(string report, BaseInfo.prFlgItem output, int kyogino, int subno, string folder)
-        {
-            Assembly efml = typeof(BaseInfo).Assembly;
-            BaseInfo execute;
             if (report.StartsWith("C0623"))
             {
-                BaseInfo parameters = new C062501();
-                parameters.AllProgramResultSavePath = folder;
-                parameters.AllProgramResultFileName = report + ".xls";
-                parameters.prflg = BaseInfo.prFlgItem.AllProgramResultTemplate;
-                execute = (BaseInfo)Activator.CreateInstance(efml.GetType("MiteVio.DRADEBEX.UtilityEfml.Printing." + report + "EXECUTE", true), true);
-                execute.ParamSet(parameters);
-                Invoke(execute, "EXECUTE");
-                return;
+                string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "UtilityEfmlPrintingBTests", Guid.NewGuid().ToString("N"))).FullName;
+                C06Parameter template = new C06Parameter(BaseInfo.PrintingForm.AllProgramResultTemplate) { AllProgramResultFileName = report + ".xls", AllProgramResultSavePath = folder, prflg = output };
+                new MakeExcelIFClass().AllOutputFileSaved(template);
+                string book = UtilityEfmlTests.Text(UtilityEfmlTests.Open(Assert.Single(Directory.GetFiles(folder))).Workbook);
+                Directory.Delete(folder, true);
+                return book;
             }
-            if (report.StartsWith("C0624") || report.StartsWith("C0625"))
+            BaseInfo parameters;
+            if (report.StartsWith("C0624"))
             {
-                BaseInfo parameters = (BaseInfo)Activator.CreateInstance(efml.GetType("MiteVio.DRADEBEX.UtilityEfml.Printing." + report, true));
-                parameters.prflg = output;
-                Set(parameters, "TAIKAINO", Meet);
-                if (report.StartsWith("C0624"))
+                DataTable list = new DataTable();
+                list.Columns.Add(report == "C062401" ? "SYOZOKUNO" : "SYOZOKUTINO");
+                list.Rows.Add(report == "C062401" ? 1 : 82);
+                DataSet set = new DataSet();
+                set.Tables.Add(list);
+                parameters = report == "C062401" ? (BaseInfo)new C062401 { TAIKAINO = Meet, ResultSet = set } : new C062402 { TAIKAINO = Meet, ResultSet = set };
+            }
+            else if (report.StartsWith("C0625"))
+            {
+                parameters = report == "C062501" ? new C062501 { TAIKAINO = Meet } : report == "C062502" ? (BaseInfo)new C062502 { TAIKAINO = Meet } : new C062503 { TAIKAINO = Meet };
+            }
+            else
+            {
+                UtilityEfmlPrintingATests.Choose(setting);
+                C06Parameter selection = UtilityEfmlPrintingATests.Selection(Meet, BaseInfo.PrintingForm.Competition, output, printType, kyogino, subno);
+                if (report == "C120101")
                 {
-                    DataTable list = new DataTable();
-                    list.Columns.Add(report == "C062401" ? "SYOZOKUNO" : "SYOZOKUTINO", typeof(int));
-                    list.Rows.Add(report == "C062401" ? 1 : 82);
-                    DataSet set = new DataSet();
-                    set.Tables.Add(list);
-                    Set(parameters, "ResultSet", set);
+                    selection.MixedTotaleFlg = 2;
                 }
-                execute = (BaseInfo)Activator.CreateInstance(efml.GetType("MiteVio.DRADEBEX.UtilityEfml.Printing." + report + "EXECUTE", true), true);
-                execute.ParamSet(parameters);
-                Invoke(execute, "EXECUTE");
-                return;
+                parameters = selection;
             }
-
-            Type type = efml.GetType("MiteVio.DRADEBEX.UtilityEfml.Printing." + report + (report.Length == 5 ? "" : "EXECUTE"), true);
-            execute = (BaseInfo)Activator.CreateInstance(type, true);
-            execute.prflg = output;
-            Set(execute, "TAIKAINO", Meet);
-            Set(execute, "KYOGINO", kyogino);
-            Set(execute, "SUBNO", subno);
-            Set(execute, "OutputForm", BaseInfo.PrintingForm.Competition);
-            Set(execute, "PrintType", 2);
-            Set(execute, "RowFilter0", "(ROUNDNO = 6 AND KUMINO = 1)");
-            DataTable heats = new DataTable();
-            heats.Columns.Add("ROUNDNO", typeof(int));
-            heats.Columns.Add("KUMINO", typeof(int));
-            heats.Columns.Add("LAPNO", typeof(int));
-            heats.Rows.Add(6, 1, int.MinValue);
-            Set(execute, "GetTaskTB", heats);
-            Set(execute, "DataTable1", heats);
-            Invoke(execute, report == "C062221" ? "PRINT_EXECUTE" : "EXECUTE");
-        }
-
-        /// <summary>
-        /// Runs the report and gives the text of the workbook the Excel stand-in wrote: shown
-        /// (output folder), printed (print folder) or saved (all-events workbooks, a folder of the
-        /// test), after a line with its sheet count.
-        /// </summary>
-        private static string Print(BaseInfo.prFlgItem output, Action<string> run)
-        {
-            string key = output == BaseInfo.prFlgItem.PrintOnly ? "PrintFolder" : "OutputFolder";
-            string folder = output == BaseInfo.prFlgItem.AllProgram || output == BaseInfo.prFlgItem.AllResult
-                ? Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "UtilityEfmlPrintingBTests", Guid.NewGuid().ToString("N"))).FullName
-                : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, PrimaryGears.PrintSettings["ExcelStandIn"][key].Value.Replace('\\', '/'));
-            string[] before = Directory.Exists(folder) ? Directory.GetFiles(folder) : new string[0];
-
-            run(folder);
-
-            string written = Assert.Single(Directory.GetFiles(folder).Except(before));
-            StringBuilder text = new StringBuilder();
-            using (FileStream stream = File.OpenRead(written))
-            {
-                HSSFWorkbook book = new HSSFWorkbook(stream);
-                text.AppendLine("sheets " + book.NumberOfSheets);
-                for (int s = 0; s < book.NumberOfSheets; s++)
-                {
-                    foreach (IRow row in book.GetSheetAt(s))
-                    {
-                        text.AppendLine(string.Join("\t", row.Cells.Select(c => c.ToString())));
-                    }
-                }
-            }
-            File.Delete(written);
-            if (folder.StartsWith(Path.Combine(Path.GetTempPath(), "UtilityEfmlPrintingBTests")))
-            {
-                Directory.Delete(folder);
-            }
-            return text.ToString();
+            parameters.prflg = output;
+            return UtilityEfmlTests.Text(UtilityEfmlTests.Print(parameters, UtilityEfmlPrintingATests.Book(report)).Workbook);
         }
 
         private static void Heat(int kyogino, int subno, int[] competitors, decimal[] marks)
@@ -290,27 +220,6 @@ namespace MiteVio.DRADEBEX.Tests
                     Meet, kyogino, subno, i + 1, competitors[i]);
                 Db.Execute("insert into TBL_RESULT (TAIKAINO, KYOGINO, SUBNO, ROUNDNO, KUMINO, LANE, KIROKU, JYUNI, RANK, PLUS, RCOMMENT, EXTEND3) values (@p0, @p1, @p2, 6, 1, @p3, @p4, @p3, @p3, 0, '', @p5)",
                     Meet, kyogino, subno, i + 1, marks[i], (900 - i * 50).ToString());
-            }
-        }
-
-        private static void Set(object target, string name, object value)
-        {
-            PropertyInfo property = target.GetType().GetProperty(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            if (property != null)
-            {
-                property.SetValue(target, value, null);
-            }
-        }
-
-        private static void Invoke(object target, string method)
-        {
-            try
-            {
-                target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null).Invoke(target, null);
-            }
-            catch (TargetInvocationException ex)
-            {
-                ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
             }
         }
     }

@@ -15,7 +15,7 @@ namespace MiteVio.DRADEBEX.Tests
 {
     /// <summary>
     /// The Excel reports of 009 for program organization, roll call and the totals (meet 330),
-    /// run as MakeExcelIFClass.Output runs them, each writing its workbook through the Excel stand-in.
+    /// run through MakeExcelIFClass.Output, each writing its workbook through the Excel stand-in.
     /// </summary>
     public class UtilityEfmlProgramTests : IDisposable
     {

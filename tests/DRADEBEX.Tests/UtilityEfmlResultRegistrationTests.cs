@@ -1,18 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
-using System.Text;
 using Npgsql;
 using MiteVio.DRADEBEX.CoreGadgets;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using MiteVio.DRADEBEX.UtilityEfml;
 using MiteVio.DRADEBEX.UtilityEfml.Utility;
-using NPOI.HSSF.UserModel;
-using NPOI.SS.UserModel;
 using Xunit;
 
 namespace MiteVio.DRADEBEX.Tests
@@ -165,14 +160,13 @@ namespace MiteVio.DRADEBEX.Tests
         }
 
         /// <summary>
-        /// Runs the report the way MakeExcelIFClass.Output does (C090201 is printed by
-        /// C090202EXECUTE) for heat 1 of the final, and gives the text of the workbook the Excel
-        /// stand-in wrote: shown (output folder) or printed (print folder).
+        /// Prints the sheet through MakeExcelIFClass.Output (C090201 is printed by C090202's
+        /// layout) for heat 1 of the final, and gives the text of the workbook the Excel stand-in
+        /// wrote: shown (output folder) or printed (print folder).
         /// </summary>
         private static string Print(string report, int kyogino, BaseInfo.prFlgItem output, DataSet heat)
         {
-            Assembly library = typeof(BaseInfo).Assembly;
-            Type type = library.GetTypes().Single(t => t.Name == report);
+            Type type = typeof(BaseInfo).Assembly.GetTypes().Single(t => t.Name == report);
             BaseInfo parameters = (BaseInfo)Activator.CreateInstance(type);
             object[] values = { "TAIKAINO", Meet, "KYOGINO", kyogino, "SUBNO", 0, "ROUNDNO", 6, "KUMI", 1, "ResultSet", heat, "LAPNO", 32001, "LAPID", 1 };
             for (int i = 0; i < values.Length; i += 2)
@@ -191,44 +185,7 @@ namespace MiteVio.DRADEBEX.Tests
             }
             parameters.prflg = output;
 
-            string folder = StandInFolder(output == BaseInfo.prFlgItem.PrintOnly ? "PrintFolder" : "OutputFolder");
-            string[] before = Directory.Exists(folder) ? Directory.GetFiles(folder) : new string[0];
-
-            parameters.WriteLog();
-            PrivateProFile.ReadProfileByKyogikai();
-            BaseInfo execute = (BaseInfo)Activator.CreateInstance(library.GetTypes().Single(t => t.Name == (report == "C090201" ? "C090202" : report) + "EXECUTE"), true);
-            execute.ParamSet(parameters);
-            try
-            {
-                execute.GetType().GetMethod("Execute", BindingFlags.Instance | BindingFlags.NonPublic, null, Type.EmptyTypes, null).Invoke(execute, null);
-            }
-            catch (TargetInvocationException ex)
-            {
-                ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
-            }
-
-            string written = Assert.Single(Directory.GetFiles(folder).Except(before).Where(f => Path.GetFileName(f).StartsWith("09")));
-            StringBuilder text = new StringBuilder();
-            using (FileStream stream = File.OpenRead(written))
-            {
-                ISheet sheet = new HSSFWorkbook(stream).GetSheetAt(0);
-                foreach (IRow row in sheet)
-                {
-                    foreach (ICell cell in row)
-                    {
-                        text.Append(cell.ToString()).Append('|');
-                    }
-                    text.AppendLine();
-                }
-            }
-            File.Delete(written);
-            return text.ToString();
-        }
-
-        private static string StandInFolder(string key)
-        {
-            string folder = PrimaryGears.PrintSettings["ExcelStandIn"][key].Value.Replace('\\', '/');
-            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, folder);
+            return UtilityEfmlTests.Text(UtilityEfmlTests.Print(parameters, "09").Workbook);
         }
     }
 }

@@ -2,8 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Runtime.ExceptionServices;
+using System.Text;
 using MiteVio.DRADEBEX.CoreGadgets;
 using MiteVio.DRADEBEX.UtilityEfml;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xls;
@@ -147,32 +146,49 @@ namespace MiteVio.DRADEBEX.Tests
         }
 
         /// <summary>
-        /// Runs the report the way MakeExcelIFClass.Output does for a master list, and opens the
-        /// workbook the Excel stand-in wrote: shown (output folder) or printed (print folder).
+        /// Runs the report as a page does (new MakeExcelIFClass().Output), and opens the workbook
+        /// the Excel stand-in wrote: shown (output folder) or printed (print folder).
         /// </summary>
-        internal static ISheet Print(BaseInfo report)
+        internal static ISheet Print(BaseInfo report, string book = null)
         {
-            string folder = StandInFolder(report.prflg == BaseInfo.prFlgItem.PrintOnly ? "PrintFolder" : "OutputFolder");
+            return Written(report.prflg, () => new MakeExcelIFClass().Output(report), book);
+        }
+
+        /// <summary>
+        /// The first sheet of the workbook the run left in the Excel stand-in's folder for the
+        /// output (with a book number, the one named by it); every workbook it left is deleted.
+        /// </summary>
+        internal static ISheet Written(BaseInfo.prFlgItem output, Action run, string book = null)
+        {
+            string folder = StandInFolder(output == BaseInfo.prFlgItem.PrintOnly ? "PrintFolder" : "OutputFolder");
             string[] before = Directory.Exists(folder) ? Directory.GetFiles(folder) : new string[0];
 
-            report.WriteLog();
-            PrivateProFile.ReadProfileByKyogikai();
-            Type executeType = report.GetType().Assembly.GetType(report.GetType().FullName + "EXECUTE", true, true);
-            BaseInfo execute = (BaseInfo)Activator.CreateInstance(executeType, true);
-            execute.ParamSet(report);
-            try
-            {
-                executeType.GetMethod("Execute", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(execute, null);
-            }
-            catch (TargetInvocationException ex)
-            {
-                ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
-            }
+            run();
 
-            string written = Assert.Single(Directory.GetFiles(folder).Except(before));
-            ISheet sheet = Open(written);
-            File.Delete(written);
+            string[] written = Directory.GetFiles(folder).Except(before).ToArray();
+            ISheet sheet = Open(Assert.Single(written, f => book == null || Path.GetFileName(f).StartsWith(book)));
+            foreach (string file in written)
+            {
+                File.Delete(file);
+            }
             return sheet;
+        }
+
+        /// <summary>
+        /// The sheet count of the workbook, then every row of its sheets, cells joined by tabs.
+        /// </summary>
+        internal static string Text(IWorkbook book)
+        {
+            StringBuilder text = new StringBuilder();
+            text.AppendLine("sheets " + book.NumberOfSheets);
+            for (int s = 0; s < book.NumberOfSheets; s++)
+            {
+                foreach (IRow row in book.GetSheetAt(s))
+                {
+                    text.AppendLine(string.Join("\t", row.Cells.Select(c => c.ToString())));
+                }
+            }
+            return text.ToString();
         }
 
         private static string StandInFolder(string key)
@@ -181,7 +197,7 @@ namespace MiteVio.DRADEBEX.Tests
             return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, folder);
         }
 
-        private static ISheet Open(string path)
+        internal static ISheet Open(string path)
         {
             using (FileStream stream = File.OpenRead(path))
             {

@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
 
-// 例のプログラム (PrintReport) とテストは、MakeExcelIFClass がビルドに入るまで、帳票をその手順で直接出力する。
-[assembly: InternalsVisibleTo("PrintReport")]
+// テストは Excel の結び付け (ExcelExClass) と、どの帳票からも呼ばれない C061004EXECUTE を直接呼ぶ。
 [assembly: InternalsVisibleTo("DRADEBEX.Tests")]
