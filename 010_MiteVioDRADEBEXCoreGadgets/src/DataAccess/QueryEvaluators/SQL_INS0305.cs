@@ -15,14 +15,16 @@ namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
         {
         }
 
+        internal const string Sql = "insert into TBL_ROUND (TAIKAINO, KYOGINO, SUBNO, ROUNDNO, ROUNDMEI, KUMISUU, KUMINONINZUU, HIDUKE, KAISI, SYOSYU, TYAKUDORI, PLUS, BASYO,"
+            + " TUKAKIROKU, KUMIWAKEFLG, ROLLCALLFLG, KYOGIFLG, HOST, KAISILANE, LANESUU)"
+            + " values (@TAIKAINO, @KYOGINO, @SUBNO, @ROUNDNO, @ROUNDMEI, @KUMISUU, @KUMINONINZUU, @HIDUKE, @KAISI, @SYOSYU, @TYAKUDORI, @PLUS, @BASYO,"
+            + " @TUKAKIROKU, @KUMIWAKEFLG, @ROLLCALLFLG, @KYOGIFLG, @HOST, cast(nullif(@KAISILANE, '') as integer), @LANESUU)";
+
         protected override string CommandText
         {
             get
             {
-                return "insert into TBL_ROUND (TAIKAINO, KYOGINO, SUBNO, ROUNDNO, ROUNDMEI, KUMISUU, KUMINONINZUU, HIDUKE, KAISI, SYOSYU, TYAKUDORI, PLUS, BASYO,"
-                    + " TUKAKIROKU, KUMIWAKEFLG, ROLLCALLFLG, KYOGIFLG, HOST, KAISILANE, LANESUU)"
-                    + " values (@TAIKAINO, @KYOGINO, @SUBNO, @ROUNDNO, @ROUNDMEI, @KUMISUU, @KUMINONINZUU, @HIDUKE, @KAISI, @SYOSYU, @TYAKUDORI, @PLUS, @BASYO,"
-                    + " @TUKAKIROKU, @KUMIWAKEFLG, @ROLLCALLFLG, @KYOGIFLG, @HOST, cast(nullif(@KAISILANE, '') as integer), @LANESUU)";
+                return Sql;
             }
         }
     }

@@ -15,12 +15,14 @@ namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
         {
         }
 
+        internal const string Sql = "insert into TBL_KUMI (TAIKAINO, KYOGINO, SUBNO, ROUNDNO, KUMINO, KAISI, SYOSYU, BASYO, ROLLCALLFLG, KYOGIFLG, HOST, STARTTIME, LAPFLG, KINOUFLG)"
+            + " values (@TAIKAINO, @KYOGINO, @SUBNO, @ROUNDNO, @KUMINO, @KAISI, @SYOSYU, @BASYO, @ROLLCALLFLG, @KYOGIFLG, @HOST, @STARTTIME, @LAPFLG, @KINOUFLG)";
+
         protected override string CommandText
         {
             get
             {
-                return "insert into TBL_KUMI (TAIKAINO, KYOGINO, SUBNO, ROUNDNO, KUMINO, KAISI, SYOSYU, BASYO, ROLLCALLFLG, KYOGIFLG, HOST, STARTTIME, LAPFLG, KINOUFLG)"
-                    + " values (@TAIKAINO, @KYOGINO, @SUBNO, @ROUNDNO, @KUMINO, @KAISI, @SYOSYU, @BASYO, @ROLLCALLFLG, @KYOGIFLG, @HOST, @STARTTIME, @LAPFLG, @KINOUFLG)";
+                return Sql;
             }
         }
     }

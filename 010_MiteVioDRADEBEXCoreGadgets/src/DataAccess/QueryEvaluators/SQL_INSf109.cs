@@ -18,8 +18,7 @@ namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
         {
             get
             {
-                return "insert into TBL_SYOZOKU (TAIKAINO, SYOZOKUNO, SYOZOKUTINO, SYOZOKUMEI, SYOZOKUKANA, SYOZOKURYAKU, SYOZOKUSEISIKI)"
-                    + " values (@TAIKAINO, @SYOZOKUNO, @SYOZOKUTINO, @SYOZOKUMEI, @SYOZOKUKANA, @SYOZOKURYAKU, @SYOZOKUSEISIKI)";
+                return SQL_INS0202.Sql;
             }
         }
     }

@@ -18,10 +18,7 @@ namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
         {
             get
             {
-                return "insert into TBL_ROUND (TAIKAINO, KYOGINO, SUBNO, ROUNDNO, ROUNDMEI, KUMISUU, KUMINONINZUU, HIDUKE, KAISI, SYOSYU,"
-                    + " TYAKUDORI, PLUS, BASYO, TUKAKIROKU, KUMIWAKEFLG, ROLLCALLFLG, KYOGIFLG, HOST, KAISILANE, LANESUU)"
-                    + " values (@TAIKAINO, @KYOGINO, @SUBNO, @ROUNDNO, @ROUNDMEI, @KUMISUU, @KUMINONINZUU, @HIDUKE, @KAISI, @SYOSYU,"
-                    + " @TYAKUDORI, @PLUS, @BASYO, @TUKAKIROKU, @KUMIWAKEFLG, @ROLLCALLFLG, @KYOGIFLG, @HOST, cast(nullif(@KAISILANE, '') as integer), @LANESUU)";
+                return SQL_INS0305.Sql;
             }
         }
     }

@@ -18,10 +18,7 @@ namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
         {
             get
             {
-                return "insert into TBL_KUMI (TAIKAINO, KYOGINO, SUBNO, ROUNDNO, KUMINO, KAISI, SYOSYU, BASYO, ROLLCALLFLG, KYOGIFLG, HOST,"
-                    + " STARTTIME, LAPFLG, KINOUFLG)"
-                    + " values (@TAIKAINO, @KYOGINO, @SUBNO, @ROUNDNO, @KUMINO, @KAISI, @SYOSYU, @BASYO, @ROLLCALLFLG, @KYOGIFLG, @HOST,"
-                    + " @STARTTIME, @LAPFLG, @KINOUFLG)";
+                return SQL_INS0306.Sql;
             }
         }
     }

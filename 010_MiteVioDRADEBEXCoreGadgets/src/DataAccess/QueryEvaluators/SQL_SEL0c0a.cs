@@ -16,27 +16,29 @@ namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
         {
         }
 
+        // The time-race ranking of the event (SYUKEINO 0) with the wind and remarks of the heat each one ran;
+        // KIROKU is the mark as text with its 2 or 3 decimals, as the reports split and pad it.
+        internal const string Sql = "select T.SYUKEINO, T.KYOGINO, T.SUBNO, T.ROUNDNO, T.KUMINO as KUMI, T.LANE, T.JYUNI, T.RCOMMENT, "
+            + "cast(case when T.KIROKU = round(T.KIROKU, 2) then round(T.KIROKU, 2) else round(T.KIROKU, 3) end as varchar) as KIROKU, "
+            + "R.EXTEND1, R.EXTEND1 as KAZE, R.EXTEND5, "
+            + "Y.NUMBER1, Y.NUMBER2, Y.KYOGISYAMEI, Y.KYOGISYAKANA, Y.GAKUNEN, Y.SEINEN, Y.KOJINSYOZOKUTIMEI, "
+            + "YE.KYOGISYAMEI_E, YE.COUNTRY, Z.SYOZOKUMEI, ZE.SYOZOKUMEI_E, ZT.SYOZOKUTIMEI, ZT.SYOZOKUTIMEI_E "
+            + "from TBL_TIMERACE T "
+            + "left join TBL_RESULT R on R.TAIKAINO = T.TAIKAINO and R.KYOGINO = T.KYOGINO and R.SUBNO = T.SUBNO "
+            + "and R.ROUNDNO = T.ROUNDNO and R.KUMINO = T.KUMINO and R.LANE = T.LANE "
+            + "left join TBL_KYOGISYA Y on Y.TAIKAINO = T.TAIKAINO and Y.KYOGISYANO = T.SENSYUNO "
+            + "left join TBL_KYOGISYA_EX YE on YE.TAIKAINO = T.TAIKAINO and YE.KYOGISYANO = T.SENSYUNO "
+            + "left join TBL_SYOZOKU Z on Z.TAIKAINO = T.TAIKAINO and Z.SYOZOKUNO = Y.SYOZOKUNO1 "
+            + "left join TBL_SYOZOKU_EX ZE on ZE.TAIKAINO = T.TAIKAINO and ZE.SYOZOKUNO = Y.SYOZOKUNO1 "
+            + "left join TBL_SYOZOKUTI ZT on ZT.SYOZOKUTINO = Z.SYOZOKUTINO "
+            + "where T.TAIKAINO = @TAIKAINO and T.SYUKEINO = 0 and T.KYOGINO = @KYOGINO "
+            + "order by T.JYUNI, T.KIROKU";
+
         protected override string CommandText
         {
             get
             {
-                // The time-race ranking of the event (SYUKEINO 0) with the wind and remarks of the heat each one ran;
-                // KIROKU is the mark as text with its 2 or 3 decimals, as the reports split and pad it.
-                return "select T.SYUKEINO, T.KYOGINO, T.SUBNO, T.ROUNDNO, T.KUMINO as KUMI, T.LANE, T.JYUNI, T.RCOMMENT, "
-                    + "cast(case when T.KIROKU = round(T.KIROKU, 2) then round(T.KIROKU, 2) else round(T.KIROKU, 3) end as varchar) as KIROKU, "
-                    + "R.EXTEND1, R.EXTEND1 as KAZE, R.EXTEND5, "
-                    + "Y.NUMBER1, Y.NUMBER2, Y.KYOGISYAMEI, Y.KYOGISYAKANA, Y.GAKUNEN, Y.SEINEN, Y.KOJINSYOZOKUTIMEI, "
-                    + "YE.KYOGISYAMEI_E, YE.COUNTRY, Z.SYOZOKUMEI, ZE.SYOZOKUMEI_E, ZT.SYOZOKUTIMEI, ZT.SYOZOKUTIMEI_E "
-                    + "from TBL_TIMERACE T "
-                    + "left join TBL_RESULT R on R.TAIKAINO = T.TAIKAINO and R.KYOGINO = T.KYOGINO and R.SUBNO = T.SUBNO "
-                    + "and R.ROUNDNO = T.ROUNDNO and R.KUMINO = T.KUMINO and R.LANE = T.LANE "
-                    + "left join TBL_KYOGISYA Y on Y.TAIKAINO = T.TAIKAINO and Y.KYOGISYANO = T.SENSYUNO "
-                    + "left join TBL_KYOGISYA_EX YE on YE.TAIKAINO = T.TAIKAINO and YE.KYOGISYANO = T.SENSYUNO "
-                    + "left join TBL_SYOZOKU Z on Z.TAIKAINO = T.TAIKAINO and Z.SYOZOKUNO = Y.SYOZOKUNO1 "
-                    + "left join TBL_SYOZOKU_EX ZE on ZE.TAIKAINO = T.TAIKAINO and ZE.SYOZOKUNO = Y.SYOZOKUNO1 "
-                    + "left join TBL_SYOZOKUTI ZT on ZT.SYOZOKUTINO = Z.SYOZOKUTINO "
-                    + "where T.TAIKAINO = @TAIKAINO and T.SYUKEINO = 0 and T.KYOGINO = @KYOGINO "
-                    + "order by T.JYUNI, T.KIROKU";
+                return Sql;
             }
         }
     }

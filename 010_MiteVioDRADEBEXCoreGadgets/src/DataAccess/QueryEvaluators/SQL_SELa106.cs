@@ -19,17 +19,7 @@ namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
         {
             get
             {
-                return "select S.TAIKAINO, S.KYOGINO, K.KYOGIMEI, M.SYUMOKUKUBUN, M.KIROKUKUBUN, coalesce(S.KIROKU, 0) as KIROKU, S.KIROKUFLG, S.OPENFLG,"
-                    + " KY.KYOGISYANO, KY.NUMBER1, KY.NUMBER2, KY.KYOGISYAMEI, KY.KYOGISYAKANA, KY.KYOGISYARYAKU, KY.KYOGISYASEISIKI, KY.SEIBETU,"
-                    + " KY.GAKUNEN, KY.SEINEN, KY.KOJINSYOZOKUTIMEI, KY.RIKUREN, SZ.SYOZOKUMEI, ST.SYOZOKUTIMEI"
-                    + " from TBL_KYOGISYA_SANKAKYOGI S"
-                    + " join TBL_KYOGI K on K.TAIKAINO = S.TAIKAINO and K.KYOGINO = S.KYOGINO"
-                    + " left join TBL_SYUMOKU_MASTER M on M.SYUMOKUNO = K.SYUMOKUNO"
-                    + " join TBL_KYOGISYA KY on KY.TAIKAINO = S.TAIKAINO and KY.KYOGISYANO = S.KYOGISYANO"
-                    + " left join TBL_SYOZOKU SZ on SZ.TAIKAINO = KY.TAIKAINO and SZ.SYOZOKUNO = KY.SYOZOKUNO1"
-                    + " left join TBL_SYOZOKUTI ST on ST.SYOZOKUTINO = SZ.SYOZOKUTINO"
-                    + " where S.TAIKAINO = @TAIKAINO and S.KYOGINO = @KYOGINO"
-                    + " order by KY.KYOGISYANO";
+                return SQL_SELa105.Sql;
             }
         }
     }

@@ -16,13 +16,15 @@ namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
         {
         }
 
+        internal const string Sql = "select TAIKAINO, TAIKAIMEI, SYOSAI, SOUMU, KIROKU_SYUNIN, SINPAN_TRACK, SINPAN_JUMP, SINPAN_THROW, SINPAN_KONSEI,"
+            + " SINPAN_KYOSO, SINPAN_KYOHO, SINPAN_SYOSYUJO"
+            + " from TBL_TAIKAI where TAIKAINO = @TAIKAINO";
+
         protected override string CommandText
         {
             get
             {
-                return "select TAIKAINO, TAIKAIMEI, SYOSAI, SOUMU, KIROKU_SYUNIN, SINPAN_TRACK, SINPAN_JUMP, SINPAN_THROW, SINPAN_KONSEI,"
-                    + " SINPAN_KYOSO, SINPAN_KYOHO, SINPAN_SYOSYUJO"
-                    + " from TBL_TAIKAI where TAIKAINO = @TAIKAINO";
+                return Sql;
             }
         }
     }

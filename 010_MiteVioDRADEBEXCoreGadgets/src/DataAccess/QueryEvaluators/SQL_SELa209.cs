@@ -16,15 +16,17 @@ namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
         {
         }
 
+        internal const string Sql = "select R.REKIDAINO, R.KIROKU, R.SOKUTEI, R.SENSYUMEI, R.SYOZOKUMEI, R.KOJINSYOZOKUTIMEI, R.HIDUKE,"
+            + " R.COMMENTNO, C.COMMENTMEI, C.COMMENTRYAKU"
+            + " from TBL_REKIDAI R left join TBL_COMMENT_MASTER C on C.COMMENTNO = R.COMMENTNO"
+            + " where R.TAIKAINO = @TAIKAINO and R.KYOGINO = @KYOGINO and R.SABUNO = @SABUNO"
+            + " order by C.PRINTNO, R.REKIDAINO";
+
         protected override string CommandText
         {
             get
             {
-                return "select R.REKIDAINO, R.KIROKU, R.SOKUTEI, R.SENSYUMEI, R.SYOZOKUMEI, R.KOJINSYOZOKUTIMEI, R.HIDUKE,"
-                    + " R.COMMENTNO, C.COMMENTMEI, C.COMMENTRYAKU"
-                    + " from TBL_REKIDAI R left join TBL_COMMENT_MASTER C on C.COMMENTNO = R.COMMENTNO"
-                    + " where R.TAIKAINO = @TAIKAINO and R.KYOGINO = @KYOGINO and R.SABUNO = @SABUNO"
-                    + " order by C.PRINTNO, R.REKIDAINO";
+                return Sql;
             }
         }
     }

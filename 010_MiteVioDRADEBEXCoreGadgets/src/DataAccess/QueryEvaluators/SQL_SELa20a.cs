@@ -16,12 +16,14 @@ namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
         {
         }
 
+        internal const string Sql = "select ROUNDNO, HIDUKE, KAISI, ROUNDMEI, KUMISUU"
+            + " from TBL_ROUND where TAIKAINO = @TAIKAINO and KYOGINO = @KYOGINO and SUBNO = @SUBNO order by HIDUKE, KAISI, ROUNDNO";
+
         protected override string CommandText
         {
             get
             {
-                return "select ROUNDNO, HIDUKE, KAISI, ROUNDMEI, KUMISUU"
-                    + " from TBL_ROUND where TAIKAINO = @TAIKAINO and KYOGINO = @KYOGINO and SUBNO = @SUBNO order by HIDUKE, KAISI, ROUNDNO";
+                return Sql;
             }
         }
     }

@@ -16,12 +16,14 @@ namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
         {
         }
 
+        internal const string Sql = "select ROUNDNO, KUMISUU, KAISILANE, LANESUU, min(ROUNDNO) over () as FIRSTROUNDNO"
+            + " from TBL_ROUND where TAIKAINO = @TAIKAINO and KYOGINO = @KYOGINO and SUBNO = @SUBNO order by ROUNDNO";
+
         protected override string CommandText
         {
             get
             {
-                return "select ROUNDNO, KUMISUU, KAISILANE, LANESUU, min(ROUNDNO) over () as FIRSTROUNDNO"
-                    + " from TBL_ROUND where TAIKAINO = @TAIKAINO and KYOGINO = @KYOGINO and SUBNO = @SUBNO order by ROUNDNO";
+                return Sql;
             }
         }
     }

@@ -20,12 +20,7 @@ namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
         {
             get
             {
-                return "select R.REKIDAINO, R.KIROKU, R.SENSYUMEI, R.SYOZOKUMEI, R.KOJINSYOZOKUTIMEI, R.HIDUKE, R.SOKUTEI,"
-                    + " R.COMMENTNO, C.COMMENTRYAKU, C.COMMENTMEI, C.PRINTNO"
-                    + " from TBL_REKIDAI R"
-                    + " left join TBL_COMMENT_MASTER C on C.COMMENTNO = R.COMMENTNO"
-                    + " where R.TAIKAINO = @TAIKAINO and R.KYOGINO = @KYOGINO and R.SABUNO = @SABUNO"
-                    + " order by C.PRINTNO, R.REKIDAINO";
+                return SQL_SEL0607.Sql;
             }
         }
     }

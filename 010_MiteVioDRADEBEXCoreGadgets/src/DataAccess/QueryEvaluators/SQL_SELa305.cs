@@ -16,13 +16,15 @@ namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
         {
         }
 
+        // The caller adds its own MYATTA (used) column to the table, so it is not selected here.
+        internal const string Sql = "select COMMENTNO, COMMENTRYAKU, COMMENTMEI, BUNRUI, UTIWAKE, PRINTNO from TBL_COMMENT_MASTER"
+            + " order by PRINTNO, COMMENTNO";
+
         protected override string CommandText
         {
             get
             {
-                // The caller adds its own MYATTA (used) column to the table, so it is not selected here.
-                return "select COMMENTNO, COMMENTRYAKU, COMMENTMEI, BUNRUI, UTIWAKE, PRINTNO from TBL_COMMENT_MASTER"
-                    + " order by PRINTNO, COMMENTNO";
+                return Sql;
             }
         }
     }

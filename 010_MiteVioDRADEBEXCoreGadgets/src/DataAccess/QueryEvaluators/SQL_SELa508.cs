@@ -20,8 +20,7 @@ namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
         {
             get
             {
-                return "select ROUNDNO, KUMISUU, KAISILANE, LANESUU, min(ROUNDNO) over () as FIRSTROUNDNO"
-                    + " from TBL_ROUND where TAIKAINO = @TAIKAINO and KYOGINO = @KYOGINO and SUBNO = @SUBNO order by ROUNDNO";
+                return SQL_SELa212.Sql;
             }
         }
     }

@@ -20,14 +20,7 @@ namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
         {
             get
             {
-                return "select R.KIROKU, R.EXTEND2, P.ROUNDNO "
-                    + "from TBL_LANE L join TBL_LANE P on P.TAIKAINO = L.TAIKAINO and P.KYOGINO = L.KYOGINO and P.SUBNO = L.SUBNO "
-                    + "and P.ROUNDNO < L.ROUNDNO and P.KYOGISYANO = L.KYOGISYANO "
-                    + "join TBL_RESULT R on R.TAIKAINO = P.TAIKAINO and R.KYOGINO = P.KYOGINO and R.SUBNO = P.SUBNO "
-                    + "and R.ROUNDNO = P.ROUNDNO and R.KUMINO = P.KUMINO and R.LANE = P.LANE "
-                    + "where L.TAIKAINO = @TAIKAINO and L.KYOGINO = @KYOGINO and L.SUBNO = @SUBNO and L.ROUNDNO = @ROUNDNO "
-                    + "and L.KUMINO = @KUMINO and L.LANE = @LANE "
-                    + "order by P.ROUNDNO desc limit 1";
+                return SQL_SELa501.Sql;
             }
         }
     }

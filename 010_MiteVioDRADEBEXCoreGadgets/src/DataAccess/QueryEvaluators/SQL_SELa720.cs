@@ -20,16 +20,7 @@ namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
         {
             get
             {
-                return "select L.TAIKAINO, L.KYOGINO, L.SUBNO, L.ROUNDNO, R.ROUNDMEI, L.KUMINO, L.LANE, L.SYUKKETU, L.KYOGISYANO,"
-                    + " S.NUMBER1, S.NUMBER2, S.KYOGISYAMEI, S.KYOGISYAKANA, S.GAKUNEN, S.SEINEN, S.KOJINSYOZOKUTIMEI, Z.SYOZOKUMEI, T.SYOZOKUTIMEI,"
-                    + " D.KIROKU, case when D.EXTEND2 ~ '^-?[0-9]+$' then D.EXTEND2::integer end as KIROKUFLG, D.JYUNI, D.EXTEND1 as KAZE, D.RCOMMENT"
-                    + " from TBL_LANE L join TBL_ROUND R on R.TAIKAINO = L.TAIKAINO and R.KYOGINO = L.KYOGINO and R.SUBNO = L.SUBNO and R.ROUNDNO = L.ROUNDNO"
-                    + " join TBL_KYOGISYA S on S.TAIKAINO = L.TAIKAINO and S.KYOGISYANO = L.KYOGISYANO"
-                    + " left join TBL_SYOZOKU Z on Z.TAIKAINO = S.TAIKAINO and Z.SYOZOKUNO = S.SYOZOKUNO1"
-                    + " left join TBL_SYOZOKUTI T on T.SYOZOKUTINO = Z.SYOZOKUTINO"
-                    + " left join TBL_RESULT D on D.TAIKAINO = L.TAIKAINO and D.KYOGINO = L.KYOGINO and D.SUBNO = L.SUBNO and D.ROUNDNO = L.ROUNDNO and D.KUMINO = L.KUMINO and D.LANE = L.LANE"
-                    + " where L.TAIKAINO = @TAIKAINO and L.KYOGINO = @KYOGINO and L.SUBNO = @SUBNO"
-                    + " order by L.ROUNDNO, L.KUMINO, L.LANE";
+                return SQL_SELa71f.Sql;
             }
         }
     }

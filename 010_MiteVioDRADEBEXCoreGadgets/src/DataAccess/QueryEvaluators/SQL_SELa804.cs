@@ -20,7 +20,7 @@ namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
         {
             get
             {
-                return "select COMMENTNO, COMMENTRYAKU, COMMENTMEI, BUNRUI, UTIWAKE, PRINTNO from TBL_COMMENT_MASTER order by PRINTNO, COMMENTNO";
+                return SQL_SELa305.Sql;
             }
         }
     }

@@ -20,9 +20,7 @@ namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
         {
             get
             {
-                return "select TAIKAINO, TAIKAIMEI, SYOSAI, SOUMU, KIROKU_SYUNIN, SINPAN_TRACK, SINPAN_JUMP, SINPAN_THROW, SINPAN_KONSEI,"
-                    + " SINPAN_KYOSO, SINPAN_KYOHO, SINPAN_SYOSYUJO"
-                    + " from TBL_TAIKAI where TAIKAINO = @TAIKAINO";
+                return SQL_SELa201.Sql;
             }
         }
     }

@@ -20,11 +20,7 @@ namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
         {
             get
             {
-                return "select R.REKIDAINO, R.KIROKU, R.SOKUTEI, R.SENSYUMEI, R.SYOZOKUMEI, R.KOJINSYOZOKUTIMEI, R.HIDUKE,"
-                    + " R.COMMENTNO, C.COMMENTMEI, C.COMMENTRYAKU"
-                    + " from TBL_REKIDAI R left join TBL_COMMENT_MASTER C on C.COMMENTNO = R.COMMENTNO"
-                    + " where R.TAIKAINO = @TAIKAINO and R.KYOGINO = @KYOGINO and R.SABUNO = @SABUNO"
-                    + " order by C.PRINTNO, R.REKIDAINO";
+                return SQL_SELa209.Sql;
             }
         }
     }

@@ -20,8 +20,7 @@ namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
         {
             get
             {
-                return "select ROUNDNO, HIDUKE, KAISI, ROUNDMEI, KUMISUU"
-                    + " from TBL_ROUND where TAIKAINO = @TAIKAINO and KYOGINO = @KYOGINO and SUBNO = @SUBNO order by HIDUKE, KAISI, ROUNDNO";
+                return SQL_SELa20a.Sql;
             }
         }
     }

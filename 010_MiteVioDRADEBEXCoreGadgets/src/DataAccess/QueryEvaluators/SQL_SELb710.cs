@@ -20,9 +20,7 @@ namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
         {
             get
             {
-                return "select RL.ROUNDNO, RL.KUMINO, RL.LAPNO, RL.ID as LAPID, RL.NUMBER, RL.KIROKU, RL.KYOGIFLG2"
-                    + " from TBL_RESULT_LAP RL where RL.TAIKAINO = @TAIKAINO and RL.KYOGINO = @KYOGINO and RL.SUBNO = @SUBNO"
-                    + " order by RL.ROUNDNO, RL.KUMINO, RL.ID";
+                return SQL_SELb709.Sql;
             }
         }
     }

@@ -20,16 +20,7 @@ namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
         {
             get
             {
-                // The runners (in running order) of the team that ran in this heat and lane of the event's time race.
-                return "select O.SOUJUN, M.KYOGISYANO, M.NUMBER1, M.NUMBER2, M.KYOGISYAMEI, M.KYOGISYAKANA, M.GAKUNEN, M.SEINEN, "
-                    + "ME.KYOGISYAMEI_E "
-                    + "from TBL_TIMERACE T "
-                    + "join TBL_ORDER O on O.TAIKAINO = T.TAIKAINO and O.KYOGINO = T.KYOGINO and O.SUBNO = T.SUBNO and O.ROUNDNO = T.ROUNDNO "
-                    + "and O.KUMINO = T.KUMINO and O.LANE = T.LANE "
-                    + "join TBL_KYOGISYA M on M.TAIKAINO = O.TAIKAINO and M.KYOGISYANO = O.KYOGISYANO "
-                    + "left join TBL_KYOGISYA_EX ME on ME.TAIKAINO = M.TAIKAINO and ME.KYOGISYANO = M.KYOGISYANO "
-                    + "where T.TAIKAINO = @TAIKAINO and T.SYUKEINO = 0 and T.KYOGINO = @KYOGINO and T.KUMINO = @KUMINO and T.LANE = @LANE "
-                    + "order by O.SOUJUN";
+                return SQL_SEL0c0c.Sql;
             }
         }
     }

@@ -20,30 +20,7 @@ namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
         {
             get
             {
-                // As the Japanese list, with the English names in the name columns where they are set.
-                return "select L.TAIKAINO, L.KYOGINO, L.SUBNO, L.ROUNDNO, L.KUMINO, L.LANE, L.KYOGISYANO, L.SYUKKETU, "
-                    + "RD.KUMISUU, RD.TYAKUDORI, RD.PLUS, RD.TUKAKIROKU, KM.KYOGIFLG, "
-                    + "Y.NUMBER1, Y.NUMBER2, coalesce(YE.KYOGISYAMEI_E, Y.KYOGISYAMEI) as KYOGISYAMEI, Y.KYOGISYAKANA, Y.GAKUNEN, Y.SEINEN, "
-                    + "coalesce(YE.KOJINSYOZOKUTIMEI_E, Y.KOJINSYOZOKUTIMEI) as KOJINSYOZOKUTIMEI, YE.KYOGISYAMEI_E, YE.COUNTRY, "
-                    + "coalesce(ZE.SYOZOKUMEI_E, Z.SYOZOKUMEI) as SYOZOKUMEI, ZE.SYOZOKUMEI_E, "
-                    + "coalesce(ZT.SYOZOKUTIMEI_E, ZT.SYOZOKUTIMEI) as SYOZOKUTIMEI, ZT.SYOZOKUTIMEI_E, "
-                    + "coalesce(RE.ROUNDMEI_E, RD.ROUNDMEI) as ROUNDMEI, "
-                    + "S.KIROKU as SANKAKYOGI_KIROKU, S.KIROKUFLG as SANKAKYOGI_KIROKUFLG, S.KIROKUFLG, coalesce(S.OPENFLG, 0) as OPENFLG, "
-                    + "YE.EXTEND7, YE.EXTEND8, "
-                    + "R.KIROKU, R.JYUNI, R.RCOMMENT, R.EXTEND1 as KAZE, R.EXTEND3 as TOKUTEN, R.EXTEND5, R.PLUS as TUUKA "
-                    + "from TBL_LANE L "
-                    + "join TBL_ROUND RD on RD.TAIKAINO = L.TAIKAINO and RD.KYOGINO = L.KYOGINO and RD.SUBNO = L.SUBNO and RD.ROUNDNO = L.ROUNDNO "
-                    + "left join TBL_KUMI KM on KM.TAIKAINO = L.TAIKAINO and KM.KYOGINO = L.KYOGINO and KM.SUBNO = L.SUBNO and KM.ROUNDNO = L.ROUNDNO and KM.KUMINO = L.KUMINO "
-                    + "left join TBL_KYOGISYA Y on Y.TAIKAINO = L.TAIKAINO and Y.KYOGISYANO = L.KYOGISYANO "
-                    + "left join TBL_KYOGISYA_EX YE on YE.TAIKAINO = L.TAIKAINO and YE.KYOGISYANO = L.KYOGISYANO "
-                    + "left join TBL_SYOZOKU Z on Z.TAIKAINO = L.TAIKAINO and Z.SYOZOKUNO = Y.SYOZOKUNO1 "
-                    + "left join TBL_SYOZOKUTI ZT on ZT.SYOZOKUTINO = Z.SYOZOKUTINO "
-                    + "left join TBL_SYOZOKU_EX ZE on ZE.TAIKAINO = L.TAIKAINO and ZE.SYOZOKUNO = Y.SYOZOKUNO1 "
-                    + "left join TBL_ROUND_EX RE on RE.TAIKAINO = L.TAIKAINO and RE.KYOGINO = L.KYOGINO and RE.SUBNO = L.SUBNO and RE.ROUNDNO = L.ROUNDNO "
-                    + "left join TBL_KYOGISYA_SANKAKYOGI S on S.TAIKAINO = L.TAIKAINO and S.KYOGINO = L.KYOGINO and S.KYOGISYANO = L.KYOGISYANO "
-                    + "left join TBL_RESULT R on R.TAIKAINO = L.TAIKAINO and R.KYOGINO = L.KYOGINO and R.SUBNO = L.SUBNO and R.ROUNDNO = L.ROUNDNO and R.KUMINO = L.KUMINO and R.LANE = L.LANE "
-                    + "where L.TAIKAINO = @TAIKAINO and L.KYOGINO = @KYOGINO and L.SUBNO = @SUBNO and L.KYOGISYANO is not null "
-                    + "order by L.ROUNDNO, L.KUMINO, L.LANE";
+                return SQL_SELb729.Sql;
             }
         }
     }

@@ -15,27 +15,29 @@ namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
         {
         }
 
+        internal const string Sql = "select X.KYOGIMEI, X.KYOGINO, X.KYOGISEISIKI, X.SEIBETSUKB, X.SYUBETUNO, X.SYUMOKUKUBUN, X.KIROKUKUBUN,"
+            + " X.UCHIWAKE_SYUMOKUNO, X.KONSEI_OYA_FLAG, X.KONSEI_KO_FLAG"
+            + " from (select K.KYOGIMEI, K.KYOGINO, K.KYOGISEISIKI, K.SEIBETUNO as SEIBETSUKB, K.SYUBETUNO, M.SYUMOKUKUBUN, M.KIROKUKUBUN,"
+            + " 0 as UCHIWAKE_SYUMOKUNO,"
+            + " case when exists (select 1 from TBL_KONSEI_MASTER C0 where C0.SYUMOKUNO = K.SYUMOKUNO) then 1 else 0 end as KONSEI_OYA_FLAG,"
+            + " 0 as KONSEI_KO_FLAG, 0 as ID"
+            + " from TBL_KYOGI K"
+            + " left join TBL_SYUMOKU_MASTER M on M.SYUMOKUNO = K.SYUMOKUNO"
+            + " where K.TAIKAINO = @TAIKAINO"
+            + " union all"
+            + " select K.KYOGIMEI || ' ' || P.SYUMOKUMEI, K.KYOGINO, K.KYOGISEISIKI || ' ' || P.SYUMOKUMEI, K.SEIBETUNO, K.SYUBETUNO, P.SYUMOKUKUBUN, P.KIROKUKUBUN,"
+            + " P.SYUMOKUNO, 0, 1, C.ID"
+            + " from TBL_KYOGI K"
+            + " join TBL_KONSEI_MASTER C on C.SYUMOKUNO = K.SYUMOKUNO"
+            + " join TBL_SYUMOKU_MASTER P on P.SYUMOKUNO = C.KONSEINO"
+            + " where K.TAIKAINO = @TAIKAINO) X"
+            + " order by X.KYOGINO, X.ID";
+
         protected override string CommandText
         {
             get
             {
-                return "select X.KYOGIMEI, X.KYOGINO, X.KYOGISEISIKI, X.SEIBETSUKB, X.SYUBETUNO, X.SYUMOKUKUBUN, X.KIROKUKUBUN,"
-                    + " X.UCHIWAKE_SYUMOKUNO, X.KONSEI_OYA_FLAG, X.KONSEI_KO_FLAG"
-                    + " from (select K.KYOGIMEI, K.KYOGINO, K.KYOGISEISIKI, K.SEIBETUNO as SEIBETSUKB, K.SYUBETUNO, M.SYUMOKUKUBUN, M.KIROKUKUBUN,"
-                    + " 0 as UCHIWAKE_SYUMOKUNO,"
-                    + " case when exists (select 1 from TBL_KONSEI_MASTER C0 where C0.SYUMOKUNO = K.SYUMOKUNO) then 1 else 0 end as KONSEI_OYA_FLAG,"
-                    + " 0 as KONSEI_KO_FLAG, 0 as ID"
-                    + " from TBL_KYOGI K"
-                    + " left join TBL_SYUMOKU_MASTER M on M.SYUMOKUNO = K.SYUMOKUNO"
-                    + " where K.TAIKAINO = @TAIKAINO"
-                    + " union all"
-                    + " select K.KYOGIMEI || ' ' || P.SYUMOKUMEI, K.KYOGINO, K.KYOGISEISIKI || ' ' || P.SYUMOKUMEI, K.SEIBETUNO, K.SYUBETUNO, P.SYUMOKUKUBUN, P.KIROKUKUBUN,"
-                    + " P.SYUMOKUNO, 0, 1, C.ID"
-                    + " from TBL_KYOGI K"
-                    + " join TBL_KONSEI_MASTER C on C.SYUMOKUNO = K.SYUMOKUNO"
-                    + " join TBL_SYUMOKU_MASTER P on P.SYUMOKUNO = C.KONSEINO"
-                    + " where K.TAIKAINO = @TAIKAINO) X"
-                    + " order by X.KYOGINO, X.ID";
+                return Sql;
             }
         }
     }
