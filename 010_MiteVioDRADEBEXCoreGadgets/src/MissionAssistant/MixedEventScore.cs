@@ -12,6 +12,8 @@ namespace MiteVio.DRADEBEX.CoreGadgets.MissionAssistant
     /// </summary>
     public static class MixedEventScore
     {
+        private static XmlDocument table;
+
         /// <summary>
         /// 種目 (種目マスタの種目NO) の記録 (時間は秒、距離は cm) の得点。得点表にない種目は 0。
         /// </summary>
@@ -26,8 +28,12 @@ namespace MiteVio.DRADEBEX.CoreGadgets.MissionAssistant
             {
                 return 0;
             }
-            XmlDocument table = new XmlDocument();
-            table.Load(Path.Combine(PrimaryGears.ConfigurationsPath, "MixedEventScore.xml"));
+            if (table == null)
+            {
+                XmlDocument document = new XmlDocument();
+                document.Load(Path.Combine(PrimaryGears.ConfigurationsPath, "MixedEventScore.xml"));
+                table = document;
+            }
             foreach (XmlElement row in table.DocumentElement.SelectNodes("Event"))
             {
                 if (row.GetAttribute("Name") != master.SYUMOKUMEI || row.GetAttribute("Sex") != seibetuno.ToString(CultureInfo.InvariantCulture))
