@@ -220,7 +220,42 @@ namespace MiteVio.DRADEBEX
                 button.Click += (sender, e) => client.HostFunctions.Call(f);
                 f.EnabledChanged += (sender, e) => button.Enabled = f.Enabled;
                 (f.Alignment == FunctionIconAlignment.Right ? this.rightFunctions : this.leftFunctions).Controls.Add(button);
+                if (f.Parameters != null)
+                {
+                    this.leftFunctions.Controls.Add(ParameterList(f.Parameters));
+                }
             }
+        }
+
+        /// <summary>
+        /// ファンクションの選択肢のドロップダウン: 選ぶと選択肢の Value になり、選択肢が変わると作り直す
+        /// </summary>
+        private static ComboBox ParameterList(PrecachedFunctionParameters parameters)
+        {
+            ComboBox list = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 160, Margin = new Padding(3, 10, 3, 3) };
+            bool filling = false;
+            EventHandler fill = (sender, e) =>
+            {
+                filling = true;
+                list.Items.Clear();
+                foreach (string name in parameters.Names)
+                {
+                    list.Items.Add(name);
+                }
+                list.SelectedItem = parameters.SelectedName;
+                filling = false;
+            };
+            fill(null, EventArgs.Empty);
+            parameters.Changed += fill;
+            list.Disposed += (sender, e) => parameters.Changed -= fill;
+            list.SelectedIndexChanged += (sender, e) =>
+            {
+                if (!filling && list.SelectedItem != null)
+                {
+                    parameters.SetLayoutName((string)list.SelectedItem);
+                }
+            };
+            return list;
         }
     }
 }

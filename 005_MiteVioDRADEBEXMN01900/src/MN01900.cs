@@ -8,14 +8,10 @@ using System.Windows.Forms;
 
 using MiteVio.DRADEBEX.CoreGadgets;
 using MiteVio.DRADEBEX.CoreGadgets.CodeMap;
-using MiteVio.DRADEBEX.CoreGadgets.ControlUtilities;
 using MiteVio.DRADEBEX.CoreGadgets.PageBuilder;
-using MiteVio.DRADEBEX.CoreGadgets.PrintUtilities;
 using MiteVio.DRADEBEX.CoreGadgets.Utilities;
 using MiteVio.DRADEBEX.ClientUtilities.Transmission;
 using MiteVio.DRADEBEX.UM00100;
-using MiteVio.DRADEBEX.DataAccessors;
-using MiteVio.DRADEBEX.DataAccessors.RecordSets;
 
 namespace MiteVio.DRADEBEX.MN01900
 {
@@ -430,11 +426,11 @@ namespace MiteVio.DRADEBEX.MN01900
 
                 );
             HostFunctions.Called += new HostFunctionEventHandler(this.OnHostFunctionCalled);
-            this.MN01903.KyougiSelectEvent += new KyougiSelectEventHandleer(this.tabControl1_SelectedIndexChanged);
+            this.MN01903.KyougiSelectEvent += new MN01903.KyougiSelectEventHandleer(this.tabControl1_SelectedIndexChanged);
             // イベントの登録
             MN01901.FunctionKeyDownEvent += new MN01901FunctionKeyDownEventHandleer(FunctionKeyDownEvent);
             MN01902.FunctionKeyDownEvent += new MN01902FunctionKeyDownEventHandleer(FunctionKeyDownEvent);
-            MN01903.FunctionKeyDownEvent += new MN01903FunctionKeyDownEventHandleer(FunctionKeyDownEvent);
+            MN01903.FunctionKeyDownEvent += new MN01903.MN01903FunctionKeyDownEventHandleer(FunctionKeyDownEvent);
             MN01904.FunctionKeyDownEvent += new MN01904FunctionKeyDownEventHandleer(FunctionKeyDownEvent);
             MN01905.FunctionKeyDownEvent += new MN01905FunctionKeyDownEventHandleer(FunctionKeyDownEvent);
             MN01906.FunctionKeyDownEvent += new MN01906FunctionKeyDownEventHandleer(FunctionKeyDownEvent);
@@ -535,8 +531,7 @@ namespace MiteVio.DRADEBEX.MN01900
 
             // 競技一覧の値をセット
             sendData.Volatilly.SetValue("tblTimeTable", this.MN01907.TimeTableDGV);   // タイムテーブルビュー
-            // Reading .Value on a nullable date with no value throws here.
-            sendData.Volatilly.SetValue("KYOGIHIDUKE", this.MN01907.KyogiHiduke.Value);    // 競技日付
+            sendData.Volatilly.SetValue("KYOGIHIDUKE", this.MN01907.KyogiHiduke.GetValueOrDefault());    // 競技日付
             sendData.Volatilly.SetValue("KYOGISYUMOKU", this.MN01907.KYOGISYUMOKU);      // 競技種目
             sendData.Volatilly.SetValue("KYOGISEIBETU", this.MN01907.KYOGISEIBETU);      // 競技性別
         }
@@ -657,7 +652,7 @@ namespace MiteVio.DRADEBEX.MN01900
 
                 //競技一覧の値をセット
                 obj.TblTimeTable = this.MN01907.TimeTableDGV;       // タイムテーブルビュー
-                obj.Kyogihiduke = this.MN01907.KyogiHiduke.Value;        // 競技日付
+                obj.Kyogihiduke = this.MN01907.KyogiHiduke.GetValueOrDefault();        // 競技日付
                 obj.Kyogisyumoku = this.MN01907.KYOGISYUMOKU;           // 競技種目
                 obj.Kyogiseibetu = this.MN01907.KYOGISEIBETU;           // 競技性別
 

@@ -203,7 +203,7 @@ namespace MiteVio.DRADEBEX.MN01900
             catch (Exception exception)
             {
                 // An exception leaves the rows already written in place. It is only logged.
-                LogSender.SendTraceLog(TraceType.Error_PELREMEX, exception);
+                LogSender.SendTraceLog(TraceType.Error, exception);
             }
         }
 
@@ -256,7 +256,7 @@ namespace MiteVio.DRADEBEX.MN01900
             }
             catch (Exception exception)
             {
-                LogSender.SendTraceLog(TraceType.Error_PELREMEX, exception);
+                LogSender.SendTraceLog(TraceType.Error, exception);
             }
         }
 
@@ -271,7 +271,7 @@ namespace MiteVio.DRADEBEX.MN01900
             }
             catch (Exception exception)
             {
-                LogSender.SendTraceLog(TraceType.Error_PELREMEX, exception);
+                LogSender.SendTraceLog(TraceType.Error, exception);
             }
         }
 
@@ -350,7 +350,7 @@ namespace MiteVio.DRADEBEX.MN01900
             }
             catch (Exception exception)
             {
-                LogSender.SendTraceLog(TraceType.Error_PELREMEX, exception);
+                LogSender.SendTraceLog(TraceType.Error, exception);
             }
         }
 
@@ -587,7 +587,7 @@ namespace MiteVio.DRADEBEX.MN01900
             }
             catch (Exception exception)
             {
-                LogSender.SendTraceLog(TraceType.Error_PELREMEX, exception);
+                LogSender.SendTraceLog(TraceType.Error, exception);
             }
         }
 

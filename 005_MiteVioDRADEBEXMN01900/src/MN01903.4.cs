@@ -6,42 +6,20 @@ using System.Windows.Forms;
 
 using MiteVio.DRADEBEX.CoreGadgets.CodeMap;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
-using MiteVio.DRADEBEX.CoreGadgets.DataAccess.DataChanges;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
 using MiteVio.DRADEBEX.CoreGadgets.PageBuilder;
 using MiteVio.DRADEBEX.CoreGadgets.Utilities;
 using MiteVio.DRADEBEX.ClientUtilities;
-using MiteVio.DRADEBEX.ClientUtilities.ControlHandlers;
 using MiteVio.DRADEBEX.ClientUtilities.SharedDataSchema;
-using MiteVio.DRADEBEX.ClientUtilities.UpperControl;
 
 namespace MiteVio.DRADEBEX.MN01900
 {
     /// <summary>
     /// 結果一覧画面。
     /// </summary>
-    [PageDefinition(PageType.Public, "MN01903"), PageLinkage(new String[] { "CM03800" })]
     public partial class MN01903 : UserControl
     {
         #region フィールド
-
-        /// <summary> 大会NO </summary>
-        private int _taikaino;
-
-        /// <summary> コメントデータリスト </summary>
-        private SQL_SEL1121 _CommentDataList;
-
-        /// <summary> ページ番号 </summary>
-        private int _PageNo;
-
-        /// <summary>ラジオボタン格納リスト</summary>
-        private List<RadioButton> _radioButtonList = null;
-
-        /// <summary> 関門リスト </summary>
-        private List<MN01903KanmonDataUnit> _KanmonDataList = null;
-
-        /// <summary> 区間リスト </summary>
-        private List<MN01903KukanDataUnit> _KukanDataList = null;
 
         /// <summary> 競技一覧表外コントロール</summary>
         public DataGridView ResultDGV;
@@ -63,15 +41,6 @@ namespace MiteVio.DRADEBEX.MN01900
 
         /// <summary> 区間用 </summary>
         public DataGridView KukanResultDGV;
-
-        /// <summary> 競技者一時保存リスト</summary>
-        private List<SQL_SEL1120Unit> resultList;
-
-        /// <summary>
-        /// 対象の競技を取得・設定する。
-        /// </summary>
-        /// <value>対象の競技。</value>
-        public ViewRoundData SelectedRound { get; set; }
 
         #endregion フィールド
 

@@ -5,8 +5,6 @@ using MiteVio.DRADEBEX.CoreGadgets;
 using MiteVio.DRADEBEX.CoreGadgets.CodeMap;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using MiteVio.DRADEBEX.CoreGadgets.PageBuilder;
-using MiteVio.DRADEBEX.CoreGadgets.UserInterface.FormControlBase;
-using MiteVio.DRADEBEX.DataAccessors;
 using System.Windows.Forms;
 
 namespace MiteVio.DRADEBEX.MN01900

@@ -6,10 +6,7 @@ using System.Drawing;
 using System.Drawing.Printing;
 
 using MiteVio.DRADEBEX.CoreGadgets;
-using MiteVio.DRADEBEX.CoreGadgets.DataAccessor;
-using MiteVio.DRADEBEX.CoreGadgets.ClientUtil;
 using MiteVio.DRADEBEX.CoreGadgets.PageBuilder;
-using MiteVio.DRADEBEX.UI.Common.UM00100;
 
 namespace MiteVio.DRADEBEX.MN01900
 {

@@ -9,7 +9,6 @@ using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using MiteVio.DRADEBEX.ClientUtilities;
-using MiteVio.DRADEBEX.ClientUtilities.SharedResources;
 using MiteVio.DRADEBEX.ClientUtilities.SharedDataSchema;
 using MiteVio.DRADEBEX.CoreGadgets;
 using MiteVio.DRADEBEX.CoreGadgets.CodeMap;
@@ -121,7 +120,7 @@ namespace MiteVio.DRADEBEX.MN01900
 			}
 			catch (Exception ex)
 			{
-				LogSender.SendTraceLog(TraceType.Exception, ex);
+				LogSender.SendTraceLog(TraceType.Error, ex);
 			}
 		}
 
@@ -512,7 +511,7 @@ namespace MiteVio.DRADEBEX.MN01900
             }
             catch (Exception ex)
             {
-                LogSender.SendTraceLog(TraceType.Exception, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
             }
         }
 
@@ -569,7 +568,7 @@ namespace MiteVio.DRADEBEX.MN01900
             }
             catch (Exception ex)
             {
-                LogSender.SendTraceLog(TraceType.Exception, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
             }
         }
 
@@ -765,7 +764,7 @@ namespace MiteVio.DRADEBEX.MN01900
             }
             catch (Exception ex)
             {
-                LogSender.SendTraceLog(TraceType.Exception, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
             }
         }
 
@@ -903,8 +902,9 @@ namespace MiteVio.DRADEBEX.MN01900
             {
                 return;
             }
-            // Adds one more subscription on each successful reload, so TimeRaceDGV_Ch runs once
-            // more per reload on each cell change.
+            // The handler is taken off before it is added, so it stays subscribed once however
+            // often the tab reloads.
+            TimeRaceDGV.CurrentCellChanged -= new System.EventHandler(this.TimeRaceDGV_Ch);
             TimeRaceDGV.CurrentCellChanged += new System.EventHandler(this.TimeRaceDGV_Ch);
         }
 
@@ -926,7 +926,7 @@ namespace MiteVio.DRADEBEX.MN01900
             }
             catch (Exception ex)
             {
-                LogSender.SendTraceLog(TraceType.Exception, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
             }
         }
 
@@ -957,7 +957,7 @@ namespace MiteVio.DRADEBEX.MN01900
             }
             catch (Exception ex)
             {
-                LogSender.SendTraceLog(TraceType.Exception, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
             }
         }
 
@@ -1031,7 +1031,7 @@ namespace MiteVio.DRADEBEX.MN01900
             }
             catch (Exception ex)
             {
-                LogSender.SendTraceLog(TraceType.Exception, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
                 return string.Empty;
             }
         }

@@ -1,7 +1,6 @@
 using MiteVio.DRADEBEX.CoreGadgets;
 using MiteVio.DRADEBEX.CoreGadgets.CodeMap;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
-using MiteVio.DRADEBEX.CoreGadgets.UserInterface.FormControlBase;
 using System;
 using System.Data;
 using System.Collections.Generic;

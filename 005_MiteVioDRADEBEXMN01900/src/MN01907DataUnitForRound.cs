@@ -1,5 +1,4 @@
 using MiteVio.DRADEBEX.CoreGadgets;
-using MiteVio.DRADEBEX.CoreGadgets.UserInterface.FormControlBase;
 
 namespace MiteVio.DRADEBEX.MN01900
 {

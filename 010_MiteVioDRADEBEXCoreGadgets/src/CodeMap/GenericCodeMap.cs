@@ -85,6 +85,24 @@ namespace MiteVio.DRADEBEX.CoreGadgets.CodeMap
         }
 
         /// <summary>
+        /// コードの値
+        /// </summary>
+        public GenericCodeValue this[int code]
+        {
+            get { return this.GetValue(code); }
+        }
+
+        public GenericCodeValue GetValue(int code)
+        {
+            GenericCodeValue value = this.GetValueOfCode(code);
+            if (value == null)
+            {
+                throw new KeyNotFoundException("コード " + this.Id + " " + code + " がありません");
+            }
+            return value;
+        }
+
+        /// <summary>
         /// コードがこのグループにあるか
         /// </summary>
         public bool IsDefined(int code)

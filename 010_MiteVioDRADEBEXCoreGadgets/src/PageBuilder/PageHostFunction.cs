@@ -46,11 +46,25 @@ namespace MiteVio.DRADEBEX.CoreGadgets.PageBuilder
             this.Alignment = alignment;
         }
 
+        /// <summary>
+        /// 選択肢 (ホストがボタンの横にドロップダウンで出す) を持つ機能
+        /// </summary>
+        public PageHostFunction(string id, string title, bool enabled, FunctionIconAlignment alignment, PrecachedFunctionParameters parameters)
+            : this(id, title, enabled, alignment)
+        {
+            this.Parameters = parameters;
+        }
+
         public string Id { get; private set; }
 
         public string Title { get; private set; }
 
         public FunctionIconAlignment Alignment { get; private set; }
+
+        /// <summary>
+        /// 機能の選択肢 (なければ null)
+        /// </summary>
+        public PrecachedFunctionParameters Parameters { get; private set; }
 
         public bool Enabled
         {

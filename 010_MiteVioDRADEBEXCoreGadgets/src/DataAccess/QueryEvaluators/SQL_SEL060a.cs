@@ -15,11 +15,13 @@ namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
         {
         }
 
+        internal const string Sql = "select COMMENTNO, COMMENTRYAKU, COMMENTMEI, PRINTNO from TBL_COMMENT_MASTER order by PRINTNO, COMMENTNO";
+
         protected override string CommandText
         {
             get
             {
-                return "select COMMENTNO, COMMENTRYAKU, COMMENTMEI, PRINTNO from TBL_COMMENT_MASTER order by PRINTNO, COMMENTNO";
+                return Sql;
             }
         }
     }
