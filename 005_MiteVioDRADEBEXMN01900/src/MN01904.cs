@@ -936,7 +936,7 @@ namespace MiteVio.DRADEBEX.MN01900
             {
                 Assembly myAssembly = Assembly.GetEntryAssembly();
                 string path = myAssembly.Location;
-                mPrintScreenFilePath = Path.GetDirectoryName(path) + "\\PelremexPrintScreen.png";
+                mPrintScreenFilePath = Path.Combine(Path.GetDirectoryName(path), "PelremexPrintScreen.png");
                 // Captures only the primary screen, from its top-left corner, whatever monitor
                 // this control is on.
                 Bitmap bitmap = new Bitmap(Screen.PrimaryScreen.Bounds.Width, Screen.PrimaryScreen.Bounds.Height);

@@ -1,5 +1,5 @@
 #!/bin/sh
-# Starts every device stand-in of this folder for MN08000 (and the field pages): one socat
+# Starts every device stand-in of this folder for MN08000 (and the field pages, MN01900): one socat
 # pseudo-terminal pair per serial device, /dev/ttyDRADEBEX_<device> for the program (the ComPort
 # settings) and $DIR/<device> for the stand-in, plus the TCP stand-ins on 127.0.0.1.
 # Records and logs go to $DIR (default /tmp/dradebex-devices); stop.sh ends what this started.
@@ -37,5 +37,6 @@ run throwingdistance distancemeter.py "$DIR/ThrowingDistance" "$DIR/throwingdist
 run fieldboard       fieldboard.py    "$DIR/ScoreBoard" "$DIR/fieldboard.log" --name fieldboard
 run subscoreboard    fieldboard.py    "$DIR/SubScoreBoard" "$DIR/subscoreboard.log" --name nms803
 run vgaboard         vgaboard.py      54330 "$DIR/vgaboard.log"
+run infoboard        infoboard.py     54332 "$DIR/infoboard.log"
 run falsestart       falsestart.py    54331
 echo "device stand-ins started; records in $DIR"
