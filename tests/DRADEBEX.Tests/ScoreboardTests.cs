@@ -73,6 +73,14 @@ namespace MiteVio.DRADEBEX.Tests
             MN01900.MN01900.previewButtonParameters.SetLayoutName("結果2");
             this.Call("SEND");
             Assert.Equal("101 山田 太郎", this.Screen()[0]);
+
+            // The layout chosen for a type comes back when the type is shown again.
+            this.page.tabControl1.SelectedIndex = 1;
+            Assert.Equal(new[] { "コンディション" }, MN01900.MN01900.previewButtonParameters.Names);
+            Assert.Null(MN01900.MN01900.previewButtonParameters.Value);
+            this.page.tabControl1.SelectedIndex = 2;
+            this.Call("SEND");
+            Assert.Equal("101 山田 太郎", this.Screen()[0]);
         }
 
         [Fact]
@@ -87,7 +95,7 @@ namespace MiteVio.DRADEBEX.Tests
                 new[] { "男子400m", " 1 鈴木 次郎   54.80" },
                 new[] { "男子八種競技", " 1 山田 太郎   5620" },
                 new[] { "男女総合", " 1 東京陸協      32" },
-                new[] { "2026/10/10", "11:00 男子100m" },
+                new[] { "2026/10/10", "09:00 男子100m" },
             };
             for (int tab = 0; tab < expected.Length; tab++)
             {
@@ -185,6 +193,41 @@ namespace MiteVio.DRADEBEX.Tests
             this.Radio(tab, "radioButton1");
             Assert.Equal(new[] { "1", "2", "3", "4" }, Column(tab.ResultDGV, "lane"));
             Assert.Equal(1, this.TypeNo());
+        }
+
+        [Fact]
+        public void StatusTellsTheStateOfTheHeat()
+        {
+            this.Open(1, 6, 1);
+            string[][] cases =
+            {
+                new[] { "KYOGIFLG = 9, KINOUFLG = 2, HOST = 'PC1'", "入力中" },
+                new[] { "KYOGIFLG = 7, HOST = null", "審議中" },
+                new[] { "KYOGIFLG = 0, ROLLCALLFLG = 1", "RC済" },
+                new[] { "ROLLCALLFLG = 0", "未組分" },
+            };
+            foreach (string[] c in cases)
+            {
+                Db.Execute("update TBL_KUMI set " + c[0] + " where TAIKAINO = @p0 and KYOGINO = 1", Meet);
+                this.Invoke(this.page, "OnPolling", null, EventArgs.Empty);
+                Assert.Equal(c[1], this.Label(this.page.MN01903, "ViewStatus"));
+            }
+            Db.Execute("update TBL_ROUND set KUMIWAKEFLG = 3 where TAIKAINO = @p0 and KYOGINO = 1", Meet);
+            this.Invoke(this.page, "OnPolling", null, EventArgs.Empty);
+            Assert.Equal(string.Empty, this.Label(this.page.MN01903, "ViewStatus"));
+        }
+
+        [Fact]
+        public void PlusViewListsTheQualifiersByRecordOrByHeat()
+        {
+            this.Open(1, 5, 1);
+            MN01903 tab = this.page.MN01903;
+            Assert.Equal("2-1+2", this.Label(tab, "ViewTyakudori"));
+            this.Radio(tab, "radioButton3");
+            Assert.Equal(3, this.TypeNo());
+            Assert.Equal(new[] { "104", "102" }, Column(tab.PlusDGV, "PlusNumber"));
+            this.Control<ComboBox>(tab, "SortCMB").SelectedItem = "組＋順位順";
+            Assert.Equal(new[] { "102", "104" }, Column(tab.PlusDGV, "PlusNumber"));
         }
 
         [Fact]
@@ -323,7 +366,7 @@ namespace MiteVio.DRADEBEX.Tests
             Assert.Equal("ﾔﾏﾀﾞ ﾀﾛｳ\n山田 太郎", Column(this.Tab<MN01905>("MN01905").KyogisyaDGV, "NAME")[0]);
             Assert.Equal(new[] { "東京陸協", "大阪TC" }, Column(this.Tab<MN01906>("MN01906").TaikoDGV, "SYOZOKUMEI"));
             Assert.Equal("32\n4", Column(this.Tab<MN01906>("MN01906").TaikoDGV, "TOKUTEN")[0]);
-            Assert.Equal(new[] { "男子100m", "男子走幅跳", "男子走高跳", "男子4×100mR", "男子400m", "男子400m", "男子砲丸投", "男子1500m" },
+            Assert.Equal(new[] { "男子100m", "男子100m", "男子100m", "男子走幅跳", "男子走高跳", "男子4×100mR", "男子400m", "男子400m", "男子砲丸投", "男子1500m" },
                 Column(this.Tab<MN01907>("MN01907").TimeTableDGV, "KYOGIMEI"));
             ((ComboBox)this.Tab<MN01907>("MN01907").Controls.OfType<ComboBox>().ElementAt(1)).SelectedIndex = 2;
             Assert.Equal(new[] { "男子走幅跳", "男子走高跳", "男子砲丸投" }, Column(this.Tab<MN01907>("MN01907").TimeTableDGV, "KYOGIMEI"));
@@ -534,6 +577,16 @@ namespace MiteVio.DRADEBEX.Tests
                     Db.Execute("insert into TBL_LANE (TAIKAINO, KYOGINO, SUBNO, ROUNDNO, KUMINO, LANE, KYOGISYANO, SYUKKETU) values (@p0, 7, 0, 7, @p1, @p2, @p3, 1)", Meet, kumi, lane, no);
                     Db.Execute("insert into TBL_RESULT (TAIKAINO, KYOGINO, SUBNO, ROUNDNO, KUMINO, LANE, KIROKU, JYUNI) values (@p0, 7, 0, 7, @p1, @p2, @p3, @p2)", Meet, kumi, lane, 54m + no * 0.3m);
                 }
+            }
+            // 男子100m semi-final: two heats, the first of each through by place (Q), the second by time (q).
+            Db.Execute("insert into TBL_ROUND (TAIKAINO, KYOGINO, SUBNO, ROUNDNO, ROUNDMEI, KUMISUU, HIDUKE, KAISI, TYAKUDORI, PLUS, KUMIWAKEFLG, KYOGIFLG) values (@p0, 1, 0, 5, '準決勝', 2, '20261010', '0900', 1, 2, 3, 1)", Meet);
+            for (int no = 1; no <= 4; no++)
+            {
+                int kumi = (no + 1) / 2;
+                Db.Execute("insert into TBL_KUMI (TAIKAINO, KYOGINO, SUBNO, ROUNDNO, KUMINO, KAISI, KYOGIFLG) values (@p0, 1, 0, 5, @p1, '0900', 1) on conflict do nothing", Meet, kumi);
+                Db.Execute("insert into TBL_LANE (TAIKAINO, KYOGINO, SUBNO, ROUNDNO, KUMINO, LANE, KYOGISYANO, SYUKKETU) values (@p0, 1, 0, 5, @p1, @p2, @p2, 1)", Meet, kumi, no);
+                Db.Execute("insert into TBL_RESULT (TAIKAINO, KYOGINO, SUBNO, ROUNDNO, KUMINO, LANE, KIROKU, JYUNI, PLUS) values (@p0, 1, 0, 5, @p1, @p2, @p3, @p4, @p4)",
+                    Meet, kumi, no, new[] { 10.60m, 10.90m, 10.70m, 10.80m }[no - 1], 2 - no % 2);
             }
             Db.Execute("insert into TBL_TIMERACE (TAIKAINO, SYUKEINO, KYOGINO, SENSYUNO, SUBNO, ROUNDNO, KUMINO, LANE, JYUNI, KIROKU, RCOMMENT) values"
                 + " (@p0, 0, 7, 2, 0, 7, 1, 2, 1, 54.80, ''), (@p0, 0, 7, 1, 0, 7, 1, 1, 2, 55.12, ''), (@p0, 0, 7, 4, 0, 7, 2, 2, 3, 56.03, ''), (@p0, 0, 7, 3, 0, 7, 2, 1, 4, 57.40, '')", Meet);
