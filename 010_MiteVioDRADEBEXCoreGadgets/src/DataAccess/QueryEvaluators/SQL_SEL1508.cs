@@ -20,7 +20,7 @@ namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
         {
             get
             {
-                return "select SIGINO, KIROKU, EXTEND1, EXTEND2 from TBL_RESSIGI"
+                return "select TAIKAINO, SIGINO, KIROKU, EXTEND1, EXTEND2, EXTEND3 from TBL_RESSIGI"
                     + " where TAIKAINO = @TAIKAINO and KYOGINO = @KYOGINO and SUBNO = @SUBNO and ROUNDNO = @ROUNDNO and KUMINO = @KUMINO and LANE = @LANE"
                     + " order by SIGINO";
             }
@@ -39,10 +39,12 @@ namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
 
     public class SQL_SEL1508Unit
     {
+        public int TAIKAINO { get; set; }
         public int SIGINO { get; set; }
         public decimal KIROKU { get; set; }
         public string EXTEND1 { get; set; }
         public string EXTEND2 { get; set; }
+        public string EXTEND3 { get; set; }
     }
 }
 
