@@ -14,11 +14,9 @@ using MiteVio.DRADEBEX.CoreGadgets.CodeMap;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
 using MiteVio.DRADEBEX.CoreGadgets.MissionAssistant;
-using MiteVio.DRADEBEX.CoreGadgets.Models;
 using MiteVio.DRADEBEX.CoreGadgets.PageBuilder;
 using MiteVio.DRADEBEX.CoreGadgets.MissionAssistant.ExtraImage;
 using MiteVio.DRADEBEX.CoreGadgets.Utilities;
-using MiteVio.DRADEBEX.DataAccessors.UIAid;
 using Debug = MiteVio.DRADEBEX.CoreGadgets.DataAccess.Debug;
 
 namespace MiteVio.DRADEBEX.MN01700
@@ -684,6 +682,22 @@ namespace MiteVio.DRADEBEX.MN01700
     }
 
     /// <summary>
+    /// 左DataGridViewのチェック列を描く (Mono のチェックボックスセルは bool の値しか描かないが、チェックは int 0/1)
+    /// </summary>
+    private void dataGridLeft_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
+    {
+      if (e.RowIndex < 0 || e.ColumnIndex != 0)
+      {
+        return;
+      }
+      e.PaintBackground(e.ClipBounds, true);
+      CheckBoxRenderer.DrawCheckBox(e.Graphics,
+                                    new Point(e.CellBounds.X + (e.CellBounds.Width - 13) / 2, e.CellBounds.Y + (e.CellBounds.Height - 13) / 2),
+                                    Convert.ToInt32(e.Value) == 1 ? System.Windows.Forms.VisualStyles.CheckBoxState.CheckedNormal : System.Windows.Forms.VisualStyles.CheckBoxState.UncheckedNormal);
+      e.Handled = true;
+    }
+
+    /// <summary>
     /// DateTimePickerの値が変更された時の処理
     /// </summary>
     /// <param name="sender">イベント発生オブジェクト</param>
@@ -858,7 +872,8 @@ namespace MiteVio.DRADEBEX.MN01700
                                                               n.ROUNDNO == subUnit.ROUNDNO;
                                                            }
              );
-          if (retUnit == null)
+          // TBL_GATTAI holds one row per source heat, so a source event with several heats is listed once.
+          if (retUnit == null || utiwakeList.Contains(retUnit))
           {
             continue;
           }
@@ -2675,6 +2690,7 @@ namespace MiteVio.DRADEBEX.MN01700
       dataGridLeft.TabStop = false;
       dataGridLeft.CellDoubleClick += dataGridLight_CellDoubleClick;
       dataGridLeft.CellClick += dataGridLeft_CellClick;
+      dataGridLeft.CellPainting += dataGridLeft_CellPainting;
       // 
       // colLChk
       // 
