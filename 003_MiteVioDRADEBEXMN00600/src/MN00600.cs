@@ -25,7 +25,7 @@ namespace MiteVio.DRADEBEX.MN00600
     /// <summary>
     /// 帳票印刷画面
     /// </summary>
-    [PageBuilder.PageDefinition(PageBuilder.PageType.MainPage, "MN00600")]
+    [PageBuilder.PageDefinition(PageBuilder.PageType.Main, "MN00600")]
     public partial class MN00600 :
         UserControl, PageBuilder.IPage, PageBuilder.IHostFunctionClient
     {
@@ -254,7 +254,7 @@ namespace MiteVio.DRADEBEX.MN00600
 				return;
 			}
 
-			if (e.OccurredEvent == PageBuilder.PageHostEvent.Activate)
+			if (e.OccurredEvent == PageBuilder.PageHostEvent.Opened)
 			{
 				_relativePageId = e.RelativePageId;
 
@@ -283,7 +283,7 @@ namespace MiteVio.DRADEBEX.MN00600
 
 				timer.Start();
 			}
-			else if (e.OccurredEvent == PageBuilder.PageHostEvent.Deactivate)
+			else if (e.OccurredEvent == PageBuilder.PageHostEvent.Closed)
 			{
 				this.dataGridCal.Rows.Clear();
 				this.dataGridKyogi.Rows.Clear();
@@ -323,7 +323,7 @@ namespace MiteVio.DRADEBEX.MN00600
 			}
 			catch (Exception ex)
 			{
-				LogSender.SendTraceLog(TraceType.ErrorTrace, ex);
+				LogSender.SendTraceLog(TraceType.Error, ex);
 			}
 		}
 
@@ -350,7 +350,7 @@ namespace MiteVio.DRADEBEX.MN00600
 			}
 			catch (Exception ex)
 			{
-				LogSender.SendTraceLog(TraceType.ErrorTrace, ex);
+				LogSender.SendTraceLog(TraceType.Error, ex);
 			}
 		}
 
@@ -367,7 +367,7 @@ namespace MiteVio.DRADEBEX.MN00600
 			}
 			catch (Exception ex)
 			{
-				LogSender.SendTraceLog(TraceType.ErrorTrace, ex);
+				LogSender.SendTraceLog(TraceType.Error, ex);
 			}
 		}
 
@@ -432,7 +432,7 @@ namespace MiteVio.DRADEBEX.MN00600
 			}
 			catch (Exception ex)
 			{
-				LogSender.SendTraceLog(TraceType.ErrorTrace, ex);
+				LogSender.SendTraceLog(TraceType.Error, ex);
 			}
 		}
 
@@ -454,7 +454,7 @@ namespace MiteVio.DRADEBEX.MN00600
 			}
 			catch (Exception ex)
 			{
-				LogSender.SendTraceLog(TraceType.ErrorTrace, ex);
+				LogSender.SendTraceLog(TraceType.Error, ex);
 			}
 		}
 		#endregion
@@ -505,7 +505,7 @@ namespace MiteVio.DRADEBEX.MN00600
 				// competition, and the page returns to the previous one.
 				CommonMessage.ShowMessageCompetitionStateIllegal();
 				PrimaryGears.BackToPrevious();
-				LogSender.SendTraceLog(TraceType.ErrorTrace, ex);
+				LogSender.SendTraceLog(TraceType.Error, ex);
 			}
 		}
 		#endregion
@@ -584,7 +584,7 @@ namespace MiteVio.DRADEBEX.MN00600
             }
 			catch (Exception ex)
 			{
-				LogSender.SendTraceLog(TraceType.ErrorTrace, ex);
+				LogSender.SendTraceLog(TraceType.Error, ex);
 			}
 		}
 
@@ -612,7 +612,7 @@ namespace MiteVio.DRADEBEX.MN00600
 			}
 			catch (Exception ex)
 			{
-				LogSender.SendTraceLog(TraceType.ErrorTrace, ex);
+				LogSender.SendTraceLog(TraceType.Error, ex);
 				PrimaryGears.ShowError("", "エラーが発生したため、出力処理を中断します。");
 			}
 		}
@@ -1070,7 +1070,7 @@ namespace MiteVio.DRADEBEX.MN00600
 			}
 			catch (Exception ex)
 			{
-				LogSender.SendTraceLog(TraceType.ErrorTrace, ex);
+				LogSender.SendTraceLog(TraceType.Error, ex);
 			}
 		}
 

@@ -150,7 +150,7 @@ namespace MiteVio.DRADEBEX.MN00600
             }
             catch (Exception ex)
             {
-                LogSender.SendTraceLog(TraceType.ErrorTrace, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
             }
         }
 

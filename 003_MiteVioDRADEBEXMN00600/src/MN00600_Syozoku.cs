@@ -112,7 +112,7 @@ namespace MiteVio.DRADEBEX.MN00600
             }
             catch (Exception e)
             {
-                LogSender.SendTraceLog(TraceType.ErrorTrace, e);
+                LogSender.SendTraceLog(TraceType.Error, e);
             }
         }
 
@@ -143,7 +143,7 @@ namespace MiteVio.DRADEBEX.MN00600
             }
             catch (Exception ex)
             {
-                LogSender.SendTraceLog(TraceType.ErrorTrace, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
             }
         }
 
@@ -259,7 +259,7 @@ namespace MiteVio.DRADEBEX.MN00600
             }
             catch (Exception ex)
             {
-                LogSender.SendTraceLog(TraceType.ErrorTrace, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
             }
         }
     }

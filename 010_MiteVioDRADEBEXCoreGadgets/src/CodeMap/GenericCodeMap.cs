@@ -74,6 +74,14 @@ namespace MiteVio.DRADEBEX.CoreGadgets.CodeMap
             get { return this.GetValue(id); }
         }
 
+        /// <summary>
+        /// コードの値 (なければ null)
+        /// </summary>
+        public GenericCodeValue this[int code]
+        {
+            get { return this.GetValueOfCode(code); }
+        }
+
         public GenericCodeValue GetValue(string id)
         {
             GenericCodeValue value = this.values.Find(v => v.Id == id);
