@@ -3,7 +3,7 @@ namespace MiteVio.DRADEBEX.ClientUtilities.CSV
     /// <summary>
     /// 競技会の特性等のカテゴリ
     /// </summary>
-    enum CodeCategory
+    public enum CodeCategory
     {
         /// <summary>
         /// Only EventCode is numbered explicitly. The others follow as 1, 2 and 3, so inserting a

@@ -10,6 +10,7 @@ using MiteVio.DRADEBEX.CoreGadgets.CodeMap;
 using CodeMap = MiteVio.DRADEBEX.CoreGadgets.CodeMap;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
+using RecordAdapter = MiteVio.DRADEBEX.UtilityEfml.Competition.RecordAdapterForPrint;
 
 namespace MiteVio.DRADEBEX.ClientUtilities.CSV {
 

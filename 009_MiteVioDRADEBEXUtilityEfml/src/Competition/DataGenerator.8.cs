@@ -7,6 +7,7 @@ using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
 using MiteVio.DRADEBEX.UtilityEfml.Common;
 using MiteVio.DRADEBEX.UtilityEfml.Common.Xml;
+using CodeCategoryForPrint = MiteVio.DRADEBEX.ClientUtilities.CSV.CodeCategory;
 
 namespace MiteVio.DRADEBEX.UtilityEfml.Competition
 {

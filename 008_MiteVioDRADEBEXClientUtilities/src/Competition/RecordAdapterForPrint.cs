@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Linq;
 using Microsoft.VisualBasic;
 using MiteVio.DRADEBEX.CoreGadgets;
@@ -8,13 +9,14 @@ using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
 using MiteVio.DRADEBEX.CoreGadgets.MissionAssistant;
 using MiteVio.DRADEBEX.CoreGadgets.Utilities;
+using CodeCategoryForPrint = MiteVio.DRADEBEX.ClientUtilities.CSV.CodeCategory;
 
 namespace MiteVio.DRADEBEX.UtilityEfml.Competition
 {
     /// <summary>
     /// このクラスは、印刷内部で使用するDecimal型とString型の記録データの相互変換機能を提供します。
     /// </summary>
-    internal static class RecordAdapterForPrint
+    public static class RecordAdapterForPrint
 	{
 		/// <summary>
 		/// Shared cache of the event master for every caller in the process. While it is null, each
@@ -47,7 +49,8 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Competition
         /// <summary>
         /// 競技マスター情報を再読込します
         /// </summary>
-        public static void ReloadMasterData()
+        /// <param name="taikaino">大会NO (省略時は現在の競技会)</param>
+        public static void ReloadMasterData(int? taikaino = null)
         {
             SQL_SELf12f evaluator;
 
@@ -57,7 +60,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Competition
             {
                 // 競技マスター情報を探しだす
                 evaluator = new SQL_SELf12f(new SQL_SELf12fParameters());
-                evaluator.Parameters.TAIKAINO = CompetitionBundler.Current.Number;
+                evaluator.Parameters.TAIKAINO = taikaino ?? CompetitionBundler.Current.Number;
                 DataAccessClient.Evaluate(evaluator);
 
                 List<EventDataUnitForPrint> eventDataVector = new List<EventDataUnitForPrint>();
@@ -263,6 +266,44 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Competition
 		public static string ConvertToString(decimal? record, CodeCategoryForPrint category, int code)
 		{
 			return ConvertToString(record, category, code, 4);
+		}
+
+		/// <summary>
+		/// 行の記録の列から記録データ(文字列型)を作成します。引当キーは行の列から決めます:
+		/// 歴代記録のラップ (REKIDAINO, LAPNO) は歴代記録、歴代記録の混成 (REKIDAINO, SYUMOKUNO) と SABUNO が 0 以外の行は混成の内訳種目、それ以外は競技 (KYOGINO)。
+		/// 記録方法コードは測定区分 (SOKUTEI) の列があればその値です。
+		/// </summary>
+		/// <param name="row">記録の列を含む行</param>
+		/// <param name="columnName">記録の列名</param>
+		/// <returns>記録データ。記録がない (NULL、0) ときは空文字列、引き当てられないときは値のまま</returns>
+		public static string ConvertToString(DataRow row, string columnName)
+		{
+			object value = row[columnName];
+			if (value is DBNull || Convert.ToDecimal(value) == 0)
+			{
+				return string.Empty;
+			}
+			DataColumnCollection columns = row.Table.Columns;
+			CodeCategoryForPrint category = CodeCategoryForPrint.EventCode;
+			object code = columns.Contains("KYOGINO") ? row["KYOGINO"] : DBNull.Value;
+			if (columns.Contains("REKIDAINO") && columns.Contains("LAPNO"))
+			{
+				category = CodeCategoryForPrint.LegacyCode;
+				code = row["REKIDAINO"];
+			}
+			else if (columns.Contains("REKIDAINO") && columns.Contains("SYUMOKUNO"))
+			{
+				category = CodeCategoryForPrint.MixedEventCode;
+				code = row["SYUMOKUNO"];
+			}
+			else if (columns.Contains("SABUNO") && !(row["SABUNO"] is DBNull) && Convert.ToInt32(row["SABUNO"]) != 0)
+			{
+				category = CodeCategoryForPrint.MixedEventCode;
+				code = row["SABUNO"];
+			}
+			int recordingMethod = columns.Contains("SOKUTEI") && !(row["SOKUTEI"] is DBNull) ? Convert.ToInt32(row["SOKUTEI"]) : 4;
+			string text = code is DBNull ? null : ConvertToString(Convert.ToDecimal(value), category, Convert.ToInt32(code), recordingMethod);
+			return text ?? ClientUtilities.CSV.Utility.ReviseValue(value);
 		}
 
 		/// <summary>
