@@ -676,7 +676,7 @@ namespace MiteVio.DRADEBEX.CM02000
             }
             catch (Exception ex)
             {
-                LogSender.SendTraceLog(TraceType.E, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
             }
         }
 
@@ -788,7 +788,7 @@ namespace MiteVio.DRADEBEX.CM02000
                 // AdvancingType Title that SetPlusCount and OnSelectionChangedDataGridView compare
                 // against.
                 List<object> values = new List<object>();
-                values.Add(data.PLUS == 0 ? "" : GenericCodeMap.GroupOf("AdvancingType").GetValue(data.PLUS).Title);
+                values.Add(data.PLUS == 0 ? "" : GenericCodeMap.GroupOf("AdvancingType").GetValueOfCode(data.PLUS).Title);
                 values.Add(data.RANKING == 0 ? string.Empty : data.RANKING.ToString());
                 // Relays show KYOGISYANO in the number column. Others join NUMBER1 and NUMBER2 on
                 // one line, e.g. "B" and 7 give "B7".
@@ -1033,7 +1033,7 @@ namespace MiteVio.DRADEBEX.CM02000
             }
             catch (Exception ex)
             {
-                LogSender.SendTraceLog(TraceType.E, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
             }
         }
 
@@ -1071,7 +1071,7 @@ namespace MiteVio.DRADEBEX.CM02000
             }
             catch (Exception ex)
             {
-                LogSender.SendTraceLog(TraceType.E, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
             }
         }
 
@@ -1120,7 +1120,7 @@ namespace MiteVio.DRADEBEX.CM02000
             }
             catch (Exception ex)
             {
-                LogSender.SendTraceLog(TraceType.E, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
             }
         }
 
@@ -1168,7 +1168,7 @@ namespace MiteVio.DRADEBEX.CM02000
             }
             catch (Exception ex)
             {
-                LogSender.SendTraceLog(TraceType.E, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
             }
         }
 
@@ -1368,7 +1368,7 @@ namespace MiteVio.DRADEBEX.CM02000
             }
             catch (Exception ex)
             {
-                LogSender.SendTraceLog(TraceType.E, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
                 this.DialogResult = DialogResult.Cancel;
             }
         }
@@ -1413,7 +1413,7 @@ namespace MiteVio.DRADEBEX.CM02000
             }
             catch (Exception err)
             {
-                LogSender.SendTraceLog(TraceType.E, err);
+                LogSender.SendTraceLog(TraceType.Error, err);
             }
         }
 
@@ -1442,7 +1442,7 @@ namespace MiteVio.DRADEBEX.CM02000
             }
             catch (Exception ex)
             {
-                LogSender.SendTraceLog(TraceType.E, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
             }
         }
 
@@ -1503,7 +1503,7 @@ namespace MiteVio.DRADEBEX.CM02000
             }
             catch (Exception ex)
             {
-                LogSender.SendTraceLog(TraceType.E, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
             }
         }
 
@@ -1534,7 +1534,7 @@ namespace MiteVio.DRADEBEX.CM02000
             }
             catch (Exception ex)
             {
-                LogSender.SendTraceLog(TraceType.E, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
             }
         }
 
@@ -1552,7 +1552,7 @@ namespace MiteVio.DRADEBEX.CM02000
             }
             catch (Exception ex)
             {
-                LogSender.SendTraceLog(TraceType.E, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
             }
         }
 
@@ -1578,7 +1578,7 @@ namespace MiteVio.DRADEBEX.CM02000
             }
             catch (Exception ex)
             {
-                LogSender.SendTraceLog(TraceType.E, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
             }
         }
 
@@ -1667,11 +1667,11 @@ namespace MiteVio.DRADEBEX.CM02000
                     if (this.mData.SYUMOKUKUBUN == ((GenericCodeValue)AthleticEventMap.GetValue("Relay")).Code
                         || this.mData.SYUMOKUKUBUN == ((GenericCodeValue)AthleticEventMap.GetValue("LongRelayRace")).Code)
                     {
-                        this.ChohyoPlusTeam(prFlgItem.formPrintOut, isRevision, isReprint);
+                        this.ChohyoPlusTeam(prFlgItem.ExcelVisible, isRevision, isReprint);
                     }
                     else
                     {
-                        this.ChohyoPlusKyogisya(prFlgItem.formPrintOut, isRevision, isReprint);
+                        this.ChohyoPlusKyogisya(prFlgItem.ExcelVisible, isRevision, isReprint);
                     }
                 }
                 else
@@ -1679,17 +1679,17 @@ namespace MiteVio.DRADEBEX.CM02000
                     if (this.mData.SYUMOKUKUBUN == ((GenericCodeValue)AthleticEventMap.GetValue("Relay")).Code
                         || this.mData.SYUMOKUKUBUN == ((GenericCodeValue)AthleticEventMap.GetValue("LongRelayRace")).Code)
                     {
-                        this.ChohyoAllTeam(prFlgItem.formPrintOut, isRevision, isReprint);
+                        this.ChohyoAllTeam(prFlgItem.ExcelVisible, isRevision, isReprint);
                     }
                     else
                     {
-                        this.ChohyoAllKyogisya(prFlgItem.formPrintOut, isRevision, isReprint);
+                        this.ChohyoAllKyogisya(prFlgItem.ExcelVisible, isRevision, isReprint);
                     }
                 }
             }
             catch (Exception ex)
             {
-                LogSender.SendTraceLog(TraceType.E, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
             }
         }
 
@@ -1732,11 +1732,11 @@ namespace MiteVio.DRADEBEX.CM02000
                     if (this.mData.SYUMOKUKUBUN == ((GenericCodeValue)AthleticEventMap.GetValue("Relay")).Code
                         || this.mData.SYUMOKUKUBUN == ((GenericCodeValue)AthleticEventMap.GetValue("LongRelayRace")).Code)
                     {
-                        this.ChohyoPlusTeam(prFlgItem.formPrint, isRevision, isReprint);
+                        this.ChohyoPlusTeam(prFlgItem.PrintOnly, isRevision, isReprint);
                     }
                     else
                     {
-                        this.ChohyoPlusKyogisya(prFlgItem.formPrint, isRevision, isReprint);
+                        this.ChohyoPlusKyogisya(prFlgItem.PrintOnly, isRevision, isReprint);
                     }
                 }
                 else
@@ -1744,17 +1744,17 @@ namespace MiteVio.DRADEBEX.CM02000
                     if (this.mData.SYUMOKUKUBUN == ((GenericCodeValue)AthleticEventMap.GetValue("Relay")).Code
                         || this.mData.SYUMOKUKUBUN == ((GenericCodeValue)AthleticEventMap.GetValue("LongRelayRace")).Code)
                     {
-                        this.ChohyoAllTeam(prFlgItem.formPrint, isRevision, isReprint);
+                        this.ChohyoAllTeam(prFlgItem.PrintOnly, isRevision, isReprint);
                     }
                     else
                     {
-                        this.ChohyoAllKyogisya(prFlgItem.formPrint , isRevision, isReprint);
+                        this.ChohyoAllKyogisya(prFlgItem.PrintOnly , isRevision, isReprint);
                     }
                 }
             }
             catch (Exception ex)
             {
-                LogSender.SendTraceLog(TraceType.E, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
             }
         }
 
@@ -1796,16 +1796,16 @@ namespace MiteVio.DRADEBEX.CM02000
                 if (this.mData.SYUMOKUKUBUN == ((GenericCodeValue)AthleticEventMap.GetValue("Relay")).Code
                 || this.mData.SYUMOKUKUBUN == ((GenericCodeValue)AthleticEventMap.GetValue("LongRelayRace")).Code)
                 {
-                    this.ChohyoPlusTeam(prFlgItem.PrintWatch, isRevision, isReprint);
+                    this.ChohyoPlusTeam(prFlgItem.ExtraImage, isRevision, isReprint);
                 }
                 else
                 {
-                    this.ChohyoPlusKyogisya(prFlgItem.PrintWatch, isRevision, isReprint);
+                    this.ChohyoPlusKyogisya(prFlgItem.ExtraImage, isRevision, isReprint);
                 }
             }
             catch (Exception ex)
             {
-                LogSender.SendTraceLog(TraceType.E, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
             }
         }
 
@@ -3100,7 +3100,7 @@ namespace MiteVio.DRADEBEX.CM02000
             }
             catch (Exception ex)
             {
-                LogSender.SendTraceLog(TraceType.E, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
             }
         }
 
@@ -3119,7 +3119,7 @@ namespace MiteVio.DRADEBEX.CM02000
             }
             catch (Exception ex)
             {
-                LogSender.SendTraceLog(TraceType.E, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
             }
         }
 
