@@ -19,6 +19,7 @@ namespace MiteVio.DRADEBEX
         private readonly FlowLayoutPanel rightFunctions = new FlowLayoutPanel();
         private readonly Panel pageArea = new Panel();
         private readonly Stack<string> history = new Stack<string>();
+        private readonly Stack<Form> dialogs = new Stack<Form>();
         private readonly string competitionTitle;
         private IPage currentPage;
 
@@ -93,9 +94,19 @@ namespace MiteVio.DRADEBEX
 
         public void BackToPrevious()
         {
-            // Called while a page opens: the page is left after its handler returns.
+            // Called while a page opens: the page is left after its handler returns. A page open
+            // as a dialog goes back by closing its dialog.
+            Form dialog = this.dialogs.Count > 0 ? this.dialogs.Peek() : null;
             this.BeginInvoke(new MethodInvoker(() =>
             {
+                if (dialog != null)
+                {
+                    if (!dialog.IsDisposed)
+                    {
+                        dialog.Close();
+                    }
+                    return;
+                }
                 this.ClosePage();
                 if (this.history.Count > 0)
                 {
@@ -178,8 +189,10 @@ namespace MiteVio.DRADEBEX
             }
             string relativePageId = this.currentPage == null ? string.Empty : this.currentPage.PageId;
             SharedData sharedData = PrimaryGears.GetSharedData(page.PageId);
+            this.dialogs.Push(form);
             page.OnPageChanged(new PageChangedEventArgs(PageHostEvent.Opened, relativePageId, sharedData));
             DialogResult result = form.ShowDialog(this);
+            this.dialogs.Pop();
             page.OnPageChanged(new PageChangedEventArgs(PageHostEvent.Closed, relativePageId, sharedData));
             form.Dispose();
             return result;

@@ -567,6 +567,7 @@ namespace MiteVio.DRADEBEX.CM02000
             this.Controls.Add(this.buttonAdd);
             this.Font = new Font("MS UI Gothic", 11F);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.KeyPreview = true;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "CM02000";

@@ -919,11 +919,11 @@ namespace MiteVio.DRADEBEX.CM02000
                 {
                     list2.ForEach(u =>
                                       {
-                                          // The LIST index is used as the grid row index. That
-                                          // matches only while every LIST row is displayed, in
-                                          // LIST order.
+                                          // The LIST index is the grid row index while every LIST
+                                          // row is displayed, in LIST order. With advancers only,
+                                          // the PLUS 0 rows marked here are not displayed.
                                           int indexTmp = this.mData.LIST.FindIndex(d => d.KYOGISYANO == u.KYOGISYANO);
-                                          if (indexTmp != -1)
+                                          if (indexTmp != -1 && !this.radioButtonPlus.Checked)
                                           {
                                               this.dataGridView.Rows[indexTmp].Cells[Column10.Index].Value = "同記録";
                                           }
@@ -1384,7 +1384,7 @@ namespace MiteVio.DRADEBEX.CM02000
             {
                 Assembly thisExe = System.Reflection.Assembly.GetEntryAssembly();
                 string file = thisExe.Location;
-                mPrintScreenFilePath = Path.GetDirectoryName(file) + @"\PelremexPrintScreen.png";
+                mPrintScreenFilePath = Path.Combine(Path.GetDirectoryName(file), "PelremexPrintScreen.png");
 
                 //ビットマップの作成
                 Bitmap bmp = new Bitmap(Screen.PrimaryScreen.Bounds.Width,

@@ -216,9 +216,9 @@ namespace MiteVio.DRADEBEX.UtilityEfml.ProgramOrganization
                 }
 
                 bool kumi = false;
-                // Group name is looked up by the previous round number, since the rows list the
-                // heats the competitors came from.
-                string kumimei = MiteVio.DRADEBEX.ClientUtilities.CommonFunctions.GetKumiMei(ValueTAIKAINO, ValueKYOGINO, ValueSubNo, MyParse.TO_Int(dtvRow["PREROUNDNO"]), MyParse.TO_Int(dtvRow["KUMINO"]),out kumi);
+                // Group name is looked up by the round the rows come from (ROUNDNO, which the page
+                // sets to its previous round), since the rows list the heats the competitors came from.
+                string kumimei = MiteVio.DRADEBEX.ClientUtilities.CommonFunctions.GetKumiMei(ValueTAIKAINO, ValueKYOGINO, ValueSubNo, ValueRoundNO, MyParse.TO_Int(dtvRow["KUMINO"]),out kumi);
                 exlParamExcelFile.Write4(intRow,  7, kumimei,                                                                         unchecked((Excel.XlHAlign)Excel.Constants.xlRight));
                 exlParamExcelFile.TextFit(intRow, 7);
                 exlParamExcelFile.Write4(intRow,  9, MyParse.TO_Char(dtvRow["LANE"]),      unchecked((Excel.XlHAlign)Excel.Constants.xlRight));

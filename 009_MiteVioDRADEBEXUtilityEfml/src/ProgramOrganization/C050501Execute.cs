@@ -197,9 +197,9 @@ namespace MiteVio.DRADEBEX.UtilityEfml.ProgramOrganization
 				exlParamExcelFile.TextFit(intParamRowIndex, 3);
 
 				var NoData = false;
-				// The heat name is looked up with the row's previous round (PREROUNDNO), not the
-				// round being printed, because the heat listed here is the one the team came from.
-				string strKumiKaisu = CommonFunctions.GetKumiMei(ValueTAIKAINO, ValueKYOGINO, ValueSubNo, MyParse.TO_Int(dtrShinsyutuTeam["PREROUNDNO"]), MyParse.TO_Int(dtrShinsyutuTeam["KUMINO"]), out NoData);
+				// The heat name is looked up with the round the rows come from (ROUNDNO, which the
+				// page sets to its previous round), because the heat listed here is the one the team came from.
+				string strKumiKaisu = CommonFunctions.GetKumiMei(ValueTAIKAINO, ValueKYOGINO, ValueSubNo, ValueRoundNO, MyParse.TO_Int(dtrShinsyutuTeam["KUMINO"]), out NoData);
                 exlParamExcelFile.Write4(intParamRowIndex, 5, strKumiKaisu, Excel.XlHAlign.xlHAlignRight);
 				exlParamExcelFile.TextFit(intParamRowIndex, 5);
 
