@@ -551,8 +551,8 @@ namespace MiteVio.DRADEBEX.MN01900
                 Int32 syumokukubun = this.SelectedRound.SYUMOKUKUBUN;
                 // Only relay and road relay events have a running order; for other events the
                 // order grid is emptied.
-                if (MiteVio.DRADEBEX.CoreGadgets.CodeMap.GenericCodeMap.GroupOf("AthleticEvents").GetValue(syumokukubun).Title == "リレー" ||
-                   MiteVio.DRADEBEX.CoreGadgets.CodeMap.GenericCodeMap.GroupOf("AthleticEvents").GetValue(syumokukubun).Title == "駅伝")
+                if (MiteVio.DRADEBEX.CoreGadgets.CodeMap.GenericCodeMap.GroupOf("AthleticEvents").GetValueOfCode(syumokukubun).Title == "リレー" ||
+                   MiteVio.DRADEBEX.CoreGadgets.CodeMap.GenericCodeMap.GroupOf("AthleticEvents").GetValueOfCode(syumokukubun).Title == "駅伝")
                 {
                     this.OrderDGV.Rows.Clear();
                     SQL_SEL1116 work1 = UpdateOrderList();
@@ -611,8 +611,8 @@ namespace MiteVio.DRADEBEX.MN01900
                 }
 
                 Int32 syumokukubun = this.SelectedRound.SYUMOKUKUBUN;
-                if (MiteVio.DRADEBEX.CoreGadgets.CodeMap.GenericCodeMap.GroupOf("AthleticEvents").GetValue(syumokukubun).Title == "リレー" ||
-                   MiteVio.DRADEBEX.CoreGadgets.CodeMap.GenericCodeMap.GroupOf("AthleticEvents").GetValue(syumokukubun).Title == "駅伝")
+                if (MiteVio.DRADEBEX.CoreGadgets.CodeMap.GenericCodeMap.GroupOf("AthleticEvents").GetValueOfCode(syumokukubun).Title == "リレー" ||
+                   MiteVio.DRADEBEX.CoreGadgets.CodeMap.GenericCodeMap.GroupOf("AthleticEvents").GetValueOfCode(syumokukubun).Title == "駅伝")
                 {
                     this.OrderDGV.Rows.Clear();
                     SQL_SEL1116 work1 = UpdateOrderList();

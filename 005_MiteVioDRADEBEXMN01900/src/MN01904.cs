@@ -710,8 +710,8 @@ namespace MiteVio.DRADEBEX.MN01900
                     var val = Convert.ToInt32(this.KyogiDGV.CurrentRow.Cells["syumokukubun"].Value);
                      // Relay detection here compares display titles, whereas KyogiDGV_Ch compares
                      // codes. Renaming either title changes which events show team orders.
-                     if (GenericCodeMap.GroupOf("AthleticEvents").GetValue(val).Title == "リレー" ||
-                        GenericCodeMap.GroupOf("AthleticEvents").GetValue(val).Title == "駅伝")
+                     if (GenericCodeMap.GroupOf("AthleticEvents").GetValueOfCode(val).Title == "リレー" ||
+                        GenericCodeMap.GroupOf("AthleticEvents").GetValueOfCode(val).Title == "駅伝")
                     {
                         //オーダーの初期化
 

@@ -74,30 +74,20 @@ namespace MiteVio.DRADEBEX.CoreGadgets.CodeMap
             get { return this.GetValue(id); }
         }
 
+        /// <summary>
+        /// コードの値 (なければ null)
+        /// </summary>
+        public GenericCodeValue this[int code]
+        {
+            get { return this.GetValueOfCode(code); }
+        }
+
         public GenericCodeValue GetValue(string id)
         {
             GenericCodeValue value = this.values.Find(v => v.Id == id);
             if (value == null)
             {
                 throw new KeyNotFoundException("コード " + this.Id + "." + id + " がありません");
-            }
-            return value;
-        }
-
-        /// <summary>
-        /// コードの値
-        /// </summary>
-        public GenericCodeValue this[int code]
-        {
-            get { return this.GetValue(code); }
-        }
-
-        public GenericCodeValue GetValue(int code)
-        {
-            GenericCodeValue value = this.GetValueOfCode(code);
-            if (value == null)
-            {
-                throw new KeyNotFoundException("コード " + this.Id + " " + code + " がありません");
             }
             return value;
         }
