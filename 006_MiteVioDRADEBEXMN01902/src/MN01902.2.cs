@@ -11,9 +11,10 @@ using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
 using MiteVio.DRADEBEX.CoreGadgets.PageBuilder;
 using MiteVio.DRADEBEX.CoreGadgets.Utilities;
 using MiteVio.DRADEBEX.CoreGadgets.CodeMap;
-using MiteVio.DRADEBEX.CoreGadgets.PrimaryGears;
+using static MiteVio.DRADEBEX.CoreGadgets.PrimaryGears;
 using MiteVio.DRADEBEX.ClientUtilities.SharedDataSchema;
 using MiteVio.DRADEBEX.UM00100;
+using static MiteVio.DRADEBEX.ClientUtilities.InformationBoardInterlocker.InformationBoardText;
 
 namespace MiteVio.DRADEBEX.MN01902 {
 	public partial class MN01902 : System.Windows.Forms.Form, MiteVio.DRADEBEX.CoreGadgets.PageBuilder.IPage {
@@ -81,7 +82,7 @@ namespace MiteVio.DRADEBEX.MN01902 {
 			} catch (Exception exp) {
 				// Any failure, including an index past the end of the comma list, is logged and
 				// yields an empty string, so callers must accept an empty round name.
-				LogSender.SendTraceLog(TraceType.ERR, "ラウンドカナ名取得時にエラーが発生しました。\r\n" + exp.Message);
+				LogSender.SendTraceLog(TraceType.Error, "ラウンドカナ名取得時にエラーが発生しました。\r\n" + exp.Message);
 			}
 
 			return ret;
@@ -150,7 +151,7 @@ namespace MiteVio.DRADEBEX.MN01902 {
 			} catch (Exception exp) {
 				// Any failure, including an empty result where row 0 is read, is logged and the
 				// status comes back empty.
-				LogSender.SendTraceLog(TraceType.ERR, "競技状況取得時にエラーが発生しました。\r\n" + exp.Message);
+				LogSender.SendTraceLog(TraceType.Error, "競技状況取得時にエラーが発生しました。\r\n" + exp.Message);
 			}
 
 			return ret;
@@ -225,7 +226,7 @@ namespace MiteVio.DRADEBEX.MN01902 {
 			} catch (Exception exp) {
 				// A missing RekidaiComment key or a null SYUBETU cell ends up here, and the
 				// unsorted original grid is returned.
-				LogSender.SendTraceLog(TraceType.ERR, "歴代記録のINIファイルからの取得でエラーが発生しました。\r\n" + exp.Message);
+				LogSender.SendTraceLog(TraceType.Error, "歴代記録のINIファイルからの取得でエラーが発生しました。\r\n" + exp.Message);
 				return (DataGridView)tblOrgRekidai;
 			}
 		}
@@ -352,7 +353,7 @@ namespace MiteVio.DRADEBEX.MN01902 {
 		// Pageが持ち運ぶデータを変更したときに、呼び出されるロジック
 		public void OnPageChanged(PageChangedEventArgs e) {
 			switch (e.OccurredEvent) {
-				case PageHostEvent.OPEN:
+				case PageHostEvent.Opened:
 
 					try {
 						InitializeRichTextBox();
@@ -412,7 +413,7 @@ namespace MiteVio.DRADEBEX.MN01902 {
 						button1.Focus();
 
 					} catch (System.Exception exp) {
-						LogSender.SendTraceLog(TraceType.ERR, exp);
+						LogSender.SendTraceLog(TraceType.Error, exp);
 					}
 
 					break;

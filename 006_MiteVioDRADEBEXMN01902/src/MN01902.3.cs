@@ -2,15 +2,11 @@ namespace MiteVio.DRADEBEX.MN01902 {
     using MiteVio.DRADEBEX.MN01902.Properties;
     using MiteVio.DRADEBEX.ClientUtilities;
     using MiteVio.DRADEBEX.ClientUtilities.SharedDataSchema;
-    using MiteVio.DRADEBEX.ClientUtilities.Utilities.Printing.PrintCore;
     using MiteVio.DRADEBEX.CoreGadgets;
     using MiteVio.DRADEBEX.CoreGadgets.PageBuilder;
-    using MiteVio.DRADEBEX.CoreGadgets.StandardProgressPresenter;
-    using MiteVio.DRADEBEX.CoreGadgets.StandardProgressPresenter.Contracts;
     using MiteVio.DRADEBEX.CoreGadgets.Utilities;    
-    using MiteVio.DRADEBEX.DataAccessors;
-    using MiteVio.DRADEBEX.DataAccessors.DataSources;
     using MiteVio.DRADEBEX.UM00100;
+    using static MiteVio.DRADEBEX.ClientUtilities.InformationBoardInterlocker.InformationBoardText;
     using System;
     using System.Data;
     using System.Drawing;
@@ -699,7 +695,7 @@ namespace MiteVio.DRADEBEX.MN01902 {
                 SB.AppendLine(string.Empty);
             }
 
-            LogSender.SendTraceLog(TraceType.Debug_TraceLog, SB.ToString());
+            LogSender.SendTraceLog(TraceType.Debug, SB.ToString());
         }
     }
 

@@ -6,22 +6,14 @@ using System.Windows.Forms;
 using System.Data;
 
 using MiteVio.DRADEBEX.CoreGadgets;
-using MiteVio.DRADEBEX.MissionBase;
 using MiteVio.DRADEBEX.CoreGadgets.MissionAssistant;
-using MiteVio.DRADEBEX.UM00010;
 using MiteVio.DRADEBEX.UM00100;
-using MiteVio.DRADEBEX.UM00040;
-using MiteVio.DRADEBEX.UM00030;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
-using MiteVio.DRADEBEX.CoreGadgets.TypeHandling;
-using MiteVio.DRADEBEX.CoreGadgets.MissionHandling;
-using MiteVio.DRADEBEX.CoreGadgets.MissionHandling.ExtensionMethods;
-using MiteVio.DRADEBEX.CoreGadgets.Drawing;
 using MiteVio.DRADEBEX.CoreGadgets.PageBuilder;
-using MiteVio.DRADEBEX.CoreGadgets.Discipline;
 using MiteVio.DRADEBEX.CoreGadgets.CodeMap;
 using MiteVio.DRADEBEX.CoreGadgets.Utilities;
+using static MiteVio.DRADEBEX.ClientUtilities.InformationBoardInterlocker.InformationBoardText;
 
 
 
@@ -1803,12 +1795,12 @@ namespace MiteVio.DRADEBEX.MN01902
                                 // value formats only the field's columns and width.
                                 if (Denko.DenkoRowSelect == 1)
                                 {
-                                    this.GetRichEditRowPos(RichTextColoringList, refRowData.KOMOKU_ROW,
+                                    GetRichEditRowPos(RichTextColoringList, refRowData.KOMOKU_ROW,
                                                             ref richTextColoringTopPoint, ref richTextColoringLength);
                                 }
                                 else
                                 {
-                                    this.GetRichEditStrPos(richDenko, RichTextColoringList, refRowData.KOMOKU_ROW, refRowData.KOMOKU_COL,
+                                    GetRichEditStrPos(richDenko, RichTextColoringList, refRowData.KOMOKU_ROW, refRowData.KOMOKU_COL,
                                                             refRowData.KOMOKU_WIDTH, ref richTextColoringTopPoint, ref richTextColoringLength);
                                 }
                                 // The last item to format a span decides its colour and font,
@@ -1816,7 +1808,7 @@ namespace MiteVio.DRADEBEX.MN01902
                                 // format.
                                 richDenko.Select(richTextColoringTopPoint, richTextColoringLength);
                                 richDenko.SelectionColor = ToColor(refRowData.KOMOKU_COLOR);
-                                richDenko.SelectionFont = this.GetLayoutFont(refRowData.KOMOKU_FONTSIZE, refRowData.KOMOKU_FONTSTYLE, refRowData.KOMOKU_FONT); 
+                                richDenko.SelectionFont = GetLayoutFont(refRowData.KOMOKU_FONTSIZE, refRowData.KOMOKU_FONTSTYLE, refRowData.KOMOKU_FONT); 
                             }
 						}
 						
@@ -1830,16 +1822,16 @@ namespace MiteVio.DRADEBEX.MN01902
                                 // 1..HEADCNT, whether or not a record was written there.
                                 if (Denko.DenkoRowSelect == 1)
                                 {
-                                    this.GetRichEditRowPos(RichTextColoringList, h, ref richTextColoringTopPoint, ref richTextColoringLength);
+                                    GetRichEditRowPos(RichTextColoringList, h, ref richTextColoringTopPoint, ref richTextColoringLength);
                                 }
                                 else
                                 {
-                                    this.GetRichEditStrPos(richDenko, RichTextColoringList, h, refRowData.KOMOKU_COL,
+                                    GetRichEditStrPos(richDenko, RichTextColoringList, h, refRowData.KOMOKU_COL,
                                                         refRowData.KOMOKU_WIDTH, ref richTextColoringTopPoint, ref richTextColoringLength);
                                 }
                                 richDenko.Select(richTextColoringTopPoint, richTextColoringLength);
                                 richDenko.SelectionColor = ToColor(refRowData.KOMOKU_COLOR);
-                                richDenko.SelectionFont = this.GetLayoutFont(refRowData.KOMOKU_FONTSIZE, refRowData.KOMOKU_FONTSTYLE, refRowData.KOMOKU_FONT); 
+                                richDenko.SelectionFont = GetLayoutFont(refRowData.KOMOKU_FONTSIZE, refRowData.KOMOKU_FONTSTYLE, refRowData.KOMOKU_FONT); 
 							}
 						}						
 						
@@ -1858,11 +1850,11 @@ namespace MiteVio.DRADEBEX.MN01902
 
                                         // Record items are formatted over all RECCNT lines by
                                         // column span, whatever DenkoRowSelect holds.
-                                        this.GetRichEditStrPos(richDenko, RichTextColoringList, h, refRowData.KOMOKU_COL,
+                                        GetRichEditStrPos(richDenko, RichTextColoringList, h, refRowData.KOMOKU_COL,
                                                                     refRowData.KOMOKU_WIDTH, ref richTextColoringTopPoint, ref richTextColoringLength);
                                         richDenko.Select(richTextColoringTopPoint, richTextColoringLength);
                                         richDenko.SelectionColor = ToColor(refRowData.KOMOKU_COLOR);
-                                        richDenko.SelectionFont = this.GetLayoutFont(refRowData.KOMOKU_FONTSIZE, refRowData.KOMOKU_FONTSTYLE, refRowData.KOMOKU_FONT); 
+                                        richDenko.SelectionFont = GetLayoutFont(refRowData.KOMOKU_FONTSIZE, refRowData.KOMOKU_FONTSTYLE, refRowData.KOMOKU_FONT); 
 									}
 									break;
 								// MULTILINE 1 and 2 format both halves of each record line.
@@ -1875,11 +1867,11 @@ namespace MiteVio.DRADEBEX.MN01902
 									//記録行数で取得した開始行番号をあてる
 									for(int h = HEADCNT + 1 ;h <= (HEADCNT + RECCNT) ;h++)
 									{
-                                        this.GetRichEditStrPos(richDenko, RichTextColoringList, h, refRowData.KOMOKU_COL,
+                                        GetRichEditStrPos(richDenko, RichTextColoringList, h, refRowData.KOMOKU_COL,
                                                                     refRowData.KOMOKU_WIDTH, ref richTextColoringTopPoint, ref richTextColoringLength);
                                         richDenko.Select(richTextColoringTopPoint, richTextColoringLength);
                                         richDenko.SelectionColor = ToColor(refRowData.KOMOKU_COLOR);
-                                        richDenko.SelectionFont = this.GetLayoutFont(refRowData.KOMOKU_FONTSIZE, refRowData.KOMOKU_FONTSTYLE, refRowData.KOMOKU_FONT); 
+                                        richDenko.SelectionFont = GetLayoutFont(refRowData.KOMOKU_FONTSIZE, refRowData.KOMOKU_FONTSTYLE, refRowData.KOMOKU_FONT); 
 									}
 									//記録行数で取得した開始行番号をあてる
 									for(int h = HEADCNT + 1 ;h <= (HEADCNT + RECCNT) ;h++)
@@ -1887,11 +1879,11 @@ namespace MiteVio.DRADEBEX.MN01902
                                         // The right-half span starts at DenkoCol/2, the same
                                         // offset used when the second record on a line was
                                         // written.
-                                        this.GetRichEditStrPos(richDenko, RichTextColoringList, h, refRowData.KOMOKU_COL + dataCyclic2,
+                                        GetRichEditStrPos(richDenko, RichTextColoringList, h, refRowData.KOMOKU_COL + dataCyclic2,
                                                                     refRowData.KOMOKU_WIDTH, ref richTextColoringTopPoint, ref richTextColoringLength);
                                         richDenko.Select(richTextColoringTopPoint, richTextColoringLength);
                                         richDenko.SelectionColor = ToColor(refRowData.KOMOKU_COLOR);
-                                        richDenko.SelectionFont = this.GetLayoutFont(refRowData.KOMOKU_FONTSIZE, refRowData.KOMOKU_FONTSTYLE, refRowData.KOMOKU_FONT); 
+                                        richDenko.SelectionFont = GetLayoutFont(refRowData.KOMOKU_FONTSIZE, refRowData.KOMOKU_FONTSTYLE, refRowData.KOMOKU_FONT); 
 									}
 									break;
 								case 3:
@@ -1901,11 +1893,11 @@ namespace MiteVio.DRADEBEX.MN01902
 									//記録行数で取得した開始行番号をあてる
 									for(int h = HEADCNT + 1 ;h <= (HEADCNT + RECCNT) ;h++)
 									{
-                                        this.GetRichEditStrPos(richDenko, RichTextColoringList, h, refRowData.KOMOKU_COL,
+                                        GetRichEditStrPos(richDenko, RichTextColoringList, h, refRowData.KOMOKU_COL,
                                                                     refRowData.KOMOKU_WIDTH, ref richTextColoringTopPoint, ref richTextColoringLength);
                                         richDenko.Select(richTextColoringTopPoint, richTextColoringLength);
                                         richDenko.SelectionColor = ToColor(refRowData.KOMOKU_COLOR);
-                                        richDenko.SelectionFont = this.GetLayoutFont(refRowData.KOMOKU_FONTSIZE, refRowData.KOMOKU_FONTSTYLE, refRowData.KOMOKU_FONT); 
+                                        richDenko.SelectionFont = GetLayoutFont(refRowData.KOMOKU_FONTSIZE, refRowData.KOMOKU_FONTSTYLE, refRowData.KOMOKU_FONT); 
 									}
 									//記録行数で取得した開始行番号をあてる
 									for(int h = HEADCNT + 1 ;h <= (HEADCNT + RECCNT) ;h++)
@@ -1913,20 +1905,20 @@ namespace MiteVio.DRADEBEX.MN01902
                                         // The second and third thirds use DenkoCol/3 and twice
                                         // that, matching the offsets used when the text was
                                         // written.
-                                        this.GetRichEditStrPos(richDenko, RichTextColoringList, h, refRowData.KOMOKU_COL + dataCyclic2,
+                                        GetRichEditStrPos(richDenko, RichTextColoringList, h, refRowData.KOMOKU_COL + dataCyclic2,
                                                                     refRowData.KOMOKU_WIDTH, ref richTextColoringTopPoint, ref richTextColoringLength);
                                         richDenko.Select(richTextColoringTopPoint, richTextColoringLength);
                                         richDenko.SelectionColor = ToColor(refRowData.KOMOKU_COLOR);
-                                        richDenko.SelectionFont = this.GetLayoutFont(refRowData.KOMOKU_FONTSIZE, refRowData.KOMOKU_FONTSTYLE, refRowData.KOMOKU_FONT); 
+                                        richDenko.SelectionFont = GetLayoutFont(refRowData.KOMOKU_FONTSIZE, refRowData.KOMOKU_FONTSTYLE, refRowData.KOMOKU_FONT); 
 									}
 									//記録行数で取得した開始行番号をあてる
 									for(int h = HEADCNT + 1 ;h <= (HEADCNT + RECCNT) ;h++)
 									{
-                                        this.GetRichEditStrPos(richDenko, RichTextColoringList, h, refRowData.KOMOKU_COL + dataCyclic2 * 2,
+                                        GetRichEditStrPos(richDenko, RichTextColoringList, h, refRowData.KOMOKU_COL + dataCyclic2 * 2,
                                                                     refRowData.KOMOKU_WIDTH, ref richTextColoringTopPoint, ref richTextColoringLength);
                                         richDenko.Select(richTextColoringTopPoint, richTextColoringLength);
                                         richDenko.SelectionColor = ToColor(refRowData.KOMOKU_COLOR);
-                                        richDenko.SelectionFont = this.GetLayoutFont(refRowData.KOMOKU_FONTSIZE, refRowData.KOMOKU_FONTSTYLE, refRowData.KOMOKU_FONT); 
+                                        richDenko.SelectionFont = GetLayoutFont(refRowData.KOMOKU_FONTSIZE, refRowData.KOMOKU_FONTSTYLE, refRowData.KOMOKU_FONT); 
 									}
 									break;
 							}

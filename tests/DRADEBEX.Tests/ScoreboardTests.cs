@@ -24,7 +24,7 @@ namespace MiteVio.DRADEBEX.Tests
     /// combined and team totals, laps and board-3 layouts), opened as the host opens it, with the board of the settings
     /// (TCP 127.0.0.1:54332) listened to by the test.
     /// </summary>
-    public class ScoreboardTests : IDisposable
+    public partial class ScoreboardTests : IDisposable
     {
         private const int Meet = 1;
         private static readonly Encoding ShiftJis = Encoding.GetEncoding("shift_jis");

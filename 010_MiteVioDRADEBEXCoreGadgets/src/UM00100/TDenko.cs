@@ -28,6 +28,22 @@ namespace MiteVio.DRADEBEX.UM00100
                 this.DenkoSockServer = this.DenkoIpList[0][0];
                 this.DenkoSockPortFree = Convert.ToInt32(this.DenkoIpList[0][1]);
             }
+            this.DenkoBGColor = ToInt(section["DenkoBGColor"].Value);
+            this.DenkoFGColor = ToInt(section["DenkoFGColor"].Value);
+            this.DenkoCanUL = ToInt(section["DenkoCanUL"].Value);
+            this.DenkoCanBG = ToInt(section["DenkoCanBG"].Value);
+            this.DenkoColorSet = ToInt(section["DenkoColorSet"].Value);
+            this.DenkoCharset = ToInt(section["DenkoCharset"].Value);
+            this.DenkoZenRow = ToInt(section["DenkoZenRow"].Value);
+            this.DenkoZenCol = ToInt(section["DenkoZenCol"].Value);
+            this.DenkoZenCharset = ToInt(section["DenkoZenCharset"].Value);
+            this.DenkoHanRow = ToInt(section["DenkoHanRow"].Value);
+            this.DenkoHanCol = ToInt(section["DenkoHanCol"].Value);
+            this.DenkoHanCharset = ToInt(section["DenkoHanCharset"].Value);
+            this.VgaWidth = ToInt(section["VgaWidth"].Value);
+            this.VgaHight = ToInt(section["VgaHight"].Value);
+            this.VgaRow = ToInt(section["VgaRow"].Value);
+            this.VgaCol = ToInt(section["VgaCol"].Value);
         }
 
         /// <summary>
@@ -66,6 +82,53 @@ namespace MiteVio.DRADEBEX.UM00100
         public string DenkoSockServer { get; set; }
 
         public int DenkoSockPortFree { get; set; }
+
+        /// <summary>
+        /// 背景色と文字色 (パレットの番号)
+        /// </summary>
+        public int DenkoBGColor { get; set; }
+
+        public int DenkoFGColor { get; set; }
+
+        /// <summary>
+        /// 下線・背景色を付けられるか (0 できない)
+        /// </summary>
+        public int DenkoCanUL { get; set; }
+
+        public int DenkoCanBG { get; set; }
+
+        /// <summary>
+        /// 使える色 (1 色分けなし、3 黄緑・黄・透明だけ、16 16色で橙を除く、ほかは全部)
+        /// </summary>
+        public int DenkoColorSet { get; set; }
+
+        /// <summary>
+        /// 文字セット。8号機は全角 (Zen) と半角 (Han) の行数・桁数・文字セットを切り替える
+        /// </summary>
+        public int DenkoCharset { get; set; }
+
+        public int DenkoZenRow { get; set; }
+
+        public int DenkoZenCol { get; set; }
+
+        public int DenkoZenCharset { get; set; }
+
+        public int DenkoHanRow { get; set; }
+
+        public int DenkoHanCol { get; set; }
+
+        public int DenkoHanCharset { get; set; }
+
+        /// <summary>
+        /// VGA 表示盤 (99、100) の画面の大きさ (ピクセル) と行数・桁数 (半角)
+        /// </summary>
+        public int VgaWidth { get; set; }
+
+        public int VgaHight { get; set; }
+
+        public int VgaRow { get; set; }
+
+        public int VgaCol { get; set; }
 
         private static int ToInt(string value)
         {

@@ -1,0 +1,206 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using MiteVio.DRADEBEX.CoreGadgets;
+using MiteVio.DRADEBEX.CoreGadgets.PageBuilder;
+using MiteVio.DRADEBEX.UM00100;
+using Xunit;
+using Preview = MiteVio.DRADEBEX.MN01902.MN01902;
+
+namespace MiteVio.DRADEBEX.Tests
+{
+    /// <summary>
+    /// MN01902 (the preview dialog) as MN01900 opens it for ﾌﾟﾚﾋﾞｭｰ: the host creates the dialog and tells it the shared data
+    /// MN01900 filled; 開始 sends its screen to the board of the settings (listened to as in ScoreboardTests).
+    /// </summary>
+    public partial class ScoreboardTests
+    {
+        [Fact]
+        public void PreviewOfATrackResultShowsItsLayoutAndTurnsTheResultsOnAPage()
+        {
+            Db.Execute("update TBL_LAYOUTNAME set RECCNT = 2 where DENKONO = 3 and SYUBETUNO = 2 and LAYOUTNO = 1");
+            this.Open(1, 6, 1);
+            using (Preview dialog = this.Preview())
+            {
+                string[] lines = this.Box(dialog).Lines;
+                Assert.Equal(8, lines.Length);
+                Assert.Equal("男子100m   決勝   GR  10.50", lines[0].TrimEnd());
+                Assert.Equal(new[] { " 1 山田 太郎   10.52 +1.2", " 2 鈴木 次郎   10.61 +1.2", "" }, lines.Skip(2).Take(3).Select(l => l.TrimEnd()).ToArray());
+                Assert.Equal(2, this.page.MN01903.ResultDGV.CurrentRow.Index);
+            }
+            using (Preview dialog = this.Preview())
+            {
+                Assert.Equal(" 3 佐藤 三郎   10.75 +1.2", this.Box(dialog).Lines[2].TrimEnd());
+                Assert.Equal(0, this.page.MN01903.ResultDGV.CurrentRow.Index);
+            }
+        }
+
+        [Fact]
+        public void StartSendsThePreviewToTheBoardAndClosesTheDialog()
+        {
+            this.Open(1, 6, 1);
+            using (Preview dialog = this.Preview())
+            {
+                Assert.Empty(this.Start(dialog));
+                Assert.Equal(this.Box(dialog).Lines.Select(l => l.TrimEnd()).ToArray(), this.Screen());
+                Assert.Equal(" 4 田中 四郎   10.98 +1.2", this.Screen()[5]);
+                Assert.Contains("02_A", this.Frames());
+                Assert.Equal(DialogResult.Cancel, dialog.DialogResult);
+            }
+        }
+
+        [Fact]
+        public void RestyledLineReachesTheBoardInItsColour()
+        {
+            this.Open(1, 6, 1);
+            using (Preview dialog = this.Preview())
+            {
+                RichTextBox box = this.Box(dialog);
+                // The caret on the third line: a colour goes to the whole line; with line selection (DenkoRowSelect 1) so does
+                // a style of the buttons.
+                box.Select(box.GetFirstCharIndexFromLine(2) + 3, 0);
+                this.Control<ToolStripDropDownButton>(dialog, "TextForegroundButton").DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "赤").PerformClick();
+                this.Field<TDenko>(dialog, "Denko").DenkoRowSelect = 1;
+                box.Select(box.GetFirstCharIndexFromLine(2) + 3, 0);
+                this.Control<ToolStripButton>(dialog, "btnUL").PerformClick();
+                box.Select(box.GetFirstCharIndexFromLine(2) + 20, 1);
+                Assert.True(box.SelectionFont.Underline);
+                box.Select(box.GetFirstCharIndexFromLine(3) + 1, 1);
+                Assert.False(box.SelectionFont.Underline);
+
+                Assert.Empty(this.Start(dialog));
+                Assert.Contains("03\t" + new string('2', 32), this.Frames());
+                Assert.Contains("04\t" + new string('1', 32), this.Frames());
+                Assert.Equal(" 1 山田 太郎   10.52 +1.2", this.Screen()[2]);
+            }
+        }
+
+        [Fact]
+        public void ScreensTooWideOrTooLongForTheVgaBoardAreRefused()
+        {
+            this.Open(1, 6, 1);
+            using (Preview dialog = this.Preview())
+            {
+                this.Field<TDenko>(dialog, "Denko").DenkoNo = 99;
+                RichTextBox box = this.Box(dialog);
+                box.Text = "全角の文字の行は１文字が２バイト。\n" + "男子100m";
+                Assert.Equal(new[] { "入力桁数エラー|入力している文字の桁数が設定値を超えています。\r\n\r\n現在の設定では半角32文字まで入力できます。" }, this.Start(dialog));
+                box.Text = string.Join("\n", Enumerable.Repeat("行", 9));
+                Assert.Equal(new[] { "入力行数エラー|行数が設定値を超えています。\r\n\r\n現在の設定では8行まで入力できます。" }, this.Start(dialog));
+                System.Threading.Thread.Sleep(300);
+                Assert.Empty(this.Frames());
+                Assert.True(this.Control<Button>(dialog, "button1").Enabled);
+
+                // 16 full-width characters are 32 bytes: sent
+                box.Text = "全角の文字の行は１文字が２バイト\n" + "男子100m";
+                Assert.Empty(this.Start(dialog));
+                Assert.Equal("全角の文字の行は１文字が２バイト", this.Screen()[0]);
+            }
+        }
+
+        [Fact]
+        public void ShortScreensOfBoards2And15ArePadded()
+        {
+            this.Open(1, 6, 1);
+            foreach (int board in new[] { 2, 15 })
+            {
+                using (Preview dialog = this.Preview())
+                {
+                    this.Field<TDenko>(dialog, "Denko").DenkoNo = board;
+                    this.Box(dialog).Text = "1\n2\n3";
+                    Assert.Empty(this.Start(dialog));
+                    Assert.Equal(board == 2 ? 6 : 7, this.Box(dialog).Lines.Length);
+                    Assert.Equal(new[] { "1", "2", "3", "", "", "", "", "" }, this.Screen());
+                }
+            }
+        }
+
+        /// <summary>
+        /// ﾌﾟﾚﾋﾞｭｰ of MN01900 with a host that opens the dialog as the program's host does (the page told first, then shown)
+        /// </summary>
+        private Preview Preview()
+        {
+            PreviewHost host = new PreviewHost();
+            PrimaryGears.Host = host;
+            try
+            {
+                this.Call("PREVIEW");
+            }
+            finally
+            {
+                PrimaryGears.Host = null;
+            }
+            Assert.NotNull(host.Dialog);
+            host.Dialog.Show();
+            Application.DoEvents();
+            return host.Dialog;
+        }
+
+        private RichTextBox Box(Preview dialog)
+        {
+            return this.Control<RichTextBox>(dialog, "richDenko");
+        }
+
+        private T Field<T>(object target, string name)
+        {
+            return (T)this.Field(target, name);
+        }
+
+        /// <summary>
+        /// 開始, answering the message boxes it shows: their captions and texts
+        /// </summary>
+        private List<string> Start(Preview dialog)
+        {
+            List<string> messages = new List<string>();
+            Timer closer = new Timer { Interval = 300 };
+            closer.Tick += (sender, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    messages.Add(form.Text + "|" + (text == null ? string.Empty : text.GetValue(form)));
+                    form.Close();
+                }
+            };
+            closer.Start();
+            try
+            {
+                this.Invoke(dialog, "button1_Click", this.Control<Button>(dialog, "button1"), EventArgs.Empty);
+            }
+            finally
+            {
+                closer.Stop();
+                closer.Dispose();
+            }
+            return messages;
+        }
+
+        private class PreviewHost : IPageHost
+        {
+            public Preview Dialog { get; private set; }
+
+            public DialogResult ShowDialog(string pageId)
+            {
+                Assert.Equal("MN01902", pageId);
+                this.Dialog = new Preview();
+                this.Dialog.OnPageChanged(new PageChangedEventArgs(PageHostEvent.Opened, "MN01900", PrimaryGears.GetSharedData(pageId)));
+                return DialogResult.None;
+            }
+
+            public void ShowPage(string pageId)
+            {
+            }
+
+            public void BackToPrevious()
+            {
+            }
+
+            public DialogResult ShowMessage(string messageId, string message, MessageBoxButtons buttons, MessageBoxIcon icon)
+            {
+                return DialogResult.OK;
+            }
+        }
+    }
+}
