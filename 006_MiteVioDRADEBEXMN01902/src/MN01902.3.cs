@@ -218,7 +218,7 @@ namespace MiteVio.DRADEBEX.MN01902 {
             // because it has no layout.
             case 0:
                 ParentDenko.SelectAll();
-                richDenko.SelectedRtf = ParentDenko.SelectedRtf;
+                richDenko.SelectedRtf = ReadableRtf(ParentDenko.SelectedRtf);
                 richDenko.BackColor = ParentDenko.BackColor;
                 ULFlag = 0;
                 ULLine = 0;
@@ -635,7 +635,7 @@ namespace MiteVio.DRADEBEX.MN01902 {
             richDenkoBuffer.LanguageOption = richDenko.LanguageOption;
             richDenkoBuffer.Width = richDenko.Width;
             richDenkoBuffer.Height = richDenko.Height;
-            richDenkoBuffer.Rtf = richDenko.Rtf;
+            richDenkoBuffer.Rtf = ReadableRtf(richDenko.Rtf);
             richDenkoBuffer.BringToFront();
             // Update forces a repaint now, so the buffer is drawn before the long edit or send
             // begins.

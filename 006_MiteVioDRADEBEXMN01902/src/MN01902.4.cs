@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Drawing;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using MiteVio.DRADEBEX.ClientUtilities.InformationBoardInterlocker;
 using MiteVio.DRADEBEX.ClientUtilities.SharedDataSchema;
@@ -132,6 +133,17 @@ namespace MiteVio.DRADEBEX.MN01902 {
 				box.Select(box.GetFirstCharIndexFromLine(line) + Math.Min(pos, box.Lines[line].Length), 0);
 			}
 			box.ScrollToCaret();
+		}
+
+		/// <summary>
+		/// Mono のリッチテキストの書く RTF は U+0100 からの文字を \'XXXX (16進4桁) と書き、読むときは \'XX (2桁) と読むので、
+		/// 全角の文字が化ける。Mono の書いた RTF のその文字を \uN? にする (ほかの RTF はそのまま)
+		/// </summary>
+		private static string ReadableRtf(string rtf) {
+			if (rtf == null || !rtf.Contains(@"{\*\generator Mono RichTextBox;}")) {
+				return rtf;
+			}
+			return Regex.Replace(rtf, @"\\'([0-9A-F]{4})", m => @"\u" + (short)Convert.ToInt32(m.Groups[1].Value, 16) + "?");
 		}
 		#endregion
 

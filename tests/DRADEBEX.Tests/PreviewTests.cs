@@ -38,6 +38,57 @@ namespace MiteVio.DRADEBEX.Tests
         }
 
         [Fact]
+        public void EachTabPreviewsTheScreenOfItsDisplayType()
+        {
+            this.Open(1, 6, 1);
+            string[][] expected =
+            {
+                new[] { "ようこそ", "大会へ" },
+                new[] { "2026/10/10 12:00", "天気 曇    気温21℃" },
+                null,
+                new[] { "男子400m", " 1 鈴木 次郎   54.80" },
+                new[] { "男子八種競技", " 1 山田 太郎   5620" },
+                new[] { "男女総合", " 1 東京陸協      32" },
+                new[] { "2026/10/10", "09:00 男子100m" },
+            };
+            for (int tab = 0; tab < expected.Length; tab++)
+            {
+                if (expected[tab] == null)
+                {
+                    continue;
+                }
+                this.page.tabControl1.SelectedIndex = tab;
+                using (Preview dialog = this.Preview())
+                {
+                    Assert.Equal(expected[tab], this.Box(dialog).Lines.Take(expected[tab].Length).Select(l => l.TrimEnd()).ToArray());
+                }
+            }
+
+            // The views of event information that read other grids: laps (checked rows), relay order, plus.
+            Layout(3, 1, "プラス", 1, 7, 0, "1,1,101,10,0,", "2,1,309,2,1,", "2,4,304,6,0,");
+            string[][] views =
+            {
+                new[] { "6", "radioButton7", "男子1500m", "400m  101  1:02.00", "1200m 103  3:09.00" },
+                new[] { "4", "radioButton6", "男子4×100mR", " 1  101 山田 太郎", " 2  103 佐藤 三郎" },
+                new[] { "1", "radioButton3", "男子100m", " 2 田中 四郎" },
+            };
+            foreach (string[] view in views)
+            {
+                this.page.OnPageChanged(new PageChangedEventArgs(PageHostEvent.Closed, string.Empty, new SharedData()));
+                this.Open(int.Parse(view[0]), view[0] == "1" ? 5 : 6, 1);
+                this.Radio(this.page.MN01903, view[1]);
+                foreach (DataGridViewRow lap in this.page.MN01903.ResultLapDGV.Rows)
+                {
+                    lap.Cells[0].Value = lap.Index != 1;
+                }
+                using (Preview dialog = this.Preview())
+                {
+                    Assert.Equal(view.Skip(2).ToArray(), this.Box(dialog).Lines.Take(view.Length - 2).Select(l => l.TrimEnd()).ToArray());
+                }
+            }
+        }
+
+        [Fact]
         public void StartSendsThePreviewToTheBoardAndClosesTheDialog()
         {
             this.Open(1, 6, 1);
