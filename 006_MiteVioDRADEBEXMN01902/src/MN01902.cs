@@ -49,7 +49,7 @@ namespace MiteVio.DRADEBEX.MN01902
 			// The grid the header list and single-record items read from is the result of
 			// UpdateRekidaiIniSetting, not dataGrid1 itself. Only the 300-range items of some
 			// types read dataGrid2 directly.
-			DataGridView dataGrid = UpdateRekidaiIniSetting(dataGrid1);
+			DataGridView dataGrid = UpdateRekidaiIniSetting(dataGrid1, tblKyougiRekidai, tblTimeRaceRekidai, tblKonseiRekidai);
 			
 			//リッチテキストボックスの初期化
 			richDenko.SelectAll();
