@@ -1,7 +1,9 @@
 using System;
 using System.IO;
+using System.Text;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
+using MiteVio.DRADEBEX.CoreGadgets.Utilities;
 
 namespace MiteVio.DRADEBEX.CoreGadgets.MissionAssistant.ExtraImage
 {
@@ -21,6 +23,8 @@ namespace MiteVio.DRADEBEX.CoreGadgets.MissionAssistant.ExtraImage
         TaisakukiroqueQualifier,
         ReikinKansyaNofuListQualifier,
         FukaHoshikinIchiranQualifier,
+        /// <summary>日程の変更 (競技の合体・解除)</summary>
+        SchedulingDocument,
     }
 
     /// <summary>
@@ -80,6 +84,89 @@ namespace MiteVio.DRADEBEX.CoreGadgets.MissionAssistant.ExtraImage
                 DATA = File.ReadAllBytes(data.TargetFilePath),
                 TOUROKU = DateTime.Now,
             }));
+        }
+
+        /// <summary>
+        /// 現在の大会の HTML の索引 (設定 [Html] OutputFolder の Html\index.html) を作り直す: 大会名、
+        /// 日程 (合体元を除くラウンドを日・開始時刻順) と、帳票の Html 出力がそのフォルダに書いたページへのリンク。
+        /// type は作り直す理由 (ログに書く)。
+        /// </summary>
+        public static void RequestToCreateMHtmlIndex(RequestType type)
+        {
+            Competition competition = CompetitionBundler.Current;
+            if (!competition.IsValid)
+            {
+                return;
+            }
+            string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, PrimaryGears.MissionSettings["Html"]["OutputFolder"].Value, "Html");
+            Directory.CreateDirectory(folder);
+            string index = Path.Combine(folder, "index.html");
+
+            StringBuilder html = new StringBuilder();
+            html.AppendLine("<!DOCTYPE html>");
+            html.AppendLine("<html><head><meta charset=\"utf-8\"><title>" + Encode(competition.Title) + "</title></head><body>");
+            html.AppendLine("<h1>" + Encode(competition.Title) + "</h1>");
+            html.AppendLine("<table border=\"1\"><tr><th>日付</th><th>開始</th><th>競技</th><th>ラウンド</th></tr>");
+            IndexQuery schedule = DataAccessClient.Evaluate(new IndexQuery(new IndexParameters { TAIKAINO = competition.Number }));
+            foreach (IndexUnit round in schedule)
+            {
+                html.AppendLine("<tr><td>" + Encode(round.HIDUKE) + "</td><td>" + Encode(round.KAISI)
+                    + "</td><td>" + Encode(round.KYOGIMEI) + "</td><td>" + Encode(round.ROUNDMEI) + "</td></tr>");
+            }
+            html.AppendLine("</table><ul>");
+            string[] pages = Directory.GetFiles(folder, "*.html");
+            Array.Sort(pages, StringComparer.Ordinal);
+            foreach (string page in pages)
+            {
+                string name = Path.GetFileName(page);
+                if (name != "index.html")
+                {
+                    html.AppendLine("<li><a href=\"" + Encode(Uri.EscapeDataString(name)) + "\">" + Encode(Path.GetFileNameWithoutExtension(name)) + "</a></li>");
+                }
+            }
+            html.AppendLine("</ul></body></html>");
+            File.WriteAllText(index, html.ToString(), new UTF8Encoding(false));
+            LogSender.SendTraceLog(TraceType.Info, "HTML の索引 (" + type + "): " + index);
+        }
+
+        /// <summary>
+        /// HTML の特別な文字だけを書き換える (日本語はそのまま UTF-8 で書く)
+        /// </summary>
+        private static string Encode(string text)
+        {
+            return (text ?? string.Empty).Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("\"", "&quot;");
+        }
+
+        private class IndexQuery : QueryEvaluator<IndexParameters, IndexUnit>
+        {
+            public IndexQuery(IndexParameters parameters)
+                : base(parameters)
+            {
+            }
+
+            protected override string CommandText
+            {
+                get
+                {
+                    return "select R.HIDUKE, R.KAISI, K.KYOGIMEI, R.ROUNDMEI from TBL_ROUND R"
+                        + " join TBL_KYOGI K on K.TAIKAINO = R.TAIKAINO and K.KYOGINO = R.KYOGINO"
+                        + " where R.TAIKAINO = @TAIKAINO and coalesce(K.GATTAIFLG, 0) <> 1"
+                        + " order by R.HIDUKE, R.KAISI, R.KYOGINO, R.SUBNO, R.ROUNDNO";
+                }
+            }
+        }
+
+        private class IndexParameters
+        {
+            public int TAIKAINO { get; set; }
+        }
+
+        private class IndexUnit
+        {
+            public string HIDUKE { get; set; }
+            public string KAISI { get; set; }
+            public string KYOGIMEI { get; set; }
+            public string ROUNDMEI { get; set; }
         }
 
         private class RegisterQuery : QueryEvaluator<RegisterParameters, RegisterParameters>
