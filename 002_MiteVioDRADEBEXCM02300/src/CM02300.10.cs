@@ -1172,7 +1172,7 @@ namespace MiteVio.DRADEBEX.CM02300
             {
                 // Failures are only logged; the screen keeps whatever state it reached before the
                 // exception.
-                LogSender.SendTraceLog(TraceType.Exception, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
             }
         }
 
@@ -1189,7 +1189,7 @@ namespace MiteVio.DRADEBEX.CM02300
             }
             catch (Exception ex)
             {
-                LogSender.SendTraceLog(TraceType.Exception, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
             }
         }
     }

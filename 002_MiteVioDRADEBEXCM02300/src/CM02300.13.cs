@@ -5,7 +5,6 @@ using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
 using MiteVio.DRADEBEX.ClientUtilities;
 using MiteVio.DRADEBEX.ClientUtilities.SharedDataSchema;
-using MiteVio.DRADEBEX.ClientUtilities.Menu;
 
 namespace MiteVio.DRADEBEX.CM02300
 {
@@ -61,19 +60,6 @@ namespace MiteVio.DRADEBEX.CM02300
 			BeforeRegist = 0,
 			AfterRegist = 1,
 			Best8 = 2
-		}
-
-		/// <summary>
-		/// Declaration order fixes the values, F1 being 0, so reordering changes every code.
-		/// </summary>
-		private enum SendType
-		{
-			F1,
-			F2,
-			F3,
-			F4,
-			F5,
-			F6
 		}
 	}
 }

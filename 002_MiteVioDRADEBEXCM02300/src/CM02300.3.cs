@@ -6,11 +6,9 @@ using System.Windows.Forms;
 using MiteVio.DRADEBEX.CoreGadgets;
 using MiteVio.DRADEBEX.CoreGadgets.PageBuilder;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
+using QueryEvaluators = MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
 using MiteVio.DRADEBEX.CoreGadgets.Utilities;
-using MiteVio.DRADEBEX.DataAccessors;
 using MiteVio.DRADEBEX.CoreGadgets.CodeMap;
-using MiteVio.DRADEBEX.CoreGadgets.SystemEnvironment;
-using MiteVio.DRADEBEX.ClientUtilities.LogicClasses;
 using MiteVio.DRADEBEX.ClientUtilities.SharedDataSchema;
 
 namespace MiteVio.DRADEBEX.CM02300 {
@@ -296,7 +294,7 @@ namespace MiteVio.DRADEBEX.CM02300 {
                                                   data.IsManualInputTOKUTEN);
                     // ④同着で上の順位のときは、順位を変える
                     if (m_Data.ROUNDNO != GenericCodeMap.GroupOf("RoundCode").GetValue("Final").Code && // 決勝以外において、
-                        data.KIROKU <= m_Data.TUKAKIROKU                                             && // 標準突破のとき
+                        data.KIROKU < m_Data.TUKAKIROKU                                              && // 通過記録に届かないとき
                         data.OPENFLG == 0                                                            && // オープン参加者以外において、
                         data.PLUS == GenericCodeMap.GroupOf("AdvancingType")["RankedByOrder"].Code) {   // 順位で決定するとき
                         data.PLUS = 0;

@@ -7,21 +7,12 @@ using System.Windows.Forms;
 using MiteVio.DRADEBEX.ClientUtilities;
 using MiteVio.DRADEBEX.ClientUtilities.SharedDataSchema;
 using MiteVio.DRADEBEX.CoreGadgets;
-using MiteVio.DRADEBEX.CoreGadgets.AdoNet;
 using MiteVio.DRADEBEX.CoreGadgets.CodeMap;
-using MiteVio.DRADEBEX.CoreGadgets.CodeMap.CM;
-using MiteVio.DRADEBEX.CoreGadgets.ControlBuilder;
-using MiteVio.DRADEBEX.CoreGadgets.ControlBuilder.CustomEventArgs;
-using MiteVio.DRADEBEX.CoreGadgets.ControlBuilder.Ex;
 using MiteVio.DRADEBEX.CoreGadgets.CustomControl;
-using MiteVio.DRADEBEX.CoreGadgets.CustomForm;
 using MiteVio.DRADEBEX.CoreGadgets.MissionAssistant;
 using MiteVio.DRADEBEX.CoreGadgets.PageBuilder;
-using MiteVio.DRADEBEX.CoreGadgets.ReportDesigner;
 using MiteVio.DRADEBEX.CoreGadgets.Utilities;
 
-using MiteVio.DRADEBEX.DataAccessors;
-using MiteVio.DRADEBEX.DataAccessors.Jpn;
 
 namespace MiteVio.DRADEBEX.CM02300
 {
@@ -68,7 +59,7 @@ namespace MiteVio.DRADEBEX.CM02300
             }
             catch (Exception exc)
             {
-                LogSender.SendTraceLog(TraceType.Exception, exc);
+                LogSender.SendTraceLog(TraceType.Error, exc);
             }
         }
         private void OnSelectionChangedDataGridMain(object sender, EventArgs e)
@@ -114,7 +105,7 @@ namespace MiteVio.DRADEBEX.CM02300
             }
             catch (Exception exc)
             {
-                LogSender.SendTraceLog(TraceType.Exception, exc);
+                LogSender.SendTraceLog(TraceType.Error, exc);
             }
         }
         private void OnCellDoubleClickDataGridMain(object sender, DataGridViewCellEventArgs e)
@@ -146,7 +137,7 @@ namespace MiteVio.DRADEBEX.CM02300
             }
             catch (Exception exc)
             {
-                LogSender.SendTraceLog(TraceType.Exception, exc);
+                LogSender.SendTraceLog(TraceType.Error, exc);
             }
         }
 
@@ -206,7 +197,7 @@ namespace MiteVio.DRADEBEX.CM02300
             }
             catch (Exception exc)
             {
-                LogSender.SendTraceLog(TraceType.Exception, exc);
+                LogSender.SendTraceLog(TraceType.Error, exc);
             }
         }
 
@@ -222,7 +213,7 @@ namespace MiteVio.DRADEBEX.CM02300
             }
             catch (Exception exc)
             {
-                LogSender.SendTraceLog(TraceType.Exception, exc);
+                LogSender.SendTraceLog(TraceType.Error, exc);
             }
         }
 
@@ -234,7 +225,7 @@ namespace MiteVio.DRADEBEX.CM02300
             }
             catch (Exception exc)
             {
-                LogSender.SendTraceLog(TraceType.Exception, exc);
+                LogSender.SendTraceLog(TraceType.Error, exc);
             }
         }
 
@@ -270,7 +261,7 @@ namespace MiteVio.DRADEBEX.CM02300
             }
             catch (Exception exc)
             {
-                LogSender.SendTraceLog(TraceType.Exception, exc);
+                LogSender.SendTraceLog(TraceType.Error, exc);
             }
         }
 
@@ -311,7 +302,7 @@ namespace MiteVio.DRADEBEX.CM02300
             }
             catch (Exception exc)
             {
-                LogSender.SendTraceLog(TraceType.Exception, exc);
+                LogSender.SendTraceLog(TraceType.Error, exc);
             }
         }
         #endregion
@@ -652,11 +643,11 @@ namespace MiteVio.DRADEBEX.CM02300
                     {
                         kaze1 = m_List[idx].KAZE;
                     }
-                    objArray.Add(MakeString(new string[2] { RecordConverter.ConvertToString(iKiroku1, 0, m_List[idx].KIROKU, 0), kaze1 }, true));
+                    objArray.Add(MakeString(new string[2] { RecordConverter.ConvertToString(iKiroku1, 0, m_List[idx].KIROKU), kaze1 }, true));
                 }
                 else
                 {
-                    objArray.Add(RecordConverter.ConvertToString(iKiroku1, 0, m_List[idx].KIROKU, 0));
+                    objArray.Add(RecordConverter.ConvertToString(iKiroku1, 0, m_List[idx].KIROKU));
                 }
                 // An open-flagged athlete shows "OP" instead of a rank. A rank of 0 means no rank
                 // and is shown blank.

@@ -9,10 +9,8 @@ using MiteVio.DRADEBEX.CoreGadgets;
 using MiteVio.DRADEBEX.CoreGadgets.CodeMap;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
-using MiteVio.DRADEBEX.CoreGadgets.Gui;
 using MiteVio.DRADEBEX.CoreGadgets.MissionAssistant;
 using MiteVio.DRADEBEX.CoreGadgets.PageBuilder;
-using MiteVio.DRADEBEX.CoreGadgets.SecurityManager;
 
 namespace MiteVio.DRADEBEX.CM02300
 {
@@ -286,7 +284,7 @@ namespace MiteVio.DRADEBEX.CM02300
         /// <param name="str"></param>
         /// <param name="isAddBr"></param>
         /// <returns></returns>
-        private string MakeString(string[] str, bool isAddBr)
+        private string MakeString(string[] str, bool isAddBr = false)
         {
             if (null == str)
             {

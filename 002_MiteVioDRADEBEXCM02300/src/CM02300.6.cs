@@ -9,14 +9,10 @@ using System.Windows.Forms;
 using GenericCodeMap = MiteVio.DRADEBEX.CoreGadgets.CodeMap.GenericCodeMap;
 using GenericCodeValue = MiteVio.DRADEBEX.CoreGadgets.CodeMap.GenericCodeValue;
 using AthleticEventMap = MiteVio.DRADEBEX.CoreGadgets.CodeMap.AthleticEventMap;
-using MITEVIO.DRADEBEX;
 using MiteVio.DRADEBEX.CoreGadgets.MissionAssistant;
 using MiteVio.DRADEBEX.CoreGadgets.PageBuilder;
-using MiteVio.DRADEBEX.CoreGadgets.UIHelper;
-using MiteVio.DRADEBEX.CoreGadgets.ClassCache;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
-using MiteVio.DRADEBEX.CoreGadgets.DialogResult;
 using MiteVio.DRADEBEX.ClientUtilities;
 using MiteVio.DRADEBEX.ClientUtilities.SharedDataSchema;
 
@@ -173,7 +169,7 @@ namespace MiteVio.DRADEBEX.CM02300
 									// is not ended.
 									if (data.SIGILIST[selectSigI].KIROKU == 0 && !IsEndSigi(data.SIGILIST) && !found)
 									{
-										item.Cells["colSigi" + (selectSigI + 1)].Selected = true;
+										dataGridMain.CurrentCell = item.Cells["colSigi" + (selectSigI + 1)];
 										found = true;
 										break;
 									}
@@ -209,7 +205,7 @@ namespace MiteVio.DRADEBEX.CM02300
 								//左から順に記録がなければ対象とする
 								if (data.SIGILIST[selectSigI].KIROKU == 0 && !IsEndSigi(data.SIGILIST) && !found)
 								{
-									item.Cells["colSigi" + (selectSigI + 1)].Selected = true;
+									dataGridMain.CurrentCell = item.Cells["colSigi" + (selectSigI + 1)];
 									found = true;
 									break;
 								}
@@ -283,7 +279,7 @@ namespace MiteVio.DRADEBEX.CM02300
 									{
 										if (data.SYUKKETU == GenericCodeMap.GroupOf("Attendance")["Presence"].Code && !IsEndSigi(data.SIGILIST))
 										{
-											item.Cells["colSigi" + (selectSigI + 1)].Selected = true;
+											dataGridMain.CurrentCell = item.Cells["colSigi" + (selectSigI + 1)];
 											found = true;
 											break;
 										}
@@ -475,7 +471,7 @@ namespace MiteVio.DRADEBEX.CM02300
 		/// 試技結果を入力後の判定を行いコメントを作成する
 		/// 現在終了のみ
 		/// </summary>
-		private string MakeCommentString(CM02300DataUnit list, bool DbFlg)
+		private string MakeCommentString(CM02300DataUnit list, bool DbFlg = false)
 		{
 			// Adds the comment taken from m_CommentStr2 when the athlete has no mark and IsChkSigi
 			// holds, and removes it otherwise. DbFlg decides whether the new text is stored on the

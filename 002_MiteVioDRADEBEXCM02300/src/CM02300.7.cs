@@ -3,19 +3,14 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using MiteVio.DRADEBEX.ClientUtilities;
-using MiteVio.DRADEBEX.ClientUtilities.Code;
-using MiteVio.DRADEBEX.ClientUtilities.Loadable;
-using MiteVio.DRADEBEX.ClientUtilities.Operable;
-using MiteVio.DRADEBEX.ClientUtilities.Utility;
 using MiteVio.DRADEBEX.CoreGadgets;
 using MiteVio.DRADEBEX.CoreGadgets.CodeMap;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
 using MiteVio.DRADEBEX.CoreGadgets.MissionAssistant;
+using MiteVio.DRADEBEX.CoreGadgets.MissionAssistant.OuterDeviceControl;
 using MiteVio.DRADEBEX.CoreGadgets.PageBuilder;
 using MiteVio.DRADEBEX.CoreGadgets.Utilities;
-using MiteVio.DRADEBEX.Efml;
-using MiteVio.DRADEBEX.DataAccessors;
 using MiteVio.DRADEBEX.MS138;
 using MiteVio.DRADEBEX.NMS803;
 

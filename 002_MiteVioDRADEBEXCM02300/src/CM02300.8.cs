@@ -6,24 +6,16 @@ using System.Data;
 using System.Threading;
 using MiteVio.DRADEBEX.CoreGadgets;
 using MiteVio.DRADEBEX.CoreGadgets.PageBuilder;
-using MiteVio.DRADEBEX.CoreGadgets.MissionAssistant.PageLayeringModel;
 using MiteVio.DRADEBEX.CoreGadgets.MissionAssistant.OuterDeviceControl;
 using MiteVio.DRADEBEX.CoreGadgets.MissionAssistant;
 using MiteVio.DRADEBEX.CoreGadgets.Utilities;
 using MiteVio.DRADEBEX.ClientUtilities;
 using MiteVio.DRADEBEX.ClientUtilities.SharedDataSchema;
-using MiteVio.DRADEBEX.ClientUtilities.Gui;
-using MiteVio.DRADEBEX.DataAccessors;
-using MiteVio.DRADEBEX.DataAccessors.DataHandling;
-using MiteVio.DRADEBEX.DataAccessors.DataSetting;
-using MiteVio.DRADEBEX.DataAccessors.DataStorage;
-using MiteVio.DRADEBEX.CoreGadgets.Models;
 using System.Windows.Forms.Layout;
 using MiteVio.DRADEBEX.CoreGadgets.CodeMap;
 using MiteVio.DRADEBEX.MS138;
 using MiteVio.DRADEBEX.NMS803;
 
-using EfmlDB_ClassLibrary;
 
 
 namespace MiteVio.DRADEBEX.CM02300

@@ -5,16 +5,12 @@ using System.Diagnostics;
 using System.IO.Ports;
 using System.Net.Sockets;
 using System.Windows.Forms;
-using MiteVio.DRADEBEX.ClientUtilities.FileUtilities;
 using MiteVio.DRADEBEX.ClientUtilities.SharedDataSchema;
 using MiteVio.DRADEBEX.CoreGadgets;
 using MiteVio.DRADEBEX.CoreGadgets.CodeMap;
 using MiteVio.DRADEBEX.CoreGadgets.CustomControl;
-using MiteVio.DRADEBEX.CoreGadgets.CustomControl.WindowsForm;
-using MiteVio.DRADEBEX.CoreGadgets.ExtendedBaseInformation;
 using MiteVio.DRADEBEX.CoreGadgets.PageBuilder;
 using MiteVio.DRADEBEX.CoreGadgets.Utilities;
-using MiteVio.DRADEBEX.DataAccessors.HostInterface;
 using MiteVio.DRADEBEX.MS138;
 using MiteVio.DRADEBEX.NMS803;
 using MiteVio.DRADEBEX.UtilityEfml;
@@ -23,40 +19,8 @@ using MiteVio.DRADEBEX.UtilityEfml.Utility;
 
 namespace MiteVio.DRADEBEX.CM02300
 {
-    [PageDefinition(PageType.Foreground, "CM02300")]
-    [PageLinkageAttribute(new[] { "CM02500", "CM02700", "CM02800", "CM01900", "CM02600", "CM02601", "CM02400" })]
     public partial class CM02300 : UserControl, IPage, IHostFunctionClient
     {
-        private const int SOCKET_ERROR_10060 = 10060;
-        private const int SOCKET_ERROR_10061 = 10061;
-        private MS138.MS138 ms138;
-        private NMS803.NMS803 nms803;
-        private MN00900AndSomeData m_Data;
-        private List<CM02300DataUnit> m_List;
-        private int m_Taikaino;
-        private int m_Best8;
-
-        #region 各種デバイス
-
-        private DeviceDataUnit m_deviceField;
-        private DeviceDataUnit m_deviceWind;
-        private DeviceDataUnit m_deviceDenko;
-        private DeviceDataUnit m_deviceSubDenko;
-
-        #endregion
-
-        private DataGridView dataGridMain;
-        private CustomComboBox comboBoxViewMode;
-
-        private string m_FDenkoSockServer;    //フィールド電光ホスト名
-        private int m_FDenkoSockPort;    //フィールド電光ポート番号
-        private bool m_deviceFDenko;     //フィールド電光接続有無
-
-        public Control Control
-        {
-            get { return this; }
-        }
-
         // Sends one frame: STX (0x02), the text encoded as Shift-JIS, then ETX (0x03). A new TCP
         // connection is opened and closed for each message.
         private void SendFDenko(string strParamDenbun)
@@ -220,23 +184,23 @@ namespace MiteVio.DRADEBEX.CM02300
                 if (m_Data.SYUMOKUKUBUN == ((GenericCodeValue)AthleticEventMap.GetValue("JumpOfLength")).Code)
                 {
                     if (m_Data.ROUNDNO != GenericCodeMap.GroupOf("RoundCode")["Final"].Code)
-                        ChohyoTyoyakuPreliminary(BaseInfo.prFlgItem.Output, blnRevision, blnReprint);
+                        ChohyoTyoyakuPreliminary(BaseInfo.prFlgItem.ExcelVisible, blnRevision, blnReprint);
                     else
-                        ChohyoTyoyaku(BaseInfo.prFlgItem.Output, blnRevision, blnReprint);
+                        ChohyoTyoyaku(BaseInfo.prFlgItem.ExcelVisible, blnRevision, blnReprint);
                 }
                 else if (m_Data.SYUMOKUKUBUN == ((GenericCodeValue)AthleticEventMap.GetValue("Throwing")).Code)
                 {
                     if (m_Data.ROUNDNO != GenericCodeMap.GroupOf("RoundCode")["Final"].Code)
-                        ChohyoTotekiPreliminary(BaseInfo.prFlgItem.Output, blnRevision, blnReprint);
+                        ChohyoTotekiPreliminary(BaseInfo.prFlgItem.ExcelVisible, blnRevision, blnReprint);
                     else
-                        ChohyoToteki(BaseInfo.prFlgItem.Output, blnRevision, blnReprint);
+                        ChohyoToteki(BaseInfo.prFlgItem.ExcelVisible, blnRevision, blnReprint);
                 }
                 else if (m_Data.SYUMOKUKUBUN == ((GenericCodeValue)AthleticEventMap.GetValue("Mixed")).Code)
                 {
                     if (m_Data.SUBSYUMOKUKUBUN == ((GenericCodeValue)AthleticEventMap.GetValue("JumpOfLength")).Code)
-                        ChohyoKonseiTyoyaku(BaseInfo.prFlgItem.Output, blnRevision, blnReprint);
+                        ChohyoKonseiTyoyaku(BaseInfo.prFlgItem.ExcelVisible, blnRevision, blnReprint);
                     else if (m_Data.SUBSYUMOKUKUBUN == ((GenericCodeValue)AthleticEventMap.GetValue("Throwing")).Code)
-                        ChohyoKonseiToteki(BaseInfo.prFlgItem.Output, blnRevision, blnReprint);
+                        ChohyoKonseiToteki(BaseInfo.prFlgItem.ExcelVisible, blnRevision, blnReprint);
                 }
             }
             catch (Exception ex)
@@ -273,23 +237,23 @@ namespace MiteVio.DRADEBEX.CM02300
                 if (m_Data.SYUMOKUKUBUN == ((GenericCodeValue)AthleticEventMap.GetValue("JumpOfLength")).Code)
                 {
                     if (m_Data.ROUNDNO != GenericCodeMap.GroupOf("RoundCode")["Final"].Code)
-                        ChohyoTyoyakuPreliminary(BaseInfo.prFlgItem.Print, blnRevision, blnReprint);
+                        ChohyoTyoyakuPreliminary(BaseInfo.prFlgItem.PrintOnly, blnRevision, blnReprint);
                     else
-                        ChohyoTyoyaku(BaseInfo.prFlgItem.Print, blnRevision, blnReprint);
+                        ChohyoTyoyaku(BaseInfo.prFlgItem.PrintOnly, blnRevision, blnReprint);
                 }
                 else if (m_Data.SYUMOKUKUBUN == ((GenericCodeValue)AthleticEventMap.GetValue("Throwing")).Code)
                 {
                     if (m_Data.ROUNDNO != GenericCodeMap.GroupOf("RoundCode")["Final"].Code)
-                        ChohyoTotekiPreliminary(BaseInfo.prFlgItem.Print, blnRevision, blnReprint);
+                        ChohyoTotekiPreliminary(BaseInfo.prFlgItem.PrintOnly, blnRevision, blnReprint);
                     else
-                        ChohyoToteki(BaseInfo.prFlgItem.Print, blnRevision, blnReprint);
+                        ChohyoToteki(BaseInfo.prFlgItem.PrintOnly, blnRevision, blnReprint);
                 }
                 else if (m_Data.SYUMOKUKUBUN == ((GenericCodeValue)AthleticEventMap.GetValue("Mixed")).Code)
                 {
                     if (m_Data.SUBSYUMOKUKUBUN == ((GenericCodeValue)AthleticEventMap.GetValue("JumpOfLength")).Code)
-                        ChohyoKonseiTyoyaku(BaseInfo.prFlgItem.Print, blnRevision, blnReprint);
+                        ChohyoKonseiTyoyaku(BaseInfo.prFlgItem.PrintOnly, blnRevision, blnReprint);
                     else if (m_Data.SUBSYUMOKUKUBUN == ((GenericCodeValue)AthleticEventMap.GetValue("Throwing")).Code)
-                        ChohyoKonseiToteki(BaseInfo.prFlgItem.Print, blnRevision, blnReprint);
+                        ChohyoKonseiToteki(BaseInfo.prFlgItem.PrintOnly, blnRevision, blnReprint);
                 }
 
             }
@@ -333,23 +297,23 @@ namespace MiteVio.DRADEBEX.CM02300
             if (m_Data.SYUMOKUKUBUN == ((GenericCodeValue)AthleticEventMap.GetValue("JumpOfLength")).Code)
             {
                 if (m_Data.ROUNDNO != GenericCodeMap.GroupOf("RoundCode")["Final"].Code)
-                    ChohyoTyoyakuPreliminary(BaseInfo.prFlgItem.PrintWatch, blnRevision, blnReprint);
+                    ChohyoTyoyakuPreliminary(BaseInfo.prFlgItem.ExtraImage, blnRevision, blnReprint);
                 else
-                    ChohyoTyoyaku(BaseInfo.prFlgItem.PrintWatch, blnRevision, blnReprint);
+                    ChohyoTyoyaku(BaseInfo.prFlgItem.ExtraImage, blnRevision, blnReprint);
             }
             else if (m_Data.SYUMOKUKUBUN == ((GenericCodeValue)AthleticEventMap.GetValue("Throwing")).Code)
             {
                 if (m_Data.ROUNDNO != GenericCodeMap.GroupOf("RoundCode")["Final"].Code)
-                    ChohyoTotekiPreliminary(BaseInfo.prFlgItem.PrintWatch, blnRevision, blnReprint);
+                    ChohyoTotekiPreliminary(BaseInfo.prFlgItem.ExtraImage, blnRevision, blnReprint);
                 else
-                    ChohyoToteki(BaseInfo.prFlgItem.PrintWatch, blnRevision, blnReprint);
+                    ChohyoToteki(BaseInfo.prFlgItem.ExtraImage, blnRevision, blnReprint);
             }
             else if (m_Data.SYUMOKUKUBUN == ((GenericCodeValue)AthleticEventMap.GetValue("Mixed")).Code)
             {
                 if (m_Data.SUBSYUMOKUKUBUN == ((GenericCodeValue)AthleticEventMap.GetValue("JumpOfLength")).Code)
-                    ChohyoKonseiTyoyaku(BaseInfo.prFlgItem.PrintWatch, blnRevision, blnReprint);
+                    ChohyoKonseiTyoyaku(BaseInfo.prFlgItem.ExtraImage, blnRevision, blnReprint);
                 else if (m_Data.SUBSYUMOKUKUBUN == ((GenericCodeValue)AthleticEventMap.GetValue("Throwing")).Code)
-                    ChohyoKonseiToteki(BaseInfo.prFlgItem.PrintWatch, blnRevision, blnReprint);
+                    ChohyoKonseiToteki(BaseInfo.prFlgItem.ExtraImage, blnRevision, blnReprint);
             }
 
             this.Cursor = Cursors.Default;
@@ -371,7 +335,7 @@ namespace MiteVio.DRADEBEX.CM02300
             // PrintWatch always uses sort mode 2. Otherwise mode 1 is used only when the grid is
             // sorted by column 1. SortedColumn is null when the grid is unsorted, which throws
             // here.
-            cls.SortFlg = (flg == BaseInfo.prFlgItem.PrintWatch) ? 2 : (dataGridMain.SortedColumn.Index == 1) ? 1 : 2;
+            cls.SortFlg = (flg == BaseInfo.prFlgItem.ExtraImage) ? 2 : (dataGridMain.SortedColumn.Index == 1) ? 1 : 2;
             cls.ResultSet = CreateDataSetTyoyakuPreliminary();
 
             MakeExcelIFClass wb = new MakeExcelIFClass();
@@ -391,22 +355,22 @@ namespace MiteVio.DRADEBEX.CM02300
             cls.KUMI = m_Data.KUMINO;
             // Same sort rule as the preliminary jump sheet: PrintWatch forces 2, and a grid sorted
             // on column 1 gives 1.
-            cls.SortFlg = (flg == BaseInfo.prFlgItem.PrintWatch) ? 2 : (dataGridMain.SortedColumn.Index == 1) ? 1 : 2;
+            cls.SortFlg = (flg == BaseInfo.prFlgItem.ExtraImage) ? 2 : (dataGridMain.SortedColumn.Index == 1) ? 1 : 2;
             cls.ResultSet = CreateDataSetTyoyaku();
 
-            // m_Best8 selects the top-eight mode on final sheets: 0 off, 1 all, 2 qualifying. Any
-            // other value leaves Top8DistanceResult at the object's default.
+            // m_Best8 selects the top-eight mode on final sheets: 0 none, 1 top eight after attempt
+            // 3, 2 after attempt 5. Any other value leaves Top8DistanceResult at the object's default.
             if (m_Best8 == 0)
             {
-                cls.Top8DistanceResult = BaseInfo.Ini_Top8.off;
+                cls.Top8DistanceResult = BaseInfo.Ini_Top8.Nashi;
             }
             else if (m_Best8 == 1)
             {
-                cls.Top8DistanceResult = BaseInfo.Ini_Top8.All;
+                cls.Top8DistanceResult = BaseInfo.Ini_Top8.Best3Kaime;
             }
             else if (m_Best8 == 2)
             {
-                cls.Top8DistanceResult = BaseInfo.Ini_Top8.Qualifying;
+                cls.Top8DistanceResult = BaseInfo.Ini_Top8.Best5Kaime;
             }
 
             MakeExcelIFClass wb = new MakeExcelIFClass();
@@ -424,7 +388,7 @@ namespace MiteVio.DRADEBEX.CM02300
             cls.KAITEI = isRevision;
             cls.SAIHAKKOU = isReprint;
             cls.KUMI = m_Data.KUMINO;
-            cls.SortFlg = (flg == BaseInfo.prFlgItem.PrintWatch) ? 2 : (dataGridMain.SortedColumn.Index == 1) ? 1 : 2;
+            cls.SortFlg = (flg == BaseInfo.prFlgItem.ExtraImage) ? 2 : (dataGridMain.SortedColumn.Index == 1) ? 1 : 2;
             cls.ResultSet = CreateDataSetTotekiPreliminary();
 
             MakeExcelIFClass wb = new MakeExcelIFClass();
@@ -442,20 +406,20 @@ namespace MiteVio.DRADEBEX.CM02300
             cls.KAITEI = isRevision;
             cls.SAIHAKKOU = isReprint;
             cls.KUMI = m_Data.KUMINO;
-            cls.SortFlg = (flg == BaseInfo.prFlgItem.PrintWatch) ? 2 : (dataGridMain.SortedColumn.Index == 1) ? 1 : 2;
+            cls.SortFlg = (flg == BaseInfo.prFlgItem.ExtraImage) ? 2 : (dataGridMain.SortedColumn.Index == 1) ? 1 : 2;
             cls.ResultSet = CreateDataSetToteki();
             // Same m_Best8 mapping as the jump final, applied to Top8ThrowResult.
             if (m_Best8 == 0)
             {
-                cls.Top8ThrowResult = BaseInfo.Ini_Top8.off;
+                cls.Top8ThrowResult = BaseInfo.Ini_Top8.Nashi;
             }
             else if (m_Best8 == 1)
             {
-                cls.Top8ThrowResult = BaseInfo.Ini_Top8.All;
+                cls.Top8ThrowResult = BaseInfo.Ini_Top8.Best3Kaime;
             }
             else if (m_Best8 == 2)
             {
-                cls.Top8ThrowResult = BaseInfo.Ini_Top8.Qualifying;
+                cls.Top8ThrowResult = BaseInfo.Ini_Top8.Best5Kaime;
             }
 
             MakeExcelIFClass wb = new MakeExcelIFClass();
@@ -473,7 +437,7 @@ namespace MiteVio.DRADEBEX.CM02300
             cls.KAITEI = isRevision;
             cls.SAIHAKKOU = isReprint;
             cls.KUMI = m_Data.KUMINO;
-            cls.SortFlg = (flg == BaseInfo.prFlgItem.PrintWatch) ? 2 : (dataGridMain.SortedColumn.Index == 1) ? 1 : 2;
+            cls.SortFlg = (flg == BaseInfo.prFlgItem.ExtraImage) ? 2 : (dataGridMain.SortedColumn.Index == 1) ? 1 : 2;
             cls.ResultSet = CreateDataSetKonseiTyoyaku();
 
             MakeExcelIFClass wb = new MakeExcelIFClass();
@@ -491,7 +455,7 @@ namespace MiteVio.DRADEBEX.CM02300
             cls.KAITEI = isRevision;
             cls.SAIHAKKOU = isReprint;
             cls.KUMI = m_Data.KUMINO;
-            cls.SortFlg = (flg == BaseInfo.prFlgItem.PrintWatch) ? 2 : (dataGridMain.SortedColumn.Index == 1) ? 1 : 2;
+            cls.SortFlg = (flg == BaseInfo.prFlgItem.ExtraImage) ? 2 : (dataGridMain.SortedColumn.Index == 1) ? 1 : 2;
             cls.ResultSet = CreateDataSetKonseiToteki();
 
             MakeExcelIFClass wb = new MakeExcelIFClass();
@@ -578,8 +542,8 @@ namespace MiteVio.DRADEBEX.CM02300
             }
 
             // With no competitors, a single placeholder row keeps the sheet printable for the
-            // heat. It passes 17 values while a full row passes 18, so the placeholder must stay
-            // in step with the table schema.
+            // heat. It passes the same 18 values as a full row, so it must stay in step with the
+            // table schema.
             if (dtTemp.Rows.Count == 0)
             {
                 //構成員いない場合は空行作る
@@ -594,6 +558,7 @@ namespace MiteVio.DRADEBEX.CM02300
                                 string.Empty,
                                 string.Empty,
                                 0,
+                                string.Empty,
                                 m_Data.SYUMOKUKUBUN,
                                 m_Data.KIROKUKUBUN,
                                 0,

@@ -6,12 +6,11 @@ namespace MiteVio.DRADEBEX.CM02300 {
     using MiteVio.DRADEBEX.ClientUtilities.SharedDataSchema;
     using MiteVio.DRADEBEX.CoreGadgets;
     using MiteVio.DRADEBEX.CoreGadgets.CodeMap;
-    using MiteVio.DRADEBEX.CoreGadgets.ColorTable;
     using MiteVio.DRADEBEX.CoreGadgets.CustomControl;
     using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
     using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
+    using MiteVio.DRADEBEX.CoreGadgets.MissionAssistant.OuterDeviceControl;
     using MiteVio.DRADEBEX.CoreGadgets.PageBuilder;
-    using MiteVio.DRADEBEX.CoreGadgets.PortableUnit;
     using MiteVio.DRADEBEX.CoreGadgets.Utilities;
     using MiteVio.DRADEBEX.MS138;
     using MiteVio.DRADEBEX.NMS803;
@@ -122,7 +121,7 @@ namespace MiteVio.DRADEBEX.CM02300 {
                     return;
                 }
                 PageHostEventArgs e2 = e;
-                if (e2.OccurredEvent == PageHostEvent.Activate) {
+                if (e2.OccurredEvent == PageHostEvent.Opened) {
                     // ページ呼び出し
                     m_relativePageId = e.RelativePageId;
 
@@ -312,7 +311,7 @@ namespace MiteVio.DRADEBEX.CM02300 {
                     this.ReadDevice();
                     this.CheckDevice();
                 }
-                else if (e.OccurredEvent == PageHostEvent.Deactivate) {
+                else if (e.OccurredEvent == PageHostEvent.Closed) {
                     // m_Data is null when the page was never activated or was already deactivated,
                     // so this guard keeps the release update and device teardown from running
                     // twice.

@@ -115,7 +115,7 @@ namespace MiteVio.DRADEBEX.MN08000
 
                 // The unit is created even when ENABLE is false, but only an enabled unit is
                 // opened.
-                mDeviceFieldDenko = new DeviceFieldDenkoDataUnit( Type, Score_Type, Port );
+                mDeviceFieldDenko = new DeviceDataUnit( Type, Score_Type, Port );
                 if ( mDeviceFieldDenko.ENABLE )
                 {
                     mDeviceFieldDenko.OpenDevice( );

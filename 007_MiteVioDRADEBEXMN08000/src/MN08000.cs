@@ -848,7 +848,7 @@ namespace MiteVio.DRADEBEX.MN08000
 
         #region F.フィールド競技用　電光掲示板部
 
-        private DeviceFieldDenkoDataUnit mDeviceFieldDenko;//フィールド競技用電光掲示板操作定義部
+        private DeviceDataUnit mDeviceFieldDenko;//フィールド競技用電光掲示板操作定義部
 
         #endregion
 

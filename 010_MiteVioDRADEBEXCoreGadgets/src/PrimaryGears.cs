@@ -96,6 +96,14 @@ namespace MiteVio.DRADEBEX.CoreGadgets
         }
 
         /// <summary>
+        /// この端末がプレスファイルを書くか (Main.ini [Press] Writing = 1)
+        /// </summary>
+        public static bool IsUnderObservationForPressWriting
+        {
+            get { return MainSettings["Press"]["Writing"].Value == "1"; }
+        }
+
+        /// <summary>
         /// ページを表示するホスト (起動プログラムが設定する。ない場合、メッセージはログに書く)
         /// </summary>
         public static IPageHost Host { get; set; }

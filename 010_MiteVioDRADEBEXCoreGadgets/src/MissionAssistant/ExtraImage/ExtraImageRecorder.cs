@@ -25,6 +25,10 @@ namespace MiteVio.DRADEBEX.CoreGadgets.MissionAssistant.ExtraImage
         FukaHoshikinIchiranQualifier,
         /// <summary>日程の変更 (競技の合体・解除)</summary>
         SchedulingDocument,
+        /// <summary>すぐに出す (プレスファイル)</summary>
+        Immediate,
+        /// <summary>組の結果の確定</summary>
+        Kettei,
     }
 
     /// <summary>
@@ -43,6 +47,8 @@ namespace MiteVio.DRADEBEX.CoreGadgets.MissionAssistant.ExtraImage
     public enum DataType
     {
         NotStatic,
+        /// <summary>プレスファイル (本文は OptionalData)</summary>
+        Press,
     }
 
     /// <summary>
@@ -60,10 +66,15 @@ namespace MiteVio.DRADEBEX.CoreGadgets.MissionAssistant.ExtraImage
         public RequestType RequestType { get; set; }
         public RequestSubType RequestSubType { get; set; }
         public string TargetFilePath { get; set; }
+
+        /// <summary>
+        /// ファイルの代わりに登録する本文 (プレスファイル。TargetFilePath はそのファイル名)
+        /// </summary>
+        public string OptionalData { get; set; }
     }
 
     /// <summary>
-    /// 印刷監視への登録: 帳票ファイルの中身を TBL_PRINT に記録する (呼び出し元はその後ファイルを消してよい)
+    /// 印刷監視への登録: 帳票ファイルの中身 (プレスファイルは Shift-JIS の本文) を TBL_PRINT に記録する (呼び出し元はその後ファイルを消してよい)
     /// </summary>
     public static class ExtraImageRecorder
     {
@@ -81,7 +92,7 @@ namespace MiteVio.DRADEBEX.CoreGadgets.MissionAssistant.ExtraImage
                 REQUESTSUBTYPE = (int)data.RequestSubType,
                 DATATYPE = (int)data.DataType,
                 FILEMEI = Path.GetFileName(data.TargetFilePath),
-                DATA = File.ReadAllBytes(data.TargetFilePath),
+                DATA = data.OptionalData != null ? Encoding.GetEncoding("shift_jis").GetBytes(data.OptionalData) : File.ReadAllBytes(data.TargetFilePath),
                 TOUROKU = DateTime.Now,
             }));
         }
@@ -130,6 +141,48 @@ namespace MiteVio.DRADEBEX.CoreGadgets.MissionAssistant.ExtraImage
         }
 
         /// <summary>
+        /// 組の結果の HTML のページ (設定 [Html] OutputFolder の Html フォルダ、索引からリンクする) をデータベースから作り直す:
+        /// 競技名・ラウンド・組の見出しと、順位順の競技者 (順位、ナンバー、氏名、所属、記録、風、コメント)。
+        /// type は作り直す理由 (ログに書く)。
+        /// </summary>
+        public static void RequestToCreateMHtml(RequestType type, int kyogino, int subno, int roundno, int kumino)
+        {
+            Competition competition = CompetitionBundler.Current;
+            HeatQuery heat = DataAccessClient.Evaluate(new HeatQuery(new HeatParameters
+            {
+                TAIKAINO = competition.Number, KYOGINO = kyogino, SUBNO = subno, ROUNDNO = roundno, KUMINO = kumino
+            }));
+            if (!competition.IsValid || heat.Items.Length == 0)
+            {
+                return;
+            }
+            string title = heat[0].KYOGIMEI + " " + heat[0].ROUNDMEI + " " + kumino + "組";
+            StringBuilder html = new StringBuilder();
+            html.AppendLine("<!DOCTYPE html>");
+            html.AppendLine("<html><head><meta charset=\"utf-8\"><title>" + Encode(title) + "</title></head><body>");
+            html.AppendLine("<h1>" + Encode(competition.Title) + "</h1><h2>" + Encode(title) + "</h2>");
+            html.AppendLine("<table border=\"1\"><tr><th>順位</th><th>ナンバー</th><th>氏名</th><th>所属</th><th>記録</th><th>風</th><th>コメント</th></tr>");
+            foreach (HeatUnit row in heat)
+            {
+                html.AppendLine("<tr><td>" + (row.JYUNI > 0 ? row.JYUNI.ToString() : string.Empty) + "</td><td>" + Encode(row.NUMBER1 + row.NUMBER2)
+                    + "</td><td>" + Encode(row.KYOGISYAMEI) + "</td><td>" + Encode(row.SYOZOKUMEI)
+                    + "</td><td>" + (row.KIROKU > 0 ? Encode(RecordConverter.ConvertToString(row.KIROKUKUBUN, 0, row.KIROKU)) : string.Empty)
+                    + "</td><td>" + Encode(row.EXTEND1) + "</td><td>" + Encode(row.COMMENTRYAKU) + "</td></tr>");
+            }
+            html.AppendLine("</table></body></html>");
+            string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, PrimaryGears.MissionSettings["Html"]["OutputFolder"].Value, "Html");
+            Directory.CreateDirectory(folder);
+            string name = title.Replace(' ', '_');
+            foreach (char c in Path.GetInvalidFileNameChars())
+            {
+                name = name.Replace(c, '_');
+            }
+            string page = Path.Combine(folder, name + ".html");
+            File.WriteAllText(page, html.ToString(), new UTF8Encoding(false));
+            LogSender.SendTraceLog(TraceType.Info, "組の結果の HTML (" + type + "): " + page);
+        }
+
+        /// <summary>
         /// HTML の特別な文字だけを書き換える (日本語はそのまま UTF-8 で書く)
         /// </summary>
         private static string Encode(string text)
@@ -167,6 +220,60 @@ namespace MiteVio.DRADEBEX.CoreGadgets.MissionAssistant.ExtraImage
             public string KAISI { get; set; }
             public string KYOGIMEI { get; set; }
             public string ROUNDMEI { get; set; }
+        }
+
+        private class HeatQuery : QueryEvaluator<HeatParameters, HeatUnit>
+        {
+            public HeatQuery(HeatParameters parameters)
+                : base(parameters)
+            {
+            }
+
+            protected override string CommandText
+            {
+                get
+                {
+                    return "select K.KYOGIMEI, D.ROUNDMEI, coalesce(B.KIROKUKUBUN, M.KIROKUKUBUN) as KIROKUKUBUN, R.JYUNI, Y.NUMBER1, Y.NUMBER2,"
+                        + " Y.KYOGISYAMEI, S.SYOZOKUMEI, R.KIROKU, R.EXTEND1,"
+                        + " (select string_agg(C.COMMENTRYAKU, ',' order by C.PRINTNO) from TBL_COMMENT_MASTER C"
+                        + " where C.COMMENTNO::text = any(string_to_array(R.RCOMMENT, ','))) as COMMENTRYAKU"
+                        + " from TBL_LANE L"
+                        + " join TBL_KYOGI K on K.TAIKAINO = L.TAIKAINO and K.KYOGINO = L.KYOGINO"
+                        + " join TBL_ROUND D on D.TAIKAINO = L.TAIKAINO and D.KYOGINO = L.KYOGINO and D.SUBNO = L.SUBNO and D.ROUNDNO = L.ROUNDNO"
+                        + " left join TBL_SYUMOKU_MASTER M on M.SYUMOKUNO = K.SYUMOKUNO"
+                        + " left join TBL_SYUMOKU_MASTER B on B.SYUMOKUNO = L.SUBNO and L.SUBNO <> 0"
+                        + " join TBL_KYOGISYA Y on Y.TAIKAINO = L.TAIKAINO and Y.KYOGISYANO = L.KYOGISYANO"
+                        + " left join TBL_SYOZOKU S on S.TAIKAINO = Y.TAIKAINO and S.SYOZOKUNO = Y.SYOZOKUNO1"
+                        + " left join TBL_RESULT R on R.TAIKAINO = L.TAIKAINO and R.KYOGINO = L.KYOGINO and R.SUBNO = L.SUBNO"
+                        + " and R.ROUNDNO = L.ROUNDNO and R.KUMINO = L.KUMINO and R.LANE = L.LANE"
+                        + " where L.TAIKAINO = @TAIKAINO and L.KYOGINO = @KYOGINO and L.SUBNO = @SUBNO and L.ROUNDNO = @ROUNDNO and L.KUMINO = @KUMINO"
+                        + " order by case when R.JYUNI > 0 then R.JYUNI else 2147483647 end, L.LANE";
+                }
+            }
+        }
+
+        private class HeatParameters
+        {
+            public int TAIKAINO { get; set; }
+            public int KYOGINO { get; set; }
+            public int SUBNO { get; set; }
+            public int ROUNDNO { get; set; }
+            public int KUMINO { get; set; }
+        }
+
+        private class HeatUnit
+        {
+            public string KYOGIMEI { get; set; }
+            public string ROUNDMEI { get; set; }
+            public int KIROKUKUBUN { get; set; }
+            public int JYUNI { get; set; }
+            public string NUMBER1 { get; set; }
+            public int NUMBER2 { get; set; }
+            public string KYOGISYAMEI { get; set; }
+            public string SYOZOKUMEI { get; set; }
+            public decimal KIROKU { get; set; }
+            public string EXTEND1 { get; set; }
+            public string COMMENTRYAKU { get; set; }
         }
 
         private class RegisterQuery : QueryEvaluator<RegisterParameters, RegisterParameters>

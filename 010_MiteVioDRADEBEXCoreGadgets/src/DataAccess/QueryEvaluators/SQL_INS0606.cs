@@ -1,0 +1,66 @@
+using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
+
+namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators
+{
+    /// <summary>
+    /// レーンの結果を登録する
+    /// </summary>
+    public class SQL_INS0606 : QueryEvaluator<SQL_INS0606Parameters, SQL_INS0606Unit>
+    {
+        public SQL_INS0606()
+        {
+        }
+
+        public SQL_INS0606(SQL_INS0606Parameters parameters)
+            : base(parameters)
+        {
+        }
+
+        protected override string CommandText
+        {
+            get
+            {
+                return "insert into TBL_RESULT (TAIKAINO, KYOGINO, SUBNO, ROUNDNO, KUMINO, LANE, KIROKU, JYUNI, RANK, PLUS, RCOMMENT, SANKOKIROKU,"
+                    + " EXTEND1, EXTEND2, EXTEND3, EXTEND4, EXTEND5)"
+                    + " values (@TAIKAINO, @KYOGINO, @SUBNO, @ROUNDNO, @KUMINO, @LANE, @KIROKU, @JYUNI, @RANK, @PLUS, @RCOMMENT, @SANKOKIROKU,"
+                    + " @EXTEND1, @EXTEND2, @EXTEND3, @EXTEND4, @EXTEND5)";
+            }
+        }
+    }
+
+    public class SQL_INS0606Parameters
+    {
+        public int TAIKAINO { get; set; }
+        public int KYOGINO { get; set; }
+        public int SUBNO { get; set; }
+        public int ROUNDNO { get; set; }
+        public int KUMINO { get; set; }
+        public int LANE { get; set; }
+        public int JYUNI { get; set; }
+        public decimal KIROKU { get; set; }
+        public int PLUS { get; set; }
+        public int RANK { get; set; }
+        public string SANKOKIROKU { get; set; }
+        public string RCOMMENT { get; set; }
+        public string EXTEND1 { get; set; }
+        public string EXTEND2 { get; set; }
+        public string EXTEND3 { get; set; }
+        public string EXTEND4 { get; set; }
+        public string EXTEND5 { get; set; }
+    }
+
+    public class SQL_INS0606Unit
+    {
+    }
+}
+
+namespace MiteVio.DRADEBEX.CoreGadgets.DataAccess
+{
+    public static partial class ResultRegistration
+    {
+        public static int ExecuteSQL_INS0606(SQL_INS0606Parameters parameters = null)
+        {
+            return DataAccessClient.Evaluate(new SQL_INS0606(parameters)).AffectedRows;
+        }
+    }
+}
