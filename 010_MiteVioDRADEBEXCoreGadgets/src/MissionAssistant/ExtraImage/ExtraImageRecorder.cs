@@ -80,7 +80,9 @@ namespace MiteVio.DRADEBEX.CoreGadgets.MissionAssistant.ExtraImage
     {
         public static void Register(ExtraImageData data)
         {
-            DataAccessClient.Evaluate(new RegisterQuery(new RegisterParameters
+            // The registration stands by itself: callers register press files inside a transaction
+            // after its commit, which would roll it back.
+            RegisterQuery query = new RegisterQuery(new RegisterParameters
             {
                 TAIKAINO = data.CompetitionNo,
                 KYOGINO = data.EventNo,
@@ -94,7 +96,11 @@ namespace MiteVio.DRADEBEX.CoreGadgets.MissionAssistant.ExtraImage
                 FILEMEI = Path.GetFileName(data.TargetFilePath),
                 DATA = data.OptionalData != null ? Encoding.GetEncoding("shift_jis").GetBytes(data.OptionalData) : File.ReadAllBytes(data.TargetFilePath),
                 TOUROKU = DateTime.Now,
-            }));
+            });
+            using (Npgsql.NpgsqlConnection connection = DataAccessClient.Open())
+            {
+                query.Evaluate(connection, null);
+            }
         }
 
         /// <summary>
