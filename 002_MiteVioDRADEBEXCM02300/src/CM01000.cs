@@ -19,9 +19,9 @@ namespace MiteVio.DRADEBEX.CM01000
 
         public CM01000()
         {
-            Button buttonOk = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(20, 64), Size = new Size(80, 28) };
+            Button buttonOk = new Button { Text = "OK", Location = new Point(20, 64), Size = new Size(80, 28) };
             Button buttonCancel = new Button { Text = "取消", DialogResult = DialogResult.Cancel, Location = new Point(112, 64), Size = new Size(80, 28) };
-            buttonOk.Click += (sender, e) => this.sharedData.Volatilly.SetValue("KIROKU", (int)this.numericKiroku.Value);
+            buttonOk.Click += this.OnClickButtonOk;
             this.Controls.AddRange(new Control[] { new Label { Text = "得点", Location = new Point(20, 24), AutoSize = true }, this.numericKiroku, this.labelUnit, buttonOk, buttonCancel });
             this.AcceptButton = buttonOk;
             this.CancelButton = buttonCancel;
@@ -58,6 +58,12 @@ namespace MiteVio.DRADEBEX.CM01000
                 GenericCodeValue unit = GenericCodeMap.GroupOf("RecordingUnits").GetValueOfCode(Convert.ToInt32(e.SharedData.Volatilly["KIROKUTANI"]));
                 this.labelUnit.Text = unit == null ? string.Empty : unit.Title;
             }
+        }
+
+        private void OnClickButtonOk(object sender, EventArgs e)
+        {
+            this.sharedData.Volatilly.SetValue("KIROKU", (int)this.numericKiroku.Value);
+            this.DialogResult = DialogResult.OK;
         }
     }
 }

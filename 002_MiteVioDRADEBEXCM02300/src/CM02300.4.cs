@@ -92,7 +92,7 @@ namespace MiteVio.DRADEBEX.CM02300
                     if ((5 <= iIndex) && (iIndex <= 12) && (iIndex != 8) && (iIndex != 11))
                     {
                         // 記録選択
-                        if (m_deviceDenko.IsOpend)
+                        if (m_deviceDenko != null && m_deviceDenko.IsOpend)
                         {
                             panelDenko.Enabled = true;
                         }

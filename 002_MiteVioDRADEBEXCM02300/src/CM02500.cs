@@ -16,9 +16,9 @@ namespace MiteVio.DRADEBEX.CM02500
 
         public CM02500()
         {
-            Button buttonOk = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(20, 64), Size = new Size(80, 28) };
+            Button buttonOk = new Button { Text = "OK", Location = new Point(20, 64), Size = new Size(80, 28) };
             Button buttonCancel = new Button { Text = "取消", DialogResult = DialogResult.Cancel, Location = new Point(112, 64), Size = new Size(80, 28) };
-            buttonOk.Click += (sender, e) => this.sharedData.Volatilly.SetValue("JYUNI", (int)this.numericJyuni.Value);
+            buttonOk.Click += this.OnClickButtonOk;
             this.Controls.AddRange(new Control[] { new Label { Text = "順位", Location = new Point(20, 24), AutoSize = true }, this.numericJyuni, buttonOk, buttonCancel });
             this.AcceptButton = buttonOk;
             this.CancelButton = buttonCancel;
@@ -54,6 +54,12 @@ namespace MiteVio.DRADEBEX.CM02500
                 object jyuni = e.SharedData.Volatilly["JYUNI"];
                 this.numericJyuni.Value = jyuni == null ? 1 : Math.Max(1, Math.Min(999, Convert.ToInt32(jyuni)));
             }
+        }
+
+        private void OnClickButtonOk(object sender, EventArgs e)
+        {
+            this.sharedData.Volatilly.SetValue("JYUNI", (int)this.numericJyuni.Value);
+            this.DialogResult = DialogResult.OK;
         }
     }
 }

@@ -384,7 +384,7 @@ namespace MiteVio.DRADEBEX.Tests
             }
         }
 
-        private static int FreePort()
+        internal static int FreePort()
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
@@ -406,7 +406,7 @@ namespace MiteVio.DRADEBEX.Tests
             }
         }
 
-        private static void ReceiveAll(TcpListener listener, List<string> frames)
+        internal static void ReceiveAll(TcpListener listener, List<string> frames)
         {
             try
             {
@@ -445,7 +445,7 @@ namespace MiteVio.DRADEBEX.Tests
         /// <summary>
         /// The device's end of a pseudo-terminal pair: sends telegrams and keeps what the program sends.
         /// </summary>
-        private class FarEnd
+        internal class FarEnd
         {
             private readonly FileStream stream;
             private readonly List<byte> received = new List<byte>();
