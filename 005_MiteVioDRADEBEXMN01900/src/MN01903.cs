@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 
-using MiteVio.DRADEBEX.CacheAssistant;
 using MiteVio.DRADEBEX.ClientUtilities;
 using MiteVio.DRADEBEX.ClientUtilities.SharedDataSchema;
 using MiteVio.DRADEBEX.CoreGadgets;
@@ -14,7 +13,6 @@ using MiteVio.DRADEBEX.CoreGadgets.MissionAssistant;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
 using MiteVio.DRADEBEX.CoreGadgets.Utilities;
-using Message = MiteVio.DRADEBEX.ClientUtilities.Message;
 namespace MiteVio.DRADEBEX.MN01900
 {
     /// <summary>
@@ -553,8 +551,8 @@ namespace MiteVio.DRADEBEX.MN01900
                 Int32 syumokukubun = this.SelectedRound.SYUMOKUKUBUN;
                 // Only relay and road relay events have a running order; for other events the
                 // order grid is emptied.
-                if (MiteVio.DRADEBEX.CoreGadgets.CodeMap.GenericCodeMap.GroupOf("AthleticEvents").GetValue(syumokukubun).Title == "リレー" ||
-                   MiteVio.DRADEBEX.CoreGadgets.CodeMap.GenericCodeMap.GroupOf("AthleticEvents").GetValue(syumokukubun).Title == "駅伝")
+                if (MiteVio.DRADEBEX.CoreGadgets.CodeMap.GenericCodeMap.GroupOf("AthleticEvents").GetValueOfCode(syumokukubun).Title == "リレー" ||
+                   MiteVio.DRADEBEX.CoreGadgets.CodeMap.GenericCodeMap.GroupOf("AthleticEvents").GetValueOfCode(syumokukubun).Title == "駅伝")
                 {
                     this.OrderDGV.Rows.Clear();
                     SQL_SEL1116 work1 = UpdateOrderList();
@@ -613,8 +611,8 @@ namespace MiteVio.DRADEBEX.MN01900
                 }
 
                 Int32 syumokukubun = this.SelectedRound.SYUMOKUKUBUN;
-                if (MiteVio.DRADEBEX.CoreGadgets.CodeMap.GenericCodeMap.GroupOf("AthleticEvents").GetValue(syumokukubun).Title == "リレー" ||
-                   MiteVio.DRADEBEX.CoreGadgets.CodeMap.GenericCodeMap.GroupOf("AthleticEvents").GetValue(syumokukubun).Title == "駅伝")
+                if (MiteVio.DRADEBEX.CoreGadgets.CodeMap.GenericCodeMap.GroupOf("AthleticEvents").GetValueOfCode(syumokukubun).Title == "リレー" ||
+                   MiteVio.DRADEBEX.CoreGadgets.CodeMap.GenericCodeMap.GroupOf("AthleticEvents").GetValueOfCode(syumokukubun).Title == "駅伝")
                 {
                     this.OrderDGV.Rows.Clear();
                     SQL_SEL1116 work1 = UpdateOrderList();

@@ -9,7 +9,6 @@ using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using MiteVio.DRADEBEX.ClientUtilities;
-using MiteVio.DRADEBEX.ClientUtilities.SharedResources;
 using MiteVio.DRADEBEX.ClientUtilities.SharedDataSchema;
 using MiteVio.DRADEBEX.CoreGadgets;
 using MiteVio.DRADEBEX.CoreGadgets.CodeMap;
@@ -121,7 +120,7 @@ namespace MiteVio.DRADEBEX.MN01900
 			}
 			catch (Exception ex)
 			{
-				LogSender.SendTraceLog(TraceType.Exception, ex);
+				LogSender.SendTraceLog(TraceType.Error, ex);
 			}
 		}
 
@@ -512,7 +511,7 @@ namespace MiteVio.DRADEBEX.MN01900
             }
             catch (Exception ex)
             {
-                LogSender.SendTraceLog(TraceType.Exception, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
             }
         }
 
@@ -569,7 +568,7 @@ namespace MiteVio.DRADEBEX.MN01900
             }
             catch (Exception ex)
             {
-                LogSender.SendTraceLog(TraceType.Exception, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
             }
         }
 
@@ -711,8 +710,8 @@ namespace MiteVio.DRADEBEX.MN01900
                     var val = Convert.ToInt32(this.KyogiDGV.CurrentRow.Cells["syumokukubun"].Value);
                      // Relay detection here compares display titles, whereas KyogiDGV_Ch compares
                      // codes. Renaming either title changes which events show team orders.
-                     if (GenericCodeMap.GroupOf("AthleticEvents").GetValue(val).Title == "リレー" ||
-                        GenericCodeMap.GroupOf("AthleticEvents").GetValue(val).Title == "駅伝")
+                     if (GenericCodeMap.GroupOf("AthleticEvents").GetValueOfCode(val).Title == "リレー" ||
+                        GenericCodeMap.GroupOf("AthleticEvents").GetValueOfCode(val).Title == "駅伝")
                     {
                         //オーダーの初期化
 
@@ -765,7 +764,7 @@ namespace MiteVio.DRADEBEX.MN01900
             }
             catch (Exception ex)
             {
-                LogSender.SendTraceLog(TraceType.Exception, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
             }
         }
 
@@ -903,8 +902,9 @@ namespace MiteVio.DRADEBEX.MN01900
             {
                 return;
             }
-            // Adds one more subscription on each successful reload, so TimeRaceDGV_Ch runs once
-            // more per reload on each cell change.
+            // The handler is taken off before it is added, so it stays subscribed once however
+            // often the tab reloads.
+            TimeRaceDGV.CurrentCellChanged -= new System.EventHandler(this.TimeRaceDGV_Ch);
             TimeRaceDGV.CurrentCellChanged += new System.EventHandler(this.TimeRaceDGV_Ch);
         }
 
@@ -926,7 +926,7 @@ namespace MiteVio.DRADEBEX.MN01900
             }
             catch (Exception ex)
             {
-                LogSender.SendTraceLog(TraceType.Exception, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
             }
         }
 
@@ -936,7 +936,7 @@ namespace MiteVio.DRADEBEX.MN01900
             {
                 Assembly myAssembly = Assembly.GetEntryAssembly();
                 string path = myAssembly.Location;
-                mPrintScreenFilePath = Path.GetDirectoryName(path) + "\\PelremexPrintScreen.png";
+                mPrintScreenFilePath = Path.Combine(Path.GetDirectoryName(path), "PelremexPrintScreen.png");
                 // Captures only the primary screen, from its top-left corner, whatever monitor
                 // this control is on.
                 Bitmap bitmap = new Bitmap(Screen.PrimaryScreen.Bounds.Width, Screen.PrimaryScreen.Bounds.Height);
@@ -957,7 +957,7 @@ namespace MiteVio.DRADEBEX.MN01900
             }
             catch (Exception ex)
             {
-                LogSender.SendTraceLog(TraceType.Exception, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
             }
         }
 
@@ -1031,7 +1031,7 @@ namespace MiteVio.DRADEBEX.MN01900
             }
             catch (Exception ex)
             {
-                LogSender.SendTraceLog(TraceType.Exception, ex);
+                LogSender.SendTraceLog(TraceType.Error, ex);
                 return string.Empty;
             }
         }

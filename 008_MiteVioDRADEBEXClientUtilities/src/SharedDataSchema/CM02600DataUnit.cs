@@ -3,38 +3,43 @@ using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
 namespace MiteVio.DRADEBEX.ClientUtilities.SharedDataSchema
 {
     /// <summary>
-    /// 歴代記録1件 (記録の表 CM02600 / CM02601 に渡す一覧の要素)
+    /// 歴代記録の1件 (コメント略称、選手名、記録、計測区分、日付)
     /// </summary>
     public class CM02600DataUnit
     {
+        /// <summary>
+        /// 記録のコメントだけの1件 (CM02300 がコメントを印刷順に並べ直すとき)
+        /// </summary>
         public CM02600DataUnit()
         {
         }
 
-        /// <summary>
-        /// 歴代記録 (SQL_SEL0607) の1行から作る
-        /// </summary>
         public CM02600DataUnit(SQL_SEL0607Unit unit)
         {
-            this.COMMENTNO = unit.COMMENTNO;
             this.COMMENTRYAKU = unit.COMMENTRYAKU;
+            this.KYOGISYAMEI = unit.SENSYUMEI;
+            this.REKIDAIKIROKU = unit.KIROKU;
+            this.SOKUTEI = unit.SOKUTEI;
+            this.DATE = unit.HIDUKE;
+            this.COMMENTNO = unit.COMMENTNO;
             this.COMMENTMEI = unit.COMMENTMEI;
             this.PRINTNO = unit.PRINTNO;
-            this.REKIDAIKIROKU = unit.KIROKU;
-            this.KYOGISYAMEI = unit.SENSYUMEI;
-            this.DATE = unit.HIDUKE;
-            this.SOKUTEI = unit.SOKUTEI;
         }
+
+        public string COMMENTRYAKU { get; set; }
+
+        public string KYOGISYAMEI { get; set; }
+
+        public decimal REKIDAIKIROKU { get; set; }
+
+        public int SOKUTEI { get; set; }
+
+        public string DATE { get; set; }
 
         /// <summary>
         /// コメントNO (大会新、県新 ...)
         /// </summary>
         public int COMMENTNO { get; set; }
-
-        /// <summary>
-        /// コメント略称
-        /// </summary>
-        public string COMMENTRYAKU { get; set; }
 
         /// <summary>
         /// コメント名
@@ -45,25 +50,5 @@ namespace MiteVio.DRADEBEX.ClientUtilities.SharedDataSchema
         /// コメントの印刷順
         /// </summary>
         public int PRINTNO { get; set; }
-
-        /// <summary>
-        /// 歴代記録
-        /// </summary>
-        public decimal REKIDAIKIROKU { get; set; }
-
-        /// <summary>
-        /// 記録を出した選手の名前
-        /// </summary>
-        public string KYOGISYAMEI { get; set; }
-
-        /// <summary>
-        /// 記録の日付
-        /// </summary>
-        public string DATE { get; set; }
-
-        /// <summary>
-        /// 計測区分
-        /// </summary>
-        public int SOKUTEI { get; set; }
     }
 }
