@@ -37,6 +37,6 @@ run throwingdistance distancemeter.py "$DIR/ThrowingDistance" "$DIR/throwingdist
 run fieldboard       fieldboard.py    "$DIR/ScoreBoard" "$DIR/fieldboard.log" --name fieldboard
 run subscoreboard    fieldboard.py    "$DIR/SubScoreBoard" "$DIR/subscoreboard.log" --name nms803
 run vgaboard         vgaboard.py      54330 "$DIR/vgaboard.log"
-run infoboard        infoboard.py     54332 "$DIR/infoboard.log"
+run infoboard        vgaboard.py      54332 "$DIR/infoboard.log" --name infoboard
 run falsestart       falsestart.py    54331
 echo "device stand-ins started; records in $DIR"
