@@ -24,22 +24,12 @@ namespace MiteVio.DRADEBEX.CM02000Example
         private static int Main(string[] args)
         {
             int[] numbers = new int[4];
-            bool valid = args.Length == 4;
-            for (int i = 0; valid && i < 4; i++)
+            int error = ExampleArguments.Read(args, "CM02000Example.exe 大会NO 競技NO サブNO ラウンドNO", numbers);
+            if (error != 0)
             {
-                valid = int.TryParse(args[i], out numbers[i]);
-            }
-            if (!valid)
-            {
-                Console.Error.WriteLine("使い方: CM02000Example.exe 大会NO 競技NO サブNO ラウンドNO");
-                return 2;
+                return error;
             }
             Competition competition = CompetitionBundler.Current;
-            if (!competition.IsValid || competition.Number != numbers[0])
-            {
-                Console.Error.WriteLine("大会 " + numbers[0] + " は現在の競技会ではありません (設定 Mission.ini の [Competition] Number)");
-                return 1;
-            }
             CM01700AndCM02000Data data = Read(competition, numbers[1], numbers[2], numbers[3]);
             if (data == null)
             {

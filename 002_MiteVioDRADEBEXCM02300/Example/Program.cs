@@ -5,7 +5,6 @@ using MiteVio.DRADEBEX.CoreGadgets;
 using MiteVio.DRADEBEX.CoreGadgets.CodeMap;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
-using MiteVio.DRADEBEX.CoreGadgets.MissionAssistant;
 
 namespace MiteVio.DRADEBEX.CM02300Example
 {
@@ -20,21 +19,10 @@ namespace MiteVio.DRADEBEX.CM02300Example
         private static int Main(string[] args)
         {
             int[] numbers = new int[5];
-            bool valid = args.Length == 5;
-            for (int i = 0; valid && i < 5; i++)
+            int error = ExampleArguments.Read(args, "CM02300Example.exe 大会NO 競技NO サブNO ラウンドNO 組NO", numbers);
+            if (error != 0)
             {
-                valid = int.TryParse(args[i], out numbers[i]);
-            }
-            if (!valid)
-            {
-                Console.Error.WriteLine("使い方: CM02300Example.exe 大会NO 競技NO サブNO ラウンドNO 組NO");
-                return 2;
-            }
-            Competition competition = CompetitionBundler.Current;
-            if (!competition.IsValid || competition.Number != numbers[0])
-            {
-                Console.Error.WriteLine("大会 " + numbers[0] + " は現在の競技会ではありません (設定 Mission.ini の [Competition] Number)");
-                return 1;
+                return error;
             }
             MN00900AndSomeData data = Read(numbers[0], numbers[1], numbers[2], numbers[3], numbers[4]);
             if (data == null)

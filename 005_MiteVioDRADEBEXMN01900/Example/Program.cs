@@ -4,7 +4,6 @@ using MiteVio.DRADEBEX.ClientUtilities.SharedDataSchema;
 using MiteVio.DRADEBEX.CoreGadgets;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
-using MiteVio.DRADEBEX.CoreGadgets.MissionAssistant;
 
 namespace MiteVio.DRADEBEX.MN01900Example
 {
@@ -19,21 +18,10 @@ namespace MiteVio.DRADEBEX.MN01900Example
         private static int Main(string[] args)
         {
             int[] numbers = new int[5];
-            bool valid = args.Length == 5;
-            for (int i = 0; valid && i < 5; i++)
+            int error = ExampleArguments.Read(args, "MN01900Example.exe 大会NO 競技NO サブNO ラウンドNO 組NO", numbers);
+            if (error != 0)
             {
-                valid = int.TryParse(args[i], out numbers[i]);
-            }
-            if (!valid)
-            {
-                Console.Error.WriteLine("使い方: MN01900Example.exe 大会NO 競技NO サブNO ラウンドNO 組NO");
-                return 2;
-            }
-            Competition competition = CompetitionBundler.Current;
-            if (!competition.IsValid || competition.Number != numbers[0])
-            {
-                Console.Error.WriteLine("大会 " + numbers[0] + " は現在の競技会ではありません (設定 Mission.ini の [Competition] Number)");
-                return 1;
+                return error;
             }
             foreach (SQL_SEL111dUnit heat in Display.ExecuteSQL_SEL111d(new SQL_SEL111dParameters { TAIKAINO = numbers[0] }))
             {
