@@ -751,11 +751,15 @@ namespace MiteVio.DRADEBEX.MN01700
         SQL_SEL1501Unit unit = dr.Cells["colLData"].Value as SQL_SEL1501Unit;
 
         // Rows whose grouping is not CompletedAll are greyed out. CheckDataGridLeft refuses to
-        // check exactly these rows, so grey marks rows that cannot be chosen.
+        // check exactly these rows, so grey marks rows that cannot be chosen. Each row gets its own
+        // style: under Mono the rows made from the row template share one.
+        dr.DefaultCellStyle = new DataGridViewCellStyle(dr.DefaultCellStyle);
         dr.DefaultCellStyle.ForeColor
           = unit.KUMIWAKEFLG != GenericCodeMap.GroupOf("GroupingState")["CompletedAll"].Code
         ? SystemColors.GrayText : Color.Empty;
       }
+      // Mono repaints a row on a change of its values, not of its style.
+      dataGridLeft.Invalidate();
     }
     /// <summary>
     /// 左データグリッドビューのチェック操作

@@ -157,6 +157,11 @@ namespace MiteVio.DRADEBEX.Tests
             Assert.Equal(new[] { "MN01700_MSG08" }, this.host.Messages);
             this.Tick("男子100m");
             Assert.Empty(this.Ticked());
+            // The rows that can't be ticked are grey, each on its own.
+            Assert.Equal(new[] { "男子1500m" }, this.Grey());
+            Db.Execute("update TBL_ROUND set KUMIWAKEFLG = 3 where TAIKAINO = @p0 and KYOGINO = 6", Meet);
+            this.Reload();
+            Assert.Empty(this.Grey());
         }
 
         [Fact]
@@ -282,6 +287,11 @@ namespace MiteVio.DRADEBEX.Tests
         private string[] Ticked()
         {
             return this.Grid("dataGridLeft").Rows.Cast<DataGridViewRow>().Where(r => Convert.ToInt32(r.Cells[0].Value) == 1).Select(r => (string)r.Cells[1].Value).ToArray();
+        }
+
+        private string[] Grey()
+        {
+            return this.Grid("dataGridLeft").Rows.Cast<DataGridViewRow>().Where(r => r.DefaultCellStyle.ForeColor == System.Drawing.SystemColors.GrayText).Select(r => (string)r.Cells[1].Value).ToArray();
         }
 
         private string[] Names(string grid)
