@@ -25,7 +25,7 @@ namespace MiteVio.DRADEBEX.MN01900
         private void MakeLayoutExample(ref DataGridView dataGrid1, ref DataGridView dataGrid2)
         {
             // Builds the preview text for the display in two passes. The first pass fills a fixed
-            // grid of DenkoRow lines, each DenkoCol characters wide, from the layout items and the
+            // grid of DenkoRow lines, each DenkoCol half-width columns wide, from the layout items and the
             // grids. The second pass selects each field's span in richDenko and applies its colour
             // and font. Layout rows are 1-based. Rows 1..HEADCNT are header rows and rows
             // HEADCNT+1..HEADCNT+RECCNT are detail rows.
@@ -191,14 +191,14 @@ namespace MiteVio.DRADEBEX.MN01900
                                     // 0:左寄せ
                                     str = str.PadRight(tbl.KOMOKU_WIDTH, c);
                                     // Padding and then cutting gives exactly KOMOKU_WIDTH
-                                    // characters. Longer text is cut from the right.
+                                    // half-width columns. Longer text is cut from the right.
                                     str = StrLeft(str, tbl.KOMOKU_WIDTH);
                                 }
                                 else
                                 {
                                     // 右揃え
                                     str = str.PadLeft(tbl.KOMOKU_WIDTH, c);
-                                    // Right alignment keeps the rightmost KOMOKU_WIDTH characters,
+                                    // Right alignment keeps the rightmost KOMOKU_WIDTH columns,
                                     // so longer text loses its start.
                                     str = StrRight(str, tbl.KOMOKU_WIDTH);
                                 }

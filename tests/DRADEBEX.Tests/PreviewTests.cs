@@ -26,13 +26,13 @@ namespace MiteVio.DRADEBEX.Tests
             {
                 string[] lines = this.Box(dialog).Lines;
                 Assert.Equal(8, lines.Length);
-                Assert.Equal("男子100m   決勝   GR  10.50", lines[0].TrimEnd());
-                Assert.Equal(new[] { " 1 山田 太郎   10.52 +1.2", " 2 鈴木 次郎   10.61 +1.2", "" }, lines.Skip(2).Take(3).Select(l => l.TrimEnd()).ToArray());
+                Assert.Equal("男子100m 決勝 GR  10.50", lines[0].TrimEnd());
+                Assert.Equal(new[] { " 1 山田    10.52 +1.2", " 2 鈴木    10.61 +1.2", "" }, lines.Skip(2).Take(3).Select(l => l.TrimEnd()).ToArray());
                 Assert.Equal(2, this.page.MN01903.ResultDGV.CurrentRow.Index);
             }
             using (Preview dialog = this.Preview())
             {
-                Assert.Equal(" 3 佐藤 三郎   10.75 +1.2", this.Box(dialog).Lines[2].TrimEnd());
+                Assert.Equal(" 3 佐藤    10.75 +1.2", this.Box(dialog).Lines[2].TrimEnd());
                 Assert.Equal(0, this.page.MN01903.ResultDGV.CurrentRow.Index);
             }
         }
@@ -44,11 +44,11 @@ namespace MiteVio.DRADEBEX.Tests
             string[][] expected =
             {
                 new[] { "ようこそ", "大会へ" },
-                new[] { "2026/10/10 12:00", "天気 曇    気温21℃" },
+                new[] { "2026/10/10 12:00", "天気 曇 気温21℃" },
                 null,
-                new[] { "男子400m", " 1 鈴木 次郎   54.80" },
-                new[] { "男子八種競技", " 1 山田 太郎   5620" },
-                new[] { "男女総合", " 1 東京陸協      32" },
+                new[] { "男子400m", " 1 鈴木    54.80" },
+                new[] { "男子八種競", " 1 山田    5620" },
+                new[] { "男女総合", " 1 東京陸協  32" },
                 new[] { "2026/10/10", "09:00 男子100m" },
             };
             for (int tab = 0; tab < expected.Length; tab++)
@@ -69,8 +69,8 @@ namespace MiteVio.DRADEBEX.Tests
             string[][] views =
             {
                 new[] { "6", "radioButton7", "男子1500m", "400m  101  1:02.00", "1200m 103  3:09.00" },
-                new[] { "4", "radioButton6", "男子4×100mR", " 1  101 山田 太郎", " 2  103 佐藤 三郎" },
-                new[] { "1", "radioButton3", "男子100m", " 2 田中 四郎" },
+                new[] { "4", "radioButton6", "男子4×100", " 1  101 山田", " 2  103 佐藤" },
+                new[] { "1", "radioButton3", "男子100m", " 2 田中" },
             };
             foreach (string[] view in views)
             {
@@ -96,7 +96,7 @@ namespace MiteVio.DRADEBEX.Tests
             {
                 Assert.Empty(this.Start(dialog));
                 Assert.Equal(this.Box(dialog).Lines.Select(l => l.TrimEnd()).ToArray(), this.Screen());
-                Assert.Equal(" 4 田中 四郎   10.98 +1.2", this.Screen()[5]);
+                Assert.Equal(" 4 田中    10.98 +1.2", this.Screen()[5]);
                 Assert.Contains("02_A", this.Frames());
                 Assert.Equal(DialogResult.Cancel, dialog.DialogResult);
             }
@@ -124,7 +124,7 @@ namespace MiteVio.DRADEBEX.Tests
                 Assert.Empty(this.Start(dialog));
                 Assert.Contains("03\t" + new string('2', 32), this.Frames());
                 Assert.Contains("04\t" + new string('1', 32), this.Frames());
-                Assert.Equal(" 1 山田 太郎   10.52 +1.2", this.Screen()[2]);
+                Assert.Equal(" 1 山田    10.52 +1.2", this.Screen()[2]);
             }
         }
 
@@ -148,6 +148,30 @@ namespace MiteVio.DRADEBEX.Tests
                 box.Text = "全角の文字の行は１文字が２バイト\n" + "男子100m";
                 Assert.Empty(this.Start(dialog));
                 Assert.Equal("全角の文字の行は１文字が２バイト", this.Screen()[0]);
+            }
+        }
+
+        [Fact]
+        public void FullWidthTextTakesTwoColumnsOfTheBoard()
+        {
+            // Columns and widths are half-width columns: a full-width character takes two, a cut in one leaves a blank, and
+            // the items after a full-width name keep their columns and colours; the preview's rows fit the VGA board.
+            Layout(2, 3, "結果A", 1, 7, 0, "1,1,101,7,0,", "1,9,102,3,0,", "1,13,203,5,1,", "2,1,309,2,1,", "2,4,304,10,0,", "2,22,307,6,1,", "2,29,308,4,1,");
+            Db.Execute("update TBL_LAYOUT set KOMOKU_COLOR = 2 where DENKONO = 3 and SYUBETUNO = 2 and LAYOUTNO = 3 and KOMOKUNO = 307");
+            this.Open(1, 6, 1);
+            MN01900.MN01900.previewButtonParameters.SetLayoutName("結果A");
+            this.Call("SEND");
+            string[] rows = { "男子100 決  10.50", " 1 山田 太郎          10.52 +1.2" };
+            Assert.Equal(rows, this.Screen().Take(2).ToArray());
+            string colours = this.Frames().First(f => f.StartsWith("02\t")).Substring(3);
+            Assert.Equal(21, colours.IndexOf("222222"));
+            Assert.Equal(6, colours.Count(d => d == '2'));
+
+            using (Preview dialog = this.Preview())
+            {
+                this.Field<TDenko>(dialog, "Denko").DenkoNo = 99;
+                Assert.Empty(this.Start(dialog));
+                Assert.Equal(rows, this.Screen().Take(2).ToArray());
             }
         }
 

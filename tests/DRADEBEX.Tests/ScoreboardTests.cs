@@ -65,14 +65,14 @@ namespace MiteVio.DRADEBEX.Tests
             this.Call("SEND");
             string[] rows = this.Screen();
             Assert.Equal(8, rows.Length);
-            Assert.Equal("男子100m   決勝   GR  10.50", rows[0]);
-            Assert.Equal(" 1 山田 太郎   10.52 +1.2", rows[2]);
-            Assert.Equal(" 4 田中 四郎   10.98 +1.2", rows[5]);
+            Assert.Equal("男子100m 決勝 GR  10.50", rows[0]);
+            Assert.Equal(" 1 山田    10.52 +1.2", rows[2]);
+            Assert.Equal(" 4 田中    10.98 +1.2", rows[5]);
             Assert.Contains("02_A", this.Frames());
 
             MN01900.MN01900.previewButtonParameters.SetLayoutName("結果2");
             this.Call("SEND");
-            Assert.Equal("101 山田 太郎", this.Screen()[0]);
+            Assert.Equal("101 山田", this.Screen()[0]);
 
             // The layout chosen for a type comes back when the type is shown again.
             this.page.tabControl1.SelectedIndex = 1;
@@ -80,7 +80,7 @@ namespace MiteVio.DRADEBEX.Tests
             Assert.Null(MN01900.MN01900.previewButtonParameters.Value);
             this.page.tabControl1.SelectedIndex = 2;
             this.Call("SEND");
-            Assert.Equal("101 山田 太郎", this.Screen()[0]);
+            Assert.Equal("101 山田", this.Screen()[0]);
         }
 
         [Fact]
@@ -90,11 +90,11 @@ namespace MiteVio.DRADEBEX.Tests
             string[][] expected =
             {
                 new[] { "ようこそ" },
-                new[] { "2026/10/10 12:00", "天気 曇    気温21℃" },
+                new[] { "2026/10/10 12:00", "天気 曇 気温21℃" },
                 null,
-                new[] { "男子400m", " 1 鈴木 次郎   54.80" },
-                new[] { "男子八種競技", " 1 山田 太郎   5620" },
-                new[] { "男女総合", " 1 東京陸協      32" },
+                new[] { "男子400m", " 1 鈴木    54.80" },
+                new[] { "男子八種競", " 1 山田    5620" },
+                new[] { "男女総合", " 1 東京陸協  32" },
                 new[] { "2026/10/10", "09:00 男子100m" },
             };
             for (int tab = 0; tab < expected.Length; tab++)
@@ -128,7 +128,7 @@ namespace MiteVio.DRADEBEX.Tests
             this.Invoke(this.page.MN01903, "ResultDGV_KeyDown", this.page.MN01903.ResultDGV, new KeyEventArgs(Keys.F5));
             Assert.All(this.Screen(), r => Assert.Equal(string.Empty, r));
             this.Invoke(this.page.MN01903, "ResultDGV_KeyDown", this.page.MN01903.ResultDGV, new KeyEventArgs(Keys.F1));
-            Assert.Equal("男子100m   決勝   GR  10.50", this.Screen()[0]);
+            Assert.Equal("男子100m 決勝 GR  10.50", this.Screen()[0]);
         }
 
         [Fact]
@@ -142,9 +142,9 @@ namespace MiteVio.DRADEBEX.Tests
                 dialog.Stop();
             }
             string[] rows = this.Screen();
-            Assert.Equal(" 1 山田 太郎   10.52 +1.2", rows[2]);
-            Assert.Equal(" 3 佐藤 三郎   10.75 +1.2", rows[3]);
-            Assert.Equal(" 4 田中 四郎   10.98 +1.2", rows[4]);
+            Assert.Equal(" 1 山田    10.52 +1.2", rows[2]);
+            Assert.Equal(" 3 佐藤    10.75 +1.2", rows[3]);
+            Assert.Equal(" 4 田中    10.98 +1.2", rows[4]);
         }
 
         [Fact]
@@ -158,7 +158,7 @@ namespace MiteVio.DRADEBEX.Tests
                 dialog.Stop();
             }
             Assert.Equal(2, this.Screens(2).Count);
-            Assert.Equal("男子100m   決勝   GR  10.50", this.Screens(2)[1][0]);
+            Assert.Equal("男子100m 決勝 GR  10.50", this.Screens(2)[1][0]);
         }
 
         [Fact]
@@ -261,7 +261,7 @@ namespace MiteVio.DRADEBEX.Tests
             Assert.Equal(30, this.TypeNo());
             tab.ResultDGV.CurrentCell = tab.ResultDGV[1, 1];
             this.Call("SEND");
-            Assert.Equal(new[] { "男子4×100mR", " 1  102 鈴木 次郎", " 2  104 田中 四郎" }, this.Screen().Take(3).ToArray());
+            Assert.Equal(new[] { "男子4×100", " 1  102 鈴木", " 2  104 田中" }, this.Screen().Take(3).ToArray());
         }
 
         [Fact]

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Text;
 using System.Windows.Forms;
 using MiteVio.DRADEBEX.ClientUtilities.SharedDataSchema;
 using MiteVio.DRADEBEX.CoreGadgets;
@@ -46,33 +47,61 @@ namespace MiteVio.DRADEBEX.ClientUtilities.InformationBoardInterlocker
         }
 
         /// <summary>
-        /// 左から length 文字 (短ければそのまま)
+        /// 文字列の桁数 (半角の桁。Shift_JIS で 2 バイトの文字は 2 桁)。掲示盤の桁 (DenkoCol) とレイアウトの桁と幅はこの桁
+        /// </summary>
+        private static int Columns(string value)
+        {
+            return Encoding.GetEncoding("shift_jis").GetByteCount(value);
+        }
+
+        /// <summary>
+        /// 左から length 桁に収まる文字の数
+        /// </summary>
+        private static int CharsWithin(string value, int length)
+        {
+            int count = 0;
+            while (count < value.Length && Columns(value.Substring(0, count + 1)) <= length)
+            {
+                count++;
+            }
+            return count;
+        }
+
+        /// <summary>
+        /// 左から length 桁 (短ければそのまま。全角の文字の半分で切れる桁は空白)
         /// </summary>
         public static string StrLeft(string value, int length)
         {
-            return value.Length <= length ? value : value.Substring(0, length);
+            string left = value.Substring(0, CharsWithin(value, length));
+            return left == value ? value : left.PadRight(left.Length + length - Columns(left));
         }
 
         /// <summary>
-        /// 右から length 文字 (短ければそのまま)
+        /// 右から length 桁 (短ければそのまま。全角の文字の半分で切れる桁は空白)
         /// </summary>
         public static string StrRight(string value, int length)
         {
-            return value.Length <= length ? value : value.Substring(value.Length - length);
+            int start = value.Length;
+            while (start > 0 && Columns(value.Substring(start - 1)) <= length)
+            {
+                start--;
+            }
+            string right = value.Substring(start);
+            return right == value ? value : right.PadLeft(right.Length + length - Columns(right));
         }
 
         /// <summary>
-        /// 行 row の桁 col から文字を上書きする (行の長さは変えない。はみ出す分と範囲の外の行は書かない)
+        /// 行 row の桁 col から文字を上書きする (行の桁数は変えない。はみ出す分と範囲の外の行は書かない)
         /// </summary>
         public static void ReplaceRichText(ref string[] lines, int row, int col, string text)
         {
-            if (row < 1 || row > lines.Length || col < 1 || col > lines[row - 1].Length)
+            if (row < 1 || row > lines.Length || col < 1 || col > Columns(lines[row - 1]))
             {
                 return;
             }
             string line = lines[row - 1];
-            string written = StrLeft(text, line.Length - col + 1);
-            lines[row - 1] = line.Substring(0, col - 1) + written + line.Substring(col - 1 + written.Length);
+            string written = StrLeft(text, Columns(line) - col + 1);
+            lines[row - 1] = StrLeft(line, col - 1) + written + StrRight(line, Columns(line) - col + 1 - Columns(written));
         }
 
         /// <summary>
@@ -108,7 +137,7 @@ namespace MiteVio.DRADEBEX.ClientUtilities.InformationBoardInterlocker
         }
 
         /// <summary>
-        /// 行 row の桁 col から幅 width の位置 (posX) と長さ (posY)。行の終わりで切る
+        /// 行 row の桁 col から幅 width 桁の文字の位置 (posX) と長さ (posY)。行の終わりで切る
         /// </summary>
         public static void GetRichEditStrPos(RichTextBox rich, ArrayList rowPositions, int row, int col, int width, ref int posX, ref int posY)
         {
@@ -120,8 +149,9 @@ namespace MiteVio.DRADEBEX.ClientUtilities.InformationBoardInterlocker
             }
             int start = (int)rowPositions[row - 1];
             int end = row < rowPositions.Count ? (int)rowPositions[row] - 1 : rich.TextLength;
-            posX = Math.Min(start + Math.Max(col - 1, 0), end);
-            posY = Math.Max(Math.Min(width, end - posX), 0);
+            string line = rich.Text.Substring(start, end - start);
+            posX = start + CharsWithin(line, col - 1);
+            posY = CharsWithin(line.Substring(posX - start), width);
         }
 
         /// <summary>
