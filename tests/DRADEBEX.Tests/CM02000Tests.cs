@@ -219,6 +219,20 @@ namespace MiteVio.DRADEBEX.Tests
             Assert.Contains("田中 四郎", text);
         }
 
+        [Fact]
+        public void ExcelAtOneThousandthListsTheAthletesWithTheirMarksAsTheyAre()
+        {
+            Db.Execute("update TBL_RESULT set KIROKU = 10.753 where TAIKAINO = @p0 and KYOGINO = 1 and ROUNDNO = 1 and KUMINO = 2 and LANE = 5", Meet);
+            this.Open(1, 1);
+            this.Field<ComboBox>("comboBoxKiroku").SelectedIndex = 2;
+
+            NPOI.SS.UserModel.ISheet sheet = UtilityEfmlTests.Written(BaseInfo.prFlgItem.ExcelVisible, () => this.Call("OnClickButtonExcel", null, EventArgs.Empty));
+
+            string text = UtilityEfmlTests.Text(sheet.Workbook);
+            Assert.Contains("田中 四郎", text);
+            Assert.Contains("10.753", text);
+        }
+
         /// <summary>
         /// Opens CM02000 on the round as CM01700 does: the round's lanes, results and athletes in
         /// CM01700AndCM02000Data under "DATA".
