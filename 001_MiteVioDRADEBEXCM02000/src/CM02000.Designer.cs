@@ -300,7 +300,6 @@ namespace MiteVio.DRADEBEX.CM02000
             // 
             // buttonFixation
             // 
-            this.buttonFixation.DialogResult = DialogResult.OK;
             this.buttonFixation.Location = new Point(678, 635);
             this.buttonFixation.Name = "buttonFixation";
             this.buttonFixation.Size = new Size(80, 25);

@@ -1203,9 +1203,9 @@ namespace MiteVio.DRADEBEX.CM02000
         {
             try
             {
-                // This is the Click of a button whose DialogResult is OK, so the dialog closes
-                // with OK afterwards unless DialogResult is changed. It is set to None to stay
-                // open after a cancelled confirmation, and to Cancel when anything below throws.
+                // The button carries no DialogResult: the dialog closes with OK where this
+                // completes, stays open after a cancelled confirmation, and closes with Cancel
+                // when anything below throws.
                 int plusTieBreaking = 0;
                 decimal recordtmp = 0;
                 int rank = 1;
@@ -1231,7 +1231,6 @@ namespace MiteVio.DRADEBEX.CM02000
                                                  "同記録の競技者がいます\r\n確定してよろしいですか？",
                                                  MessageBoxButtons.OKCancel) == DialogResult.Cancel)
                 {
-                    this.DialogResult = DialogResult.None;
                     return;
                 }
 
@@ -1365,6 +1364,7 @@ namespace MiteVio.DRADEBEX.CM02000
 
                 shareData.Volatilly.SetValue("DATA",
                                              data2);
+                this.DialogResult = DialogResult.OK;
             }
             catch (Exception ex)
             {

@@ -196,6 +196,7 @@ namespace MiteVio.DRADEBEX.Tests
 
             this.Call("OnClickButtonFixation", null, EventArgs.Empty);
 
+            Assert.Equal(DialogResult.OK, this.page.DialogResult);
             Assert.Equal(new[] { "CM01900" }, this.host.Dialogs);
             Assert.Equal(saved, string.Join("|", Select("select KUMINO, LANE, RANK, PLUS from TBL_RESULT where TAIKAINO = @p0 and KYOGINO = @p1 and ROUNDNO = @p2 order by KUMINO, LANE", kyogino, roundno)));
             byte[] sheet = (byte[])Scalar("select DATA from TBL_PRINT where TAIKAINO = @p0 and KYOGINO = @p1 and ROUNDNO = @p2 and REQUESTTYPE = 1", kyogino, roundno);
