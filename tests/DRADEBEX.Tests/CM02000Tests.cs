@@ -196,6 +196,7 @@ namespace MiteVio.DRADEBEX.Tests
 
             this.Call("OnClickButtonFixation", null, EventArgs.Empty);
 
+            Assert.Equal(DialogResult.OK, this.page.DialogResult);
             Assert.Equal(new[] { "CM01900" }, this.host.Dialogs);
             Assert.Equal(saved, string.Join("|", Select("select KUMINO, LANE, RANK, PLUS from TBL_RESULT where TAIKAINO = @p0 and KYOGINO = @p1 and ROUNDNO = @p2 order by KUMINO, LANE", kyogino, roundno)));
             byte[] sheet = (byte[])Scalar("select DATA from TBL_PRINT where TAIKAINO = @p0 and KYOGINO = @p1 and ROUNDNO = @p2 and REQUESTTYPE = 1", kyogino, roundno);
@@ -217,6 +218,20 @@ namespace MiteVio.DRADEBEX.Tests
             string text = UtilityEfmlTests.Text(sheet.Workbook);
             Assert.Contains("［再印刷］", text);
             Assert.Contains("田中 四郎", text);
+        }
+
+        [Fact]
+        public void ExcelAtOneThousandthListsTheAthletesWithTheirMarksAsTheyAre()
+        {
+            Db.Execute("update TBL_RESULT set KIROKU = 10.753 where TAIKAINO = @p0 and KYOGINO = 1 and ROUNDNO = 1 and KUMINO = 2 and LANE = 5", Meet);
+            this.Open(1, 1);
+            this.Field<ComboBox>("comboBoxKiroku").SelectedIndex = 2;
+
+            NPOI.SS.UserModel.ISheet sheet = UtilityEfmlTests.Written(BaseInfo.prFlgItem.ExcelVisible, () => this.Call("OnClickButtonExcel", null, EventArgs.Empty));
+
+            string text = UtilityEfmlTests.Text(sheet.Workbook);
+            Assert.Contains("田中 四郎", text);
+            Assert.Contains("10.753", text);
         }
 
         /// <summary>
