@@ -206,9 +206,7 @@ namespace MiteVio.DRADEBEX.MN00600
 			foreach (DataGridViewRow dvr in indexList)
 			{
 				ClassDataUnitKyogi = dvr.Cells["colKUnitData"].Value as ClassDataUnitKyogi;
-				// Unlike Excel printing, the CSV always uses the check boxes, even when several
-				// events are selected.
-				checkRound = GetCheckedRoundList(ClassDataUnitKyogi.ROUNDLIST);
+				checkRound = indexList.Count > 1 ? SelRowToList(dvr) : GetCheckedRoundList(ClassDataUnitKyogi.ROUNDLIST);
 				if (checkRound.Count == 0)
 				{
                     PrimaryGears.ShowWarning("MN00600_MSG00", "ラウンドを選択してください。");
@@ -223,7 +221,7 @@ namespace MiteVio.DRADEBEX.MN00600
             foreach (DataGridViewRow dvr in indexList)
             {
                 ClassDataUnitKyogi = dvr.Cells["colKUnitData"].Value as ClassDataUnitKyogi;
-                checkRound = GetCheckedRoundList(ClassDataUnitKyogi.ROUNDLIST);
+                checkRound = indexList.Count > 1 ? SelRowToList(dvr) : GetCheckedRoundList(ClassDataUnitKyogi.ROUNDLIST);
 
                 // The file name chain restarts for each event, so each event gets its own file
                 // while sharing the batch timestamp.

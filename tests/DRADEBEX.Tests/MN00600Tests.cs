@@ -205,6 +205,37 @@ namespace MiteVio.DRADEBEX.Tests
         }
 
         [Fact]
+        public void QuickResultsCsvOfSeveralEventsHasEveryRoundOfEachAndOfOneEventItsTickedRounds()
+        {
+            // The 100m gets a 予選 (ROUNDNO 1) like its final, so it has two rounds and the 1500m one.
+            foreach (string table in new[] { "TBL_ROUND", "TBL_KUMI", "TBL_LANE", "TBL_RESULT" })
+            {
+                Db.Execute("create temp table T as select * from " + table + " where TAIKAINO = @p0 and KYOGINO = 1; update T set ROUNDNO = 1;"
+                    + " insert into " + table + " select * from T", Meet);
+            }
+            Db.Execute("update TBL_ROUND set ROUNDMEI = '予選' where TAIKAINO = @p0 and KYOGINO = 1 and ROUNDNO = 1", Meet);
+            this.Open(1);
+
+            // Either event's rounds on the tick boxes: each file has every round of its event.
+            foreach (int[] rows in new[] { new[] { 0, 5 }, new[] { 5, 0 } })
+            {
+                this.Select("dataGridKyogi", rows);
+                this.Call("dataGridKyogi_SelectionChanged", this, EventArgs.Empty);
+                string[][] files = WrittenCsv(() => this.Function("RESULTCSV"));
+                Assert.Equal(new[] { 9, 5 }, files.Select(f => f.Length).ToArray());
+                Assert.Equal(new[] { "予選", "予選", "予選", "予選", "決勝", "決勝", "決勝", "決勝" }, files[0].Skip(1).Select(l => l.Split(',')[1]).ToArray());
+            }
+
+            // The 100m alone with only 決勝 ticked: its file holds the 決勝 alone.
+            this.Select("dataGridKyogi", 0);
+            this.Call("dataGridKyogi_SelectionChanged", this, EventArgs.Empty);
+            this.Control<CheckBox>("checkBox1").Checked = false;
+            string[] lines = Assert.Single(WrittenCsv(() => this.Function("RESULTCSV")));
+            Assert.Equal("男子100m,決勝,1,1,1,101,山田 太郎,東京陸協,10.52,+1.2,", lines[1]);
+            Assert.Equal(5, lines.Length);
+        }
+
+        [Fact]
         public void BulkOutputWritesEveryEventsResultsIntoTheFileOfItsCategoryAndCanBePausedAndResumed()
         {
             this.Open(0);
