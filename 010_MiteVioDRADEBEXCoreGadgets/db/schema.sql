@@ -94,6 +94,15 @@ CREATE TABLE TBL_COMMENT_MASTER (
     PRIMARY KEY (COMMENTNO)
 );
 
+-- The comments the settings name: Mission.ini's [Absence], [DontFinish], [Disqualification] and
+-- [Field] Comment, found by COMMENTRYAKU. BUNRUI is a ClassificationComment code (the reports drop
+-- 0 and 1 = record). The printing reports need at least one row.
+INSERT INTO TBL_COMMENT_MASTER (COMMENTNO, COMMENTRYAKU, COMMENTMEI, BUNRUI, UTIWAKE, PRINTNO) VALUES
+    (1, 'DNS', '欠場', '2', 0, 1),
+    (2, 'DNF', '途中棄権', '2', 0, 2),
+    (3, 'DQ', '失格', '3', 0, 3),
+    (4, 'NM', '記録なし', '4', 0, 4);
+
 -- Name chosen here: advancement comment master (進出コメント: q, Q, ...).
 CREATE TABLE TBL_SINSYUTU_COMMENT_MASTER (
     COMMENTNO            integer NOT NULL,
@@ -103,6 +112,14 @@ CREATE TABLE TBL_SINSYUTU_COMMENT_MASTER (
     PRINTNO              integer,
     PRIMARY KEY (COMMENTNO)
 );
+
+-- The advance marks: COMMENTNO is the PLUS code (AdvancingType of FixedConfiguration.xml) that the
+-- reports look up; the meanings are those of 009 ResultRegistration/BaseExecute.
+INSERT INTO TBL_SINSYUTU_COMMENT_MASTER (COMMENTNO, COMMENTRYAKU, COMMENTIMI, PRINTNO) VALUES
+    (1, 'Q', '順位による通過者', 1),
+    (2, 'q', '記録による通過者', 2),
+    (3, 'qR', '審判長の決定による通過者', 3),
+    (4, 'qJ', 'ジュリーの決定による通過者', 4);
 
 -- Affiliation region master (所属地).
 CREATE TABLE TBL_SYOZOKUTI (
