@@ -186,9 +186,9 @@ namespace MiteVio.DRADEBEX.Tests
         }
 
         [Theory]
-        [InlineData(1, 1, "鈴木 次郎", "1,4,1,1|1,5,3,2|2,4,2,1|2,5,4,0")]
-        [InlineData(4, 6, "東京陸協", "1,1,1,1|1,2,2,0")]
-        public void ConfirmingSavesTheAdvancersFilesTheirSheetAndHandsThemBack(int kyogino, int roundno, string advancer, string saved)
+        [InlineData(1, 1, "鈴木 次郎", "q", "1,4,1,1|1,5,3,2|2,4,2,1|2,5,4,0")]
+        [InlineData(4, 6, "東京陸協", "", "1,1,1,1|1,2,2,0")]
+        public void ConfirmingSavesTheAdvancersFilesTheirSheetAndHandsThemBack(int kyogino, int roundno, string advancer, string mark, string saved)
         {
             Db.Execute("update TBL_RESULT set PLUS = 1 where TAIKAINO = @p0 and KYOGINO = 4 and LANE = 1", Meet);
             this.host.Revision = true;
@@ -202,6 +202,9 @@ namespace MiteVio.DRADEBEX.Tests
             string text = UtilityEfmlTests.Text(new HSSFWorkbook(new MemoryStream(sheet)));
             Assert.Contains("［改訂］", text);
             Assert.Contains(advancer, text);
+            // 通過 shows the advancer's mark from the shipped advance-comment master (COMMENTNO = PLUS); a final shows none.
+            string[] cells = text.Split('\n').First(l => l.Contains(advancer)).TrimEnd('\r').Split('\t');
+            Assert.Equal(mark, cells.FirstOrDefault(c => c == "Q" || c == "q") ?? string.Empty);
             CM01700AndCM02000Data back = (CM01700AndCM02000Data)PrimaryGears.GetSharedData("CM01700").Volatilly["DATA"];
             Assert.Equal(saved.Split('|').Count(s => !s.EndsWith(",0")), back.LIST.Count);
         }

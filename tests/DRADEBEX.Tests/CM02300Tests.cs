@@ -66,6 +66,7 @@ namespace MiteVio.DRADEBEX.Tests
             }
             PrimaryGears.Host = null;
             PrimaryGears.MissionSettings.ReadProfile(this.settingsPath);
+            Db.Execute("delete from TBL_COMMENT_MASTER where COMMENTNO between 9401 and 9422");
             Directory.Delete(this.dir, true);
         }
 

@@ -31,8 +31,6 @@ namespace MiteVio.DRADEBEX.Tests
         public MN00600Tests()
         {
             MeetData.Make(Meet);
-            Db.Execute("delete from TBL_COMMENT_MASTER where COMMENTNO between 60001 and 60099");
-            Db.Execute("insert into TBL_COMMENT_MASTER (COMMENTNO, COMMENTRYAKU, COMMENTMEI, BUNRUI, UTIWAKE, PRINTNO) values (60001, 'DNS', '欠場', '2', 0, 60001)");
             Directory.CreateDirectory(this.dir);
             this.settingsPath = PrimaryGears.MissionSettings.FilePath;
             string path = Path.Combine(this.dir, "Mission.ini");
@@ -52,7 +50,6 @@ namespace MiteVio.DRADEBEX.Tests
                 this.page.Dispose();
             }
             PrimaryGears.MissionSettings.ReadProfile(this.settingsPath);
-            Db.Execute("delete from TBL_COMMENT_MASTER where COMMENTNO between 60001 and 60099");
             Db.Execute("delete from TBL_SYUMOKU_MASTER where SYUMOKUNO between 60001 and 60099");
             Db.Execute("delete from TBL_SYUMOKU_LAP where SYUMOKUNO between 60001 and 60099");
             Db.Execute("delete from TBL_LAP_MASTER where LAPNO between 60001 and 60099");

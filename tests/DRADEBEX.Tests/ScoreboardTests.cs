@@ -54,6 +54,7 @@ namespace MiteVio.DRADEBEX.Tests
             }
             this.form.Dispose();
             this.listener.Stop();
+            Db.Execute("delete from TBL_COMMENT_MASTER where COMMENTNO = 8101");
         }
 
         [Fact]
