@@ -79,7 +79,7 @@ namespace Microsoft.Office.Interop.Excel
 
         /// <summary>
         /// 値 (1 セルならその値、複数セルなら 1 から始まる 2 次元配列)。書くとき文字列は Excel と同じく、
-        /// 書式が文字列 (@) でなければ数値・TRUE/FALSE・= で始まる式に変わる (' で始まれば文字列のまま)
+        /// 書式が文字列 (@) でなければ数値・TRUE/FALSE・= で始まる式に変わる (' で始まるか、式として読めなければ文字列のまま)
         /// </summary>
         public object Value
         {
@@ -955,7 +955,14 @@ namespace Microsoft.Office.Interop.Excel
                 }
                 else if (text[0] == '=' && text.Length > 1)
                 {
-                    cell.SetCellFormula(text.Substring(1));
+                    try
+                    {
+                        cell.SetCellFormula(text.Substring(1));
+                    }
+                    catch (NPOI.SS.Formula.FormulaParseException)
+                    {
+                        cell.SetCellValue(text);
+                    }
                 }
                 else if (IsNumber(text, out number))
                 {

@@ -13,6 +13,7 @@ using System.Windows.Forms;
 using MiteVio.DRADEBEX.ClientUtilities.SharedDataSchema;
 using MiteVio.DRADEBEX.CoreGadgets;
 using MiteVio.DRADEBEX.CoreGadgets.PageBuilder;
+using NPOI.HSSF.UserModel;
 using Npgsql;
 using Xunit;
 
@@ -304,6 +305,23 @@ namespace MiteVio.DRADEBEX.Tests
             string html = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, PrimaryGears.MissionSettings["Html"]["OutputFolder"].Value, "Html", "男子走幅跳_決勝_1組.html"));
             Assert.Contains("<td>1</td><td>102</td><td>鈴木 次郎</td><td>大阪TC</td><td>7m45</td><td></td>", html);
             Assert.Contains("BackToPrevious", this.host.Messages);
+        }
+
+        [Fact]
+        public void ConfirmingAHeatWithTheRecordTieCommentFilesItsResultListAndCompletesTheHeat()
+        {
+            this.Open(2);
+            this.Select(4, 4);
+            this.host.Answers["CM02700"] = d => Measure(d, "7", "48", "1");
+            this.Click("OnClickButtonEditKiroku");
+            this.host.Answers["CM01900"] = d => { Answer(d, "OnClickButtonOk", null, EventArgs.Empty); return DialogResult.OK; };
+
+            this.page.HostFunctions.Call(this.page.HostFunctions["DETERMINE"]);
+
+            // 7m48 ties the meet record: its comment "=GR" is the comment cell's text, not a formula.
+            Assert.Equal(new[] { "1" }, Rows("select KYOGIFLG from TBL_KUMI where TAIKAINO = @p0 and KYOGINO = 2"));
+            string sheet = Rows("select encode(DATA, 'base64') from TBL_PRINT where TAIKAINO = @p0 and KYOGINO = 2 and ROUNDNO = 6 and KUMINO = 1 and FILEMEI like '%.xls'").Single();
+            Assert.Contains("\t=GR", UtilityEfmlTests.Text(new HSSFWorkbook(new MemoryStream(Convert.FromBase64String(sheet)))));
         }
 
         [Fact]
