@@ -11,7 +11,7 @@ namespace MiteVio.DRADEBEX.CM02500
     [PageDefinition(PageType.Dialog, "CM02500")]
     public class CM02500 : Form, IPage
     {
-        private readonly NumericUpDown numericJyuni = new NumericUpDown { Location = new Point(80, 20), Width = 80, Minimum = 1, Maximum = 999, TextAlign = HorizontalAlignment.Right };
+        private readonly NumericUpDown numericJyuni = new NumericUpDown { Location = new Point(80, 20), Width = 80, Minimum = 1, Maximum = 999 };
         private SharedData sharedData;
 
         public CM02500()
