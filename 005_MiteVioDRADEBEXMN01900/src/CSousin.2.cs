@@ -261,7 +261,7 @@ namespace MiteVio.DRADEBEX.MN01900
         }
 
         /// <summary>
-        /// 歴代記録の一覧を設定の種別で並べ直す (競技情報・タイムレース集計・混成集計の歴代記録の一覧だけ)
+        /// 歴代記録の一覧を設定のコメント略称で並べ直す (競技情報・タイムレース集計・混成集計の歴代記録の一覧だけ)
         /// </summary>
         private DataGridView UpdateRekidaiIniSetting(DataGridView grid)
         {

@@ -54,7 +54,7 @@ namespace MiteVio.DRADEBEX.Tests
             }
             this.form.Dispose();
             this.listener.Stop();
-            Db.Execute("delete from TBL_COMMENT_MASTER where COMMENTNO = 8101");
+            Db.Execute("delete from TBL_COMMENT_MASTER where COMMENTNO between 8101 and 8103");
         }
 
         [Fact]
@@ -383,6 +383,34 @@ namespace MiteVio.DRADEBEX.Tests
             this.Call("SEND");
             Thread.Sleep(500);
             Assert.Empty(this.Frames());
+        }
+
+        [Fact]
+        public void RecordRowsHoldTheRecordsOfTheListedCommentsInTheSettingsOrder()
+        {
+            Db.Execute("insert into TBL_COMMENT_MASTER (COMMENTNO, COMMENTRYAKU, PRINTNO) values (8102, 'NR', 2), (8103, 'AR', 3) on conflict do nothing");
+            Db.Execute("insert into TBL_REKIDAI (TAIKAINO, REKIDAINO, KYOGINO, SABUNO, KIROKU, SENSYUMEI, HIDUKE, SOKUTEI, COMMENTNO) values"
+                + " (@p0, 2, 1, 0, 10.00, '日本 記録', '2009/10/10', 2, 8102), (@p0, 3, 1, 0, 9.91, 'ｱｼﾞｱ 記録', '2015/10/10', 2, 8103)", Meet);
+            this.Open(1, 6, 1);
+            string settings = PrimaryGears.MissionSettings.FilePath;
+            string path = Path.Combine(Path.GetTempPath(), "dradebex-rekidai-" + Guid.NewGuid().ToString("N") + ".ini");
+            try
+            {
+                // Layout 結果: two header rows, each with a record's comment (201) and mark (203); the list is in the comments' PRINTNO order.
+                foreach (string[] c in new[] { new[] { "AR,XX,GR", "男子100m 決勝 AR   9.91", "GR  10.50" }, new[] { "XX", "男子100m 決勝 GR  10.50", "NR  10.00" } })
+                {
+                    File.WriteAllText(path, File.ReadAllText(settings) + "\n[DenkoDispSetup]\nRekidaiComment=" + c[0] + "\n", Encoding.UTF8);
+                    PrimaryGears.MissionSettings.ReadProfile(path);
+                    this.Call("SEND");
+                    string[] rows = this.Screen();
+                    Assert.Equal(new[] { c[1], c[2] }, new[] { rows[0], rows[1].Trim() });
+                }
+            }
+            finally
+            {
+                PrimaryGears.MissionSettings.ReadProfile(settings);
+                File.Delete(path);
+            }
         }
 
         /// <summary>

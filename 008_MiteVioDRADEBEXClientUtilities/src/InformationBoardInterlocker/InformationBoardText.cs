@@ -246,7 +246,7 @@ namespace MiteVio.DRADEBEX.ClientUtilities.InformationBoardInterlocker
         }
 
         /// <summary>
-        /// 歴代記録の一覧 (rekidaiGrids のどれか) なら、設定 [DenkoDispSetup] RekidaiComment の種別の行だけをその順に並べた一覧を返す。
+        /// 歴代記録の一覧 (rekidaiGrids のどれか) なら、設定 [DenkoDispSetup] RekidaiComment に並ぶコメント略称 (SYUBETU の列) の行だけをその順に並べた一覧を返す。
         /// ほかの一覧と、該当する行がないときは元の一覧
         /// </summary>
         public static DataGridView UpdateRekidaiIniSetting(DataGridView tblOrgRekidai, params DataGridView[] rekidaiGrids)
