@@ -708,6 +708,7 @@ namespace MiteVio.DRADEBEX.CM02300
                             {
                                 // 判定しない
                                 saitaiflg = false;
+                                saitaiflg2 = false;
                             }
 
                             if (saitaiflg)
