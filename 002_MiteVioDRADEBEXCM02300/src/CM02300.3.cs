@@ -75,8 +75,8 @@ namespace MiteVio.DRADEBEX.CM02300 {
                 }
 
                 // Every in-memory change and database write below shares one transaction. An
-                // exception before Commit leaves the database unchanged, but the objects in m_List
-                // keep their edits until DispMain runs.
+                // exception before Commit leaves the database unchanged, and the catch below
+                // reloads m_List from it.
                 using (TransactionHelper.Scope) {
 
                     // 選択された記録を抹消する
@@ -113,7 +113,8 @@ namespace MiteVio.DRADEBEX.CM02300 {
                             // top_good tracks the best mark among attempts whose wind is 2.0 or
                             // less, beside the overall best in top. A blank wind on a counted
                             // attempt here would make Convert.ToDecimal throw, and the whole
-                            // deletion is then only logged, never committed.
+                            // deletion is then not committed: the user is told and the list is
+                            // reloaded.
                             if ((top_good < data.SIGILIST[i].KIROKU) && (Convert.ToDecimal(data.SIGILIST[i].KAZE) <= (decimal)2.0)) {
                                 top_good = data.SIGILIST[i].KIROKU;
                                 topkaze_good = data.SIGILIST[i].KAZE;
@@ -313,11 +314,20 @@ namespace MiteVio.DRADEBEX.CM02300 {
                     DataAccessClient.Commit();
                 }
 
-                // The screen is redrawn only after a successful commit.
+                // The screen is redrawn after a successful commit, and after a failure from the
+                // reloaded list.
                 DispMain();
             }
             catch (Exception ex) {
                 LogSender.SendTraceLog(TraceType.Error, ex);
+                PrimaryGears.ShowError("CM02300_MSG00", "記録の抹消に失敗しました");
+                try {
+                    GetMainData();
+                    DispMain();
+                }
+                catch (Exception ex2) {
+                    LogSender.SendTraceLog(TraceType.Error, ex2);
+                }
             }
         }
 
