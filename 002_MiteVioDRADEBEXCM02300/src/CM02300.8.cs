@@ -363,7 +363,7 @@ namespace MiteVio.DRADEBEX.CM02300
                                             // space-padded instead of zero-padded.
                                             if (strM == "   ")
                                             {
-                                                if (strM == "00")
+                                                if (strCm == "00")
                                                 {
                                                     strCm = "  ";
                                                 }
