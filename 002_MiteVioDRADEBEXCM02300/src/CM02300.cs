@@ -359,6 +359,7 @@ namespace MiteVio.DRADEBEX.CM02300 {
                         this.m_List = null;
                         this.m_Taikaino = 0;
                     }
+                    this.m_relativePageId = string.Empty;
                     return;
                 }
             }
