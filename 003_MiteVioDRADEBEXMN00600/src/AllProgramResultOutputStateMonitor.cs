@@ -165,6 +165,10 @@ namespace MiteVio.DRADEBEX.MN00600
             catch (Exception ex)
             {
                 LogSender.SendTraceLog(TraceType.Error, ex);
+                // The list may be empty or partial, so the run cannot be started; only exit stays.
+                lblComment.Text = "エラーが発生したため、出力を中断しました。";
+                btnStart.Enabled = false;
+                btnSuspend.Enabled = false;
             }
         }
 
@@ -200,6 +204,8 @@ namespace MiteVio.DRADEBEX.MN00600
                     if (1 < this.mFileNameList.Count)
                     {
                         //種別毎に同じファイル名に対して作成される件数を算出する
+                        // Cleared first, as a resume after an error in this step counts again.
+                        this.mPrintedInfo.Clear();
                         foreach (ClassDataUnitKyogi wUnit in this.mOutputClassList)
                         {
                             // Counts how many units share each category name. This gives the
@@ -349,9 +355,9 @@ namespace MiteVio.DRADEBEX.MN00600
 
                         if (0 <= w_Index)
                         {
-                            this.mPrintedInfo[w_Index].OUTPUT_CNT++;
-
-                            if (this.mPrintedInfo[w_Index].OUTPUT_CNT == this.mPrintedInfo[w_Index].OUTPUT_MAX)
+                            // The unit is counted only after its output succeeds (below), so a
+                            // unit retried after an error is not counted twice.
+                            if (this.mPrintedInfo[w_Index].OUTPUT_CNT + 1 == this.mPrintedInfo[w_Index].OUTPUT_MAX)
                             {
                                 wC03param.AllProgramResultOutputLast = true;
                             }
@@ -363,6 +369,7 @@ namespace MiteVio.DRADEBEX.MN00600
                     }
                     MakeExcelIFClass wExcelIfC = new MakeExcelIFClass();
                     wExcelIfC.Output(wC03param);
+                    this.mPrintedInfo.ForEach((info) => { if (info.SYUBETUMEI == wUnit.SYUBETUMEI) info.OUTPUT_CNT++; });
 
                     w_LoopCount++;
 
@@ -398,6 +405,7 @@ namespace MiteVio.DRADEBEX.MN00600
             catch (Exception ex)
             {
                 LogSender.SendTraceLog(TraceType.Error, ex);
+                throw;
             }
         }
 
@@ -425,7 +433,7 @@ namespace MiteVio.DRADEBEX.MN00600
         {
             try
             {
-                if (e.Cancelled)
+                if (e.Cancelled || e.Error != null)
                 {
                     // The pause message set the font to bold, so the regular font is restored here
                     // when the run stops.
@@ -434,6 +442,12 @@ namespace MiteVio.DRADEBEX.MN00600
                     btnStart.Enabled = true;
                     btnSuspend.Enabled = false;
                     btnExit.Enabled = true;
+
+                    if (e.Error != null)
+                    {
+                        lblComment.Text = "エラーが発生したため、出力を中断しました。";
+                        lblSyoriComment.Text = "再開する場合は、再開ボタンを押下してください。";
+                    }
                 }
                 else
                 {
@@ -586,6 +600,7 @@ namespace MiteVio.DRADEBEX.MN00600
             catch (Exception ex)
             {
                 LogSender.SendTraceLog(TraceType.Error, ex);
+                throw;
             }
         }
 
@@ -664,6 +679,7 @@ namespace MiteVio.DRADEBEX.MN00600
             catch (Exception ex)
             {
                 LogSender.SendTraceLog(TraceType.Error, ex);
+                throw;
             }
         }
 
