@@ -129,7 +129,7 @@ namespace MiteVio.DRADEBEX.MN00600
                 if (this.cmbSyozokuKind.SelectedIndex == 0)
                 {
                     // Only the grid for the chosen kind is visible. The grid data is refreshed by
-                    // DisplaySyozokuGrid on reload or tab change.
+                    // DisplaySyozokuGrid on reload, tab change or kind change.
                     this.dataGridSyozoku.Visible = true;
                     this.dataGridKojinSyozokuti.Visible = false;
                 }
@@ -140,6 +140,8 @@ namespace MiteVio.DRADEBEX.MN00600
                     this.dataGridKojinSyozokuti.Visible = true;
                     this.dataGridSyozoku.Visible = false;
                 }
+
+                this.DisplaySyozokuGrid();
             }
             catch (Exception ex)
             {
