@@ -886,10 +886,10 @@ namespace MiteVio.DRADEBEX.MN01900
             " and b.KYOGINO = a.KYOGINO";
 
         /// <summary>
-        /// All combined-event totals for the meet come back in one table with no KYOGINO column and
+        /// All combined-event totals for the meet come back in one table with a KYOGINO column and
         /// no ORDER BY. Grouping by event and sorting are left to the report.
         /// </summary>
-        private const string MixedRaceResultSQLString = "select a.TAIKAINO, a.JYUNI, a.TOKUTEN, a.RCOMMENT," +
+        private const string MixedRaceResultSQLString = "select a.TAIKAINO, a.KYOGINO, a.JYUNI, a.TOKUTEN, a.RCOMMENT," +
             " (case when e.NUMBER1 is null or e.NUMBER1 = '' then cast(e.NUMBER2 as varchar) else e.NUMBER1 + cast(e.NUMBER2 as varchar) end) as NUMBER," +
             " (e.KYOGISYAKANA + '\n' + e.KYOGISYAMEI) as NAME, (f.SYOZOKURYAKU + '\n' + g.SYOZOKUTIMEI) as SYOZOKU" +
             " from TBL_KONSEI_SYUKEI a, TBL_KYOGISYA e left outer join TBL_SYOZOKU f on f.SYOZOKUNO = e.SYOZOKUNO1 and e.TAIKAINO = f.TAIKAINO left outer join TBL_SYOZOKUTI g on g.SYOZOKUTINO = f.SYOZOKUTINO" +
