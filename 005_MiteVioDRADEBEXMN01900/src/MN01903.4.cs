@@ -788,8 +788,8 @@ namespace MiteVio.DRADEBEX.MN01900
             kotaiResult = x.OPENFLG - y.OPENFLG;
             if (kotaiResult != 0) { return kotaiResult; }
 
-            // レーン
-            kotaiResult = x.LANE - y.LANE;
+            // 順位
+            kotaiResult = CompareValue(x.JYUNI, y.JYUNI);
             if (kotaiResult != 0) { return kotaiResult; }
 
             // 記録
