@@ -191,8 +191,8 @@ public partial class MN01903 : UserControl
             tmpY = int.MaxValue;
         }
 
-        // 記録をそのまま減算し、その結果を戻り値とする
-        return tmpX - tmpY;
+        // 記録を比較し、その結果を戻り値とする
+        return tmpX.CompareTo( tmpY );
     }
 
     /// <summary>
