@@ -1123,12 +1123,6 @@ namespace MiteVio.DRADEBEX.ClientUtilities.CSV {
 									DataFormatter.GetDataDefinitionOf(enmDataKind).Title, intLineIndex + 1);
 
 								continue;
-							} else {
-								// チーム情報削除
-								DataAccessClient.Evaluate(new SQL_DEL0205(new SQL_DEL0205Parameters { 
-                                    TEAMNO=int.Parse(dcyCellValues["チームNO"]),
-                                    TAIKAINO=intTaikaiNo
-                                }));
 							}
 
 							// An empty belonging code passes this check and is then rejected by
@@ -1205,6 +1199,11 @@ namespace MiteVio.DRADEBEX.ClientUtilities.CSV {
 					using (TransactionScopeHolder trsScope = TransactionHelper.Scope) {
 						//参加競技マスタ作成
 						try {
+							// チーム情報削除
+							DataAccessClient.Evaluate(new SQL_DEL0205(new SQL_DEL0205Parameters {
+								TEAMNO = team.TeamNo,
+								TAIKAINO = intTaikaiNo
+							}));
 							AthleteDataMatchingResult dataMatchingResult = MatchAthletes(slfBelonging, team.TeamNo);
 							if (dataMatchingResult == AthleteDataMatchingResult.DataAsTeam) {
 								//競技者マスタ更新
