@@ -783,9 +783,9 @@ namespace MiteVio.DRADEBEX.UtilityEfml
                         strParamRoundMei += intParamChakuDori.ToString() + "着＋" + intParamPlus.ToString();
                     }
                 }
-                // A mark of "0" is printed as "通過記録 0". A null or empty mark adds nothing.
-                if (strParamKiroku == "0"
-                    || !string.IsNullOrEmpty(strParamKiroku))
+                // A mark of "0", a null mark or an empty mark adds nothing.
+                if (strParamKiroku != "0"
+                    && !string.IsNullOrEmpty(strParamKiroku))
                 {
                     strParamRoundMei += "通過記録 " + strParamKiroku;
                 }
@@ -1499,9 +1499,9 @@ namespace MiteVio.DRADEBEX.UtilityEfml
         {
             string retString = strParamSource;
 
-            // Converts only values from "0" to laneSuu-1, matched as exact text. With laneSuu 8,
-            // "8" and " 1" are returned as given, and "0" becomes "0th".
-            for (int cnt = 0; cnt < intParamLaneSuu; cnt++)
+            // Converts only values from "1" to laneSuu, matched as exact text. With laneSuu 8,
+            // "9", "0" and " 1" are returned as given.
+            for (int cnt = 1; cnt <= intParamLaneSuu; cnt++)
             {
                 if (strParamSource.Equals(cnt.ToString()))
                 {
@@ -1524,9 +1524,9 @@ namespace MiteVio.DRADEBEX.UtilityEfml
         {
             string retString = strParamSource;
 
-            // Same range rule as ToEnglishJyuni: only "0" to laneSuu-1 are converted, and anything
+            // Same range rule as ToEnglishJyuni: only "1" to laneSuu are converted, and anything
             // else is returned unchanged.
-            for (int cnt = 0; cnt < intParamLaneSuu; cnt++)
+            for (int cnt = 1; cnt <= intParamLaneSuu; cnt++)
             {
                 if (strParamSource.Equals(cnt.ToString()))
                 {
