@@ -201,8 +201,8 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Common
 
             try
             {
-                // Leaves the filter and the PRINTNO sort in place; CovRyaku resets the sort, but
-                // ListClear and GetCommentNo see this view.
+                // Leaves the PRINTNO sort in place; CovRyaku resets the sort. The filter is
+                // cleared again once the legend is built.
                 m_dtvCommentInf.RowFilter = CS_EXISTS_FIELD + " = " + CS_EXISTS_FLAG;
                 m_dtvCommentInf.Sort = "PRINTNO";
                 for (int i = 0; i < m_dtvCommentInf.Count; i++)
@@ -213,6 +213,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Common
                     strRet = strRet + " ";
                     strRet = strRet + strCommentRyaku + ":" + strCommentMei;
                 }
+                m_dtvCommentInf.RowFilter = null;
                 return strRet;
             }
             catch (Exception ex)
