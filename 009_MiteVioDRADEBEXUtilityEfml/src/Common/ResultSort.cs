@@ -215,10 +215,6 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Common
                         ColChk(TB, Row, this.mCN.LAPID, "TMP" + this.mCN.LAPID, ColChkFLG);
                     }
                     TB.Columns.Remove("TMP" + this.mCN.LAPID);
-                    // Rebuilding the view after the retype only changes the local parameter, so
-                    // the caller's view does not receive the LAPID sort in that case. When no
-                    // retype is needed, the caller's own view is changed in place.
-                    MainView = new DataView(TB);
                 }
 
                 // 通過
@@ -913,9 +909,9 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Common
         {
             try
             {
-                // This flag starts false and nothing in the loop sets it to true, so this method
-                // always chooses result order when it runs.
-                bool Wk_FlgFLG = false;
+                // This flag starts true and is set to false when a record or a completed-event
+                // flag is found, which chooses result order.
+                bool Wk_FlgFLG = true;
 
                 if (Cnt < MainView.Count)
                 {
@@ -927,9 +923,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Common
                     // 記録判定
                     for (int i = Cnt; i < MainView.Count; i++)
                     {
-                        // Reads the same row on every pass; i moves forward but the row index does
-                        // not.
-                        DataRowView DataRowView = MainView[Cnt];
+                        DataRowView DataRowView = MainView[i];
 
                         int WkTaikaiNo = this.MyParse.TO_Int(DataRowView["TAIKAINO"]);
                         int WkKyogiNo = this.MyParse.TO_Int(DataRowView["KYOGINO"]);
@@ -1219,12 +1213,14 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Common
                 bool LaneChkFLG = ColChkBefore(TB, this.mCN.LANE, "TMP" + this.mCN.LANE, "System.Int32");
                 bool KazeDecimalFLG = false;
 
-                // DECIMALKAZE is added only when a KAZE column exists, and it is added without
-                // checking for an earlier copy. Calling this a second time on the same table makes
-                // Columns.Add throw a DuplicateNameException.
+                // DECIMALKAZE is added only when a KAZE column exists, and only once per table;
+                // a later call on the same table reuses the existing column.
                 if (TB.Columns.Contains(this.mCN.KAZE))
                 {
-                    TB.Columns.Add(this.mCN.DECIMALKAZE, System.Type.GetType("System.Decimal"));
+                    if (!TB.Columns.Contains(this.mCN.DECIMALKAZE))
+                    {
+                        TB.Columns.Add(this.mCN.DECIMALKAZE, System.Type.GetType("System.Decimal"));
+                    }
                     KazeDecimalFLG = true;
                 }
 
