@@ -308,10 +308,12 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Common.Xml
                                 {
                                     case "Auto":
                                         curByouDecimal = Math.Ceiling(curByouDecimal * 100) / 100;
+                                        CarryTime(ref curHou, ref curHun, ref curByouDecimal);
                                         curByouString = curByouDecimal.ToString("00.00");
                                         break;
                                     case "Manual":
                                         curByouDecimal = Math.Ceiling(curByouDecimal * 10) / 10;
+                                        CarryTime(ref curHou, ref curHun, ref curByouDecimal);
                                         curByouString = curByouDecimal.ToString("00.0");
                                         break;
                                     default:
@@ -321,24 +323,14 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Common.Xml
                                 break;
                             case AthleticEvents.RecTime.Load:
                                 // Load events round any fraction up to the next whole second, e.g.
-                                // 125.2 becomes 2:06. Only the Load branch carries 60 seconds into
-                                // the minutes. The Track branch here has no carry, so 119.99
-                                // manual shows as 1:60.0.
+                                // 125.2 becomes 2:06. Both the Load and Track branches carry 60
+                                // seconds into the minutes.
                                 if (Math.Ceiling(curByouDecimal) - curByouDecimal > 0)
                                 {
                                     curByouDecimal = Math.Ceiling(curByouDecimal);
                                 }
 
-                                if (curByouDecimal >= 60)
-                                {
-                                    curHun++;
-                                    curByouDecimal = 0;
-                                }
-                                if (curHun >= 60)
-                                {
-                                    curHou++;
-                                    curHun = 0;
-                                }
+                                CarryTime(ref curHou, ref curHun, ref curByouDecimal);
                                 curByouString = curByouDecimal.ToString("00");
                                 break;
                             default:
@@ -597,10 +589,12 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Common.Xml
                                 {
                                     case "Auto":
                                         curByouDecimal = Math.Ceiling(curByouDecimal * 100) / 100;
+                                        CarryTime(ref curHou, ref curHun, ref curByouDecimal);
                                         curByouString = curByouDecimal.ToString("00.00");
                                         break;
                                     case "Manual":
                                         curByouDecimal = Math.Ceiling(curByouDecimal * 10) / 10;
+                                        CarryTime(ref curHou, ref curHun, ref curByouDecimal);
                                         curByouString = curByouDecimal.ToString("00.0");
                                         break;
                                     default:
@@ -614,16 +608,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Common.Xml
                                     curByouDecimal = Math.Ceiling(curByouDecimal);
                                 }
 
-                                if (curByouDecimal >= 60)
-                                {
-                                    curHun++;
-                                    curByouDecimal = 0;
-                                }
-                                if (curHun >= 60)
-                                {
-                                    curHou++;
-                                    curHun = 0;
-                                }
+                                CarryTime(ref curHou, ref curHun, ref curByouDecimal);
                                 curByouString = curByouDecimal.ToString("00");
                                 break;
                             default:
@@ -766,5 +751,20 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Common.Xml
         }
 
         #endregion
+
+        // 秒・分の繰り上げ
+        private static void CarryTime(ref decimal curHou, ref decimal curHun, ref decimal curByouDecimal)
+        {
+            if (curByouDecimal >= 60)
+            {
+                curHun++;
+                curByouDecimal = 0;
+            }
+            if (curHun >= 60)
+            {
+                curHou++;
+                curHun = 0;
+            }
+        }
     }
 }
