@@ -608,6 +608,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Competition
                         //記録表記の場合
                         case "Seconds":
                         case "StrictTime":
+                        case "Time":
                             if (bolFoundRanking == true)
                             {
                                 this.m_MixedUchiwakeKyogiInfoList[i].KYOGISYA_INFO_LIST.Sort(this.CompareBanhenRankingAndKirokuAsc);
