@@ -259,6 +259,10 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Competition
                             default:
                                 break;
                         }
+                        if (MyParse.TO_Char(viewSELa105[i].Row["OPENFLG"]) == "1" && viewSELa104.Count <= 2)
+                        {
+                            iRowPos++;
+                        }
                         // 罫線１
                         xls.Line(iRowPos - 1, 1, iRowPos - 1, RightEndCol);
                     }
