@@ -81,8 +81,8 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Competition
 
                 DataView DaView = new DataView(dtCompetition);
 
-                // Row 0 is read without checking, so an event with no entries will throw here.
-                String KIROKUKUBUN = MyParse.TO_Char(DaView[0].Row["KIROKUKUBUN"]);
+                // Row 0 is read only when the view has rows, so an event with no entries gives an empty list.
+                String KIROKUKUBUN = DaView.Count > 0 ? MyParse.TO_Char(DaView[0].Row["KIROKUKUBUN"]) : "";
                 // Record kinds 1 and 2 sort ascending, with the lowest value first. All other
                 // kinds sort descending. OPENFLG is sorted first in both cases.
                 if (KIROKUKUBUN == "1" || KIROKUKUBUN == "2")
@@ -101,7 +101,10 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Competition
                 int cntCompetition = DaView.Count;
                 int rowEvent = 0;
                 int row = ExcelFirstRow;
-                ExcelFile.Write(1, 2, MyParse.TO_Char(DaView[rowEvent].Row["KYOGIMEI"]));
+                if (cntCompetition > 0)
+                {
+                    ExcelFile.Write(1, 2, MyParse.TO_Char(DaView[rowEvent].Row["KYOGIMEI"]));
+                }
                 // The line is drawn along the header row just above the first data row, covering
                 // columns 2 to 8.
                 ExcelFile.Line(row - 1, 2, row - 1, 8);
