@@ -278,7 +278,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Competition
 				//--------------
 				// 帳票データ作成
 				//--------------
-				ExcelFile.AllWrite("A6",this.m_KyogisyaInfo.Count+5,26, FilePrint);
+				ExcelFile.AllWrite("A6",this.m_KyogisyaInfo.Count+5,27, FilePrint);
 
 				//5行ごとに線を引く
 				ExcelFile.Line3(this.m_KyogisyaInfo.Count+5, 1, this.m_KyogisyaInfo.Count+5, 27);
