@@ -99,17 +99,21 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Competition
 					// キー情報からの都道府県／種目を取得
 					GetOutputInfo(SEL0109);
 
-					// 出力位置決め
-					SetOutputPosition(0);
+					// With no events for the chosen category the template is left as it is.
+					if (0 < mSyubetuInfo.Count)
+					{
+						// 出力位置決め
+						SetOutputPosition(0);
 
-					// ヘッダー作成
-					OutputHeader(objExcel, 0);
+						// ヘッダー作成
+						OutputHeader(objExcel, 0);
 
-					// メインリスト作成
-					OutputMainList(objExcel, 0);
+						// メインリスト作成
+						OutputMainList(objExcel, 0);
 
-					// 印刷範囲指定
-					objExcel.SetPrintArea(1, 7, 7, 1, mRowTotal, mClmTitleEnd);
+						// 印刷範囲指定
+						objExcel.SetPrintArea(1, 7, 7, 1, mRowTotal, mClmTitleEnd);
+					}
 				}
 				else
 				{
