@@ -661,7 +661,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.ProgramOrganization
                         }
                         else
                         {
-                            for (; intXmlIndex < dtvResult.Count; intXmlIndex++)
+                            for (; intXmlIndex < dtvResult.Count; )
                             {
                                 dtrKumiInf = dtvResult[intXmlIndex].Row;
                                 intKumiNO = MyParse.TO_Int(dtrKumiInf["KUMINO"]);
