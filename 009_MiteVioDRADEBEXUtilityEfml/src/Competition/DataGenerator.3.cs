@@ -266,7 +266,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Competition
             int intRoundNo = 0;
             // ラウンド情報を生成
             List<Excel_KumiInf> esiKumiList = new List<Excel_KumiInf>(this.m_KumiInfInExcel);
-            // Heats are ordered by event, round and heat. Grouping then compares event, sub number
+            // Heats are ordered by event, round, sub number and heat. Grouping then compares event, sub number
             // and round, and creates one round record each time any of them changes.
             esiKumiList.Sort(delegate(Excel_KumiInf cmp1, Excel_KumiInf cmp2)
                                                                 {
@@ -280,6 +280,13 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Competition
                                                                     }
 
                                                                     iPoint = cmp1.ROUNDNO - cmp2.ROUNDNO;
+
+                                                                    if (iPoint != 0)
+                                                                    {
+                                                                        return iPoint;
+                                                                    }
+
+                                                                    iPoint = cmp1.SUBNO - cmp2.SUBNO;
 
                                                                     if (iPoint != 0)
                                                                     {
