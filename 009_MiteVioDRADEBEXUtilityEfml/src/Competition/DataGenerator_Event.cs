@@ -476,8 +476,9 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Competition
                                     delegate(Excel_EntryInf n) { return n.SEQ.Equals(lstLaneInfCopyBySort[0].SEQ); }
                                 );
 
-                                // This branch does not set ERROR_KYOUGISHA_VAILDITY and does not
-                                // null-check the entry, unlike the track checks.
+                                // As in the track checks, a row with no matching entry is skipped.
+                                if (eeiEntryInf == null) { continue; }
+
                                 eeiEntryInf.ERROR_MESSAGE.AppendLine(
                                     string.Format(
                                         CS_MSG_ERROR_LANE_INPUT_START_LANENO,
@@ -491,6 +492,8 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Competition
                                         eeiEntryInf.SANKAKYOUGI_LANENO.ToString().PadLeft(4, ' ')
                                     )
                                 );
+
+                                eeiEntryInf.ERROR_KYOUGISHA_VAILDITY = true;
                             }
                         }
                     }
