@@ -32,8 +32,8 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Competition
             get { return m_Seq; }
             set 
             {
-                // The stored value is always five more than what was assigned, so reading SEQ back
-                // never returns the value set; for example, setting 3 reads back as 8.
+                // The stored value is five more than the entry count assigned: entries start on
+                // sheet row 6, so SEQ is the entry's sheet row, which the messages show as 行.
                 m_Seq = value + 5;
             }
         }
@@ -153,9 +153,10 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Competition
             get { return m_Seinen; }
             set
             {
-                // The check below reads the stored field, not the incoming value, so padding
-                // depends on what was stored before this assignment.
+                // The incoming value is stored first, so the check below tests it rather than
+                // what was stored before this assignment.
                 string str = value;
+                m_Seinen = value;
                 ///4桁に満たなくて、整数以外が存在する
                 if (value.Length < 4 && SEINEN_INCLUD_NOT_INTEGER)
                 {
@@ -189,9 +190,10 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Competition
             get { return m_Seinen_Gappi; }
             set 
             {
-                // As with SEINEN, the non-integer test looks at the previous stored value, not at
-                // the incoming one.
+                // As with SEINEN, the incoming value is stored first so the non-integer test looks
+                // at it, not at the previous one.
                 string str = value;
+                m_Seinen_Gappi = value;
                 ///4桁に満たなくて、整数以外が存在する
                 if (value.Length < 4 && GAPPI_INCLUD_NOT_INTEGER)
                 {
@@ -755,9 +757,8 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Competition
         public bool BANHEN_TOUROKU_FLAG
         {
             get { return m_BangumiHenseiTourokuFlag; }
-            // The setter ignores the value passed and always stores true, so once set the flag
-            // can't be cleared through this property.
-            set { m_BangumiHenseiTourokuFlag = true; }
+            // The setter stores the value passed, so the flag can be set and cleared.
+            set { m_BangumiHenseiTourokuFlag = value; }
         }
         #endregion
         #endregion
