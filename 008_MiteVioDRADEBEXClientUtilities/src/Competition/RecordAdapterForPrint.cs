@@ -525,10 +525,13 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Competition
 
 			separatedRecord = SplitString(strCommas, separators, true);
 
+			if (separatedRecord.Length > elementCount)
+			{
+				throw new Exception(string.Format("入力された記録要素数が多すぎます。この競技記録の形式は最大でも{0}個の要素で構成されなければなりません。", elementCount));
+			}
+
 			// 不足している記録要素を補完値で埋める。
 			generatedRecords = new List<string>();
-			// Math.Abs means extra tokens also add padding instead of making a negative loop
-			// count. The element-count check above normally prevents that case.
 			for (index = 0; index < Math.Abs(elementCount - separatedRecord.Length); index++)
 			{
 				generatedRecords.Add(leftSuggestion);
