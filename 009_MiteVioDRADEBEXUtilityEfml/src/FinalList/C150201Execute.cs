@@ -2387,13 +2387,13 @@ namespace MiteVio.DRADEBEX.UtilityEfml.FinalList
                 return 0.0;
             }
 
-            // This checks the second character for "+". A one-character string throws here.
-            string Tmp_kazetx = Kazedata.Substring(1, 1);
+            // This checks the second character for "+". A one-character string has no second character.
+            string Tmp_kazetx = Kazedata.Length > 1 ? Kazedata.Substring(1, 1) : string.Empty;
 
             double returnTx;
             if (Tmp_kazetx == "+")
             {
-                string Tmp_kazetx2 = Kazedata.Substring(2, Kazedata.Length - 1);
+                string Tmp_kazetx2 = Kazedata.Substring(2);
 
                 returnTx = System.Convert.ToDouble(Tmp_kazetx2);
             }
