@@ -612,14 +612,14 @@ namespace MiteVio.DRADEBEX.UtilityEfml.FinalList
                                 }
                             }
 
-                            // A horizontal jump whose recorded wind is over 0.2 is replaced by the
-                            // best attempt that has a wind of 0.2 or less. Attempts with no wind
+                            // A horizontal jump whose recorded wind is over 2.0 is replaced by the
+                            // best attempt that has a wind of 2.0 or less. Attempts with no wind
                             // value are ignored.
                             if (colKukanKirokuWithoutFuku[i].SYUMOKUKUBUN == ((GenericCodeValue)AthleticEventMap.GetValue("JumpOfLength")).Code)
                             {
                                 if (!string.IsNullOrEmpty(colKukanKirokuWithoutFuku[i].KAZE))
                                 {
-                                    if (Convert.ToDecimal(colKukanKirokuWithoutFuku[i].KAZE) > 0.2m)
+                                    if (Convert.ToDecimal(colKukanKirokuWithoutFuku[i].KAZE) > 2.0m)
                                     {
                                         SQL_SEL1508Parameters prmSQL_SEL1508 = new SQL_SEL1508Parameters();
                                         prmSQL_SEL1508.TAIKAINO = this.ValueTAIKAINO;
@@ -642,7 +642,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.FinalList
                                         {
                                             if (!string.IsNullOrEmpty(usq.EXTEND1))
                                             {
-                                                if (Convert.ToDecimal(usq.EXTEND1) <= 0.2m)
+                                                if (Convert.ToDecimal(usq.EXTEND1) <= 2.0m)
                                                 {
                                                     decimal decCheckValue_OLD = decKiroku;
                                                     string sWAKO_NEW = usq.EXTEND1;
