@@ -1197,7 +1197,8 @@ namespace MiteVio.DRADEBEX.UtilityEfml
                     isComp = false;
                     for (int i = 0; i < this.mixedPlayerDataList[index].Items.Count; i++)
                     {
-                        if (removeSyumokuValue != this.mixedPlayerDataList[index].Items[i].SYUMOKUNO)
+                        if (removeSyumokuValue != this.mixedPlayerDataList[index].Items[i].SYUMOKUNO
+                            && this.mixedPlayerDataList[index].Items[i].TOKUTEN != int.MinValue)
                         {
                             tokutenSumValue
                                 += (this.mixedPlayerDataList[index].Items[i].TOKUTEN);
@@ -1681,7 +1682,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml
                         strParamCommentNo = strParamCommentNo + "," + m_RekidaiList[i].COMMENTNO;
                         isReturn = true;
                     }
-                    else if (!inf)
+                    else if (inf)
                     {
                         if (m_RekidaiList[i].KIROKU.Equals(dcmParamKiroku))
                         {
