@@ -108,9 +108,8 @@ namespace MiteVio.DRADEBEX.UtilityEfml.OppositionTotal
             int i;
 
             //種目表彰物始め
-            string strSyuMei = MyParse.TO_Char(dtvMeisai[0]["SYUKEIMEI"]);
-            // Reading row 0 throws if the detail table is empty, even though the count check below
-            // allows an empty list.
+            string strSyuMei = dtvMeisai.Count > 0 ? MyParse.TO_Char(dtvMeisai[0]["SYUKEIMEI"]) : string.Empty;
+            // Row 0 is read only when the detail table has rows, so an empty list still prints.
             exlParamExcelFile.Write(1, 1, this.PrintStamp(strSyuMei), 12, true);
 
             //明細行数
