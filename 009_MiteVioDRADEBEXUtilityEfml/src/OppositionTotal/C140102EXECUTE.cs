@@ -129,7 +129,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.OppositionTotal
 				mMainView						=new DataView(ValueDataSet.Tables[0]);
 				mKyogiView						=new DataView(ValueDataSet.Tables[1]);
 				//// 集計名を取得する
-				strSyukei							= MyParse.TO_Char(mMainView[0]["SYUKEIMEI"]);
+				if (0 < mMainView.Count) { strSyukei	= MyParse.TO_Char(mMainView[0]["SYUKEIMEI"]); }
 
 				//見出し印刷
 				format			= new Excel_Xls.ExcelWriteFormat();
