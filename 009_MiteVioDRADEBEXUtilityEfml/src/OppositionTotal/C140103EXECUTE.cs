@@ -131,7 +131,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.OppositionTotal
                 TargetData2 = new DataView(ValueDataSet.Tables[1]);
 
                 // 521006 追加ここから
-                string Syukeimei = MyParse.TO_Char(TargetData[0]["SYUKEIMEI"]);
+                string Syukeimei = TargetData.Count > 0 ? MyParse.TO_Char(TargetData[0]["SYUKEIMEI"]) : string.Empty;
                 ExcelWriteFormat xlwFormatTitle = new ExcelWriteFormat();
                 xlwFormatTitle.SetYokoIchi = Excel.XlHAlign.xlHAlignLeft;
                 xlwFormatTitle.SetFontBold = true;
