@@ -1771,9 +1771,9 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
 
             //Filter条件をクリア
             string jyuniTrue = dtvParamSource.RowFilter;
-            // A filter on JYUNI is dropped so every row is converted; IndexOf > 0 means a filter
-            // that starts with "JYUNI" is kept.
-            if (!string.IsNullOrEmpty(jyuniTrue) && 0 < jyuniTrue.IndexOf("JYUNI"))
+            // A filter on JYUNI is dropped so every row is converted; IndexOf >= 0 also covers a
+            // filter that starts with "JYUNI".
+            if (!string.IsNullOrEmpty(jyuniTrue) && 0 <= jyuniTrue.IndexOf("JYUNI"))
             {
                 dtvParamSource.RowFilter = null;
             }
