@@ -194,6 +194,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                     if (i == 0 || intDefautRoundNo != intRoundNo)
                     {
                         intDefautRoundNo = intRoundNo;
+                        m_blnExistsPreRound = this.ExistsPreviusRound(ValueTAIKAINO, ValueKYOGINO, ValueSubNo, intRoundNo);
                         drTakudori = dtvRoundInf[0].Row;
                         OutputTyakudori2(drTakudori, OutputRowIndex, 1, exlExcelFile, true);
                         OutputRowIndex++;
