@@ -732,11 +732,11 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                 {
                     int intTmpNextLane = MyParse.TO_Int(dtvParamTeamInf[i + 1].Row["LANE"]);
                     // Lanes are assumed to increase with the sort order. A gap of any size other
-                    // than 1 adds exactly one blank lane block, for the lane right after this one.
+                    // than 1 adds one blank lane block for each empty lane up to the next team.
                     intTmpLane = Math.Abs(intTmpNextLane - intTargetLane);
                     if (intTmpLane != 1)
                     {
-                        OutputAkiLane(intRoundNo, intTargetLane + 1, intTargetLane + 2, ref intParamRowIndex, exlParamExcelFile);
+                        OutputAkiLane(intRoundNo, intTargetLane + 1, intTmpNextLane, ref intParamRowIndex, exlParamExcelFile);
                     }
                     continue;
                 }
