@@ -688,7 +688,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                     for (mhcl = 0; mhcl < mKIndexV.Count; mhcl++)
                     {
                         drTemp = mKIndexV[mhcl].Row;
-                        TEMPKSNO = MyParse.TO_Int(drTemp["KETTEISENNO"]);
+                        TEMPKSNO = MyParse.TO_Int(drTemp["NO"]);
                         if (TEMPKSNO != int.MaxValue)
                         {
 
