@@ -320,11 +320,11 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                     m_exlExcelFile.DeleteSheet(intSakujoSheetNo);
                 }
 
-                //出力終了処理
-                m_exlExcelFile.EndJob(this.ValueCyohyoID);
-
                 //全Sheet印刷設定
                 m_exlExcelFile.AllSheetPrintOn();
+
+                //出力終了処理
+                m_exlExcelFile.EndJob(this.ValueCyohyoID);
 
                 m_exlExcelFile = null;
             }
@@ -394,6 +394,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                 else if (ProcessSelect == 3)
                 {
                     intSheetCount = exlParamExcelFile.SheetCopy(13);
+                    ExcelRightEndCol = ExcelRightEndCol + 2; //列事に２づつ追加されるから
                 }
                 else
                 {
