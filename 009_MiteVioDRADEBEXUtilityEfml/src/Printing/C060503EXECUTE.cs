@@ -273,7 +273,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
             int intExcelSheetNo = 0;
             int intAddRows = 0;
 
-            // In the combined output every layout uses right edge 16 and five trailing rows. The
+            // In the combined output the right edge starts at 16 and there are five trailing rows. The
             // template sheets used are 15–18 instead of 1–4.
             ExcelRightEndCol = 16;
             intAddRows = 5;
@@ -297,6 +297,10 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                 {
                     // 5回トップ8
                     intExcelSheetNo = exlParamExcelFile.SheetCopy(17);
+                    if (PriP.PrintFinalRound3ThrowComp.CompareTo("1") != 0)
+                    {
+                        ExcelRightEndCol += 2;
+                    }
                 }
                 else
                 {
