@@ -158,12 +158,12 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                     int EndRow = Output_Main(PrintEkidenTeamView, EkidenKyogisyaView, ExcelFile, ExcelRow + 1);
                     // The print range starts HyoLowRow (3) rows below the header end, and EndRow
                     // is the first row after the last team block.
-                    ExcelRow = ExcelRow + HyoLowRow;
+                    int PrintRow = ExcelRow + HyoLowRow;
 
                     //印刷範囲設定
-                    ExcelFile.SetPrintArea(1, ExcelRow, ExcelRow + 1, 1, EndRow, RightEndCol);
+                    ExcelFile.SetPrintArea(1, PrintRow, PrintRow + 1, 1, EndRow, RightEndCol);
                     //改ページライン指示
-                    ExcelFile.SetPageBreakLine(SyumokuKbn, ValueSubNo, ExcelRow + 1, EndRow);
+                    ExcelFile.SetPageBreakLine(SyumokuKbn, ValueSubNo, PrintRow + 1, EndRow);
                 }
                 // Only the last list written to the shared workbook removes the template sheets.
                 // Deleting from 28 down to 1 keeps the lower indices valid while sheets are
@@ -259,12 +259,12 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                     // 本体作成メソッドの呼び出し（印刷オブジェクト引き渡し）
                     //--------------------------------------------------------
                     int EndRow = Output_Main(PrintEkidenTeamView, EkidenKyogisyaView, ExcelFile, ExcelRow + 1);
-                    ExcelRow = ExcelRow + HyoLowRow;
+                    int PrintRow = ExcelRow + HyoLowRow;
 
                     //印刷範囲設定
-                    ExcelFile.SetPrintArea(1, ExcelRow, ExcelRow + 1, 1, EndRow, RightEndCol);
+                    ExcelFile.SetPrintArea(1, PrintRow, PrintRow + 1, 1, EndRow, RightEndCol);
                     //改ページライン指示
-                    ExcelFile.SetPageBreakLine(SyumokuKbn, ValueSubNo, ExcelRow + 1, EndRow);
+                    ExcelFile.SetPageBreakLine(SyumokuKbn, ValueSubNo, PrintRow + 1, EndRow);
                 }
 
                 //--------------------------------------------------------
