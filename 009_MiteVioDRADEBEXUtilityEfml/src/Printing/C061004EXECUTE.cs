@@ -792,8 +792,9 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                         //記録処理（共通表示）
                         //記録単位が複数存在する場合は、
                         //最終記録単位を記録単位テーブルより取得し処理を行う
-                        mRecordingUnits.ConvertDisplay(KirokuKbn, MyParse.TO_Decimal(RelayTeamRow["KIROKU"]), SyumokuKbn, MyParse.TO_Int(RelayTeamRow["KIROKUFLG"]));
+                        pm_KirokuDisplay = mRecordingUnits.ConvertDisplay(KirokuKbn, MyParse.TO_Decimal(RelayTeamRow["KIROKU"]), SyumokuKbn, MyParse.TO_Int(RelayTeamRow["KIROKUFLG"]));
                     }
+                    ExcelFile.Write(Row + 1, ColSt + 7, pm_KirokuDisplay, 9, false, Excel.XlHAlign.xlHAlignRight);
 
                     ExcelFile.Write(Row + 1, ColSt + 9, CommentCov.CovRyaku(MyParse.TO_Char(RelayTeamRow["RCOMMENT"]), pm_ShoriHAIKA), 9, false, Excel.XlHAlign.xlHAlignLeft);
                 }
