@@ -1041,14 +1041,14 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                     BufferEventRecord = new EventRecord(
                                             MyParse.TO_Decimal(dtrParamRelayTeamInf["KIROKU"])
                                         );
-                    tmpKiroku = string.Empty;
+                    string tmpFineKiroku = string.Empty;
                     if (BufferEventRecord.Value != 0)
                     {
-                        tmpKiroku = BufferEventRecord.ToString(
+                        tmpFineKiroku = BufferEventRecord.ToString(
                             this.KirokuKbn, 3);
-                        tmpKiroku = string.Format("[{0}]", tmpKiroku);
+                        tmpFineKiroku = string.Format("[{0}]", tmpFineKiroku);
 
-                        exlParamExcelFile.Write(intParamRowIndex + 3, intParamColumnStartIndex + 12, tmpKiroku, 6, false, Excel.XlHAlign.xlHAlignLeft);
+                        exlParamExcelFile.Write(intParamRowIndex + 3, intParamColumnStartIndex + 12, tmpFineKiroku, 6, false, Excel.XlHAlign.xlHAlignLeft);
                     }
                 }
             }
@@ -1604,7 +1604,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                 // 先着順
                 exlParamExcelFile.Write(curRow - 3, intParamColumnIndex + 2, (items + 1).ToString());
                 // 線を追加
-                exlParamExcelFile.Line3(curRow, intParamColumnIndex + 4, intParamRowIndex, intParamColumnIndex + 14);
+                exlParamExcelFile.Line3(curRow, intParamColumnIndex + 4, curRow, intParamColumnIndex + 14);
             }
 
             exlParamExcelFile.SetRowHeight(curRow, 1, 9, exlFmt);
