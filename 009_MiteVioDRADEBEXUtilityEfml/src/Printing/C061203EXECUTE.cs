@@ -759,12 +759,10 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
             {
                 intParamExcelRowIndex = intParamExcelRowIndex + 1;
                 // The total heat count is read from the last row of the view, so this relies on
-                // the view being sorted by heat. The row variable is reassigned, and the LANE
-                // check below reads that last row rather than this heat's first row.
+                // the view being sorted by heat. The LANE check below reads this heat's first row.
                 int intCntIndex = dtvParamKyougishaInf.Count - 1;
-                dtrKyougishaInfoRow = dtvParamKyougishaInf[intCntIndex].Row;
 
-                int intTotalKumi = MyParse.TO_Int(dtrKyougishaInfoRow["KUMINO"]);
+                int intTotalKumi = MyParse.TO_Int(dtvParamKyougishaInf[intCntIndex].Row["KUMINO"]);
 
                 #region Excel出力(クラスに格納した型の活用)
                 exlParamExcelFile.SetRowHeight(intParamExcelRowIndex, 1, 15.0, clsHeaderWrite);
