@@ -1057,13 +1057,14 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                     intParamRowIndex = intParamRowIndex + 1; // ラウンドの表示行を考慮してる。
                     break;
                 case 0:
-                    // For remainder 0 or 2 the layout is advanced once to close the current band.
+                    // For remainder 0 or 2 the layout is advanced until the current band is closed.
                     // SetPositionFirst then resets column and counters for the new round.
                     this.SetPositionNext(ref intParamRowIndex);
                     intParamRowIndex = intParamRowIndex + 1; // ラウンドの表示行を考慮してる。
 
                     break;
                 case 2:
+                    this.SetPositionNext(ref intParamRowIndex);
                     this.SetPositionNext(ref intParamRowIndex);
                     intParamRowIndex = intParamRowIndex + 1; // ラウンドの表示行を考慮してる。
                     break;
