@@ -366,6 +366,8 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                                 , ExcelRowEnd
                                 );
 
+                    ExcelRow--;
+
                     //-----------------------------------
                     //　画面で注釈を設定している場合に、注釈のフッターを出力する
                     //-----------------------------------
