@@ -329,11 +329,11 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                     //メイン部出力
                     intRowEnd = this.Output_Main(dtv, dtvEkidenLapView, dtvParamLapView, exlParamExcelFile, intRowIndex + 1);
 
-                    // This addition is made on every pass through the loop.
-                    intRowIndex = intRowIndex + 2;
+                    // The print area starts two rows below the header end row on every sheet.
+                    Int32 intPrintRow = intRowIndex + 2;
 
-                    exlParamExcelFile.SetPrintArea(CS_TEMPLATE_SHEET_INDEX, intRowIndex, intRowIndex + 1, 1, intRowEnd, intMaxLap);
-                    exlParamExcelFile.SetPageBreakLine(this.SyumokuKbn, this.ValueSubNo, intRowIndex + 1, intRowEnd);
+                    exlParamExcelFile.SetPrintArea(CS_TEMPLATE_SHEET_INDEX, intPrintRow, intPrintRow + 1, 1, intRowEnd, intMaxLap);
+                    exlParamExcelFile.SetPageBreakLine(this.SyumokuKbn, this.ValueSubNo, intPrintRow + 1, intRowEnd);
 
                     String strComment = CommentCov.FooterText();
                     if (strComment.CompareTo("凡例 ") != 0)
@@ -1016,11 +1016,10 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                             }
 
                         }
-                        // Three rows per team. The row index advances only for teams that have leg
-                        // rows.
-                        intParamRowIndex += 3;
-
                     }
+
+                    // Three rows per team, whether or not the team has leg rows.
+                    intParamRowIndex += 3;
 
                 }
 
