@@ -379,6 +379,10 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                                 dtvParamRankingInf[i]["KIROKU"] = decKiroku;
                             }
                         }
+                        else
+                        {
+                            dtvParamRankingInf[i]["RAWKIROKU"] = dtvParamRankingInf[i]["KIROKU"];
+                        }
                         int jyuni = MyParse.TO_Int(dtvParamRankingInf[i]["JYUNI"]);
 
                         if (jyuni > 0)
@@ -528,7 +532,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
             params1.SUBNO = ValueSubNo;
 
             var SQL_SELa71f = CoreGadgets.DataAccess.PrintForPrinting.ExecuteSQL_SELa71f(params1);
-            // RAWKIROKU is added empty here and only filled for track rows by KirokuSort; for
+            // RAWKIROKU is added empty here and only filled for timed rows by KirokuSort; for
             // other events it stays DBNull.
             SQL_SELa71f.ResultSet.Tables[0].Columns.Add("RAWKIROKU", typeof(decimal));
             var dtvRanking = new DataView(SQL_SELa71f.ResultSet.Tables[0])
