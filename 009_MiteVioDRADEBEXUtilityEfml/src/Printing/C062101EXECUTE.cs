@@ -423,7 +423,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                 //---------------------------------------------
                 // 先頭行なら着順取り情報等表示
                 //---------------------------------------------
-                if (intPatamShoriCount == 0)
+                if (this.mKumiNoList.Count == 0)
                 {
                     int curSheetNo = exlParamExcelFile.SheetCopy(1);
                     exlParamExcelFile.SheetsSelect(curSheetNo);
@@ -446,7 +446,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                     // Skips the heading row plus one blank row.
                     intParamRowIndex += 2;
 
-                } // if (intPatamShoriCount == 0) 
+                } // if (this.mKumiNoList.Count == 0) 
 
                 string strPageBreakPoint;
                 // The heading text is built once per heat and recorded with the page break, so
