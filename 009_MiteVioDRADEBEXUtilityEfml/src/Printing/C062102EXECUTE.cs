@@ -280,7 +280,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
             int intKUMINO = MyParse.TO_Int(dtrTrackInf["KUMINO"]);
 
             // 該当ラウンドの初めの組のシートを生成し、着取表示追加
-            if (intParamShoriCount == 0)
+            if (intParamShoriCount == 0 || MyParse.TO_Int(dtvParamTrackInf[intParamShoriCount - 1].Row["ROUNDNO"]) != intROUNDNO)
             {
                 intExcelSheetIndex = exlParamExcelFile.SheetCopy(1);
 
