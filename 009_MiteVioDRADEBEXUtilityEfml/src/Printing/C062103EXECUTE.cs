@@ -297,7 +297,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                 intLane = MyParse.TO_Int(drEkidenInf["LANE"]);
 
                 //--- 未組み分け処理 ---
-                if (intLane == int.MinValue)
+                if (intLane == int.MinValue && intRoundNo == intNewRoundNo && intKumiNo == intNewKumiNo)
                 {
                     OutputMikumiwake(ref intParamExcelRowIndex, exlParamExcelFile, intNewRoundNo);
 
