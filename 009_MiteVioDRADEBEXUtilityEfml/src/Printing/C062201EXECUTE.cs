@@ -290,6 +290,10 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                                 sGakunen = "(" + sGakunen + ")";
                             }
                         }
+                        else
+                        {
+                            sGakunen = string.Empty;
+                        }
                         ExcelFile.Write(Row, 4, MyParse.TO_Char(rowKyogisya["KYOGISYAMEI"])
                             + sSeinen
                             + sGakunen);
@@ -305,6 +309,10 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                                 // 学年区分名称項目あり
                                 sGakunen = "(" + sGakunen + ")";
                             }
+                        }
+                        else
+                        {
+                            sGakunen = string.Empty;
                         }
                         ExcelFile.Write(Row, 4, MyParse.TO_Char(rowKyogisya["KYOGISYAMEI"])
                         + sGakunen);
