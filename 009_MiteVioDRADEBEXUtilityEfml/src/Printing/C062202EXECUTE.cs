@@ -259,6 +259,10 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                         {
                             wGakunen = string.Format("({0})", wGakunen);
                         }
+                        else
+                        {
+                            wGakunen = string.Empty;
+                        }
                         ExcelFile.Write(Row, 3, MyParse.TO_Char(drKyogisyaJoho["KYOGISYAMEI"]) + wSeinen + wGakunen);
                     }
                     else
@@ -266,6 +270,10 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                         if (IniCov.Visible_Gakunen && !string.IsNullOrEmpty(wGakunen))
                         {
                             wGakunen = string.Format("({0})", wGakunen);
+                        }
+                        else
+                        {
+                            wGakunen = string.Empty;
                         }
                         ExcelFile.Write(Row, 3, MyParse.TO_Char(drKyogisyaJoho["KYOGISYAMEI"]) + wGakunen);
                     }
