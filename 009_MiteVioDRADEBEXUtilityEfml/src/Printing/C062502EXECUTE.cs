@@ -34,8 +34,8 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
 
         private const int CS_INT_START_ROW_NO = 6;     // 明細開始行
         /// <summary>
-        /// Last template row. The output array is sized to this many rows, and every athlete takes
-        /// two, so this caps how many athletes fit.
+        /// Last template row. The output array is sized to at least this many rows, and every athlete
+        /// takes two.
         /// </summary>
         private const int CS_INT_END_ROW_NO = 156;     // 印刷対象行
         /// <summary>
@@ -87,7 +87,10 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                     InMaxRowNO = OutputMainList(exlExcelFile);
 
                     // 不要行の削除
-                    exlExcelFile.RowsDelete(InMaxRowNO + 1, CS_INT_END_ROW_NO);
+                    if (InMaxRowNO < CS_INT_END_ROW_NO)
+                    {
+                        exlExcelFile.RowsDelete(InMaxRowNO + 1, CS_INT_END_ROW_NO);
+                    }
 
 
                     #endregion
@@ -264,8 +267,8 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
             int i = 0;
             // Indexed as [sheet row, column] despite the name iRowNO below. Each athlete fills
             // sheet rows i and i+1.
-            string[,] wkExcelArray = new string[CS_INT_END_ROW_NO, CS_INT_RIGHT_END_COLUMN_NO];
-            object[,] excelArray = new object[CS_INT_END_ROW_NO, CS_INT_RIGHT_END_COLUMN_NO];
+            string[,] wkExcelArray = new string[Math.Max(CS_INT_END_ROW_NO, m_YC_KyougisyaInf.Count * 2), CS_INT_RIGHT_END_COLUMN_NO];
+            object[,] excelArray = new object[Math.Max(CS_INT_END_ROW_NO, m_YC_KyougisyaInf.Count * 2), CS_INT_RIGHT_END_COLUMN_NO];
 
             foreach (YC_KyougishaInf ykiAddInf in m_YC_KyougisyaInf)
             {
