@@ -246,7 +246,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                     {
                         // The athlete's other events go in the following columns, at most four
                         // (columns 3 to 6).
-                        if (kyogiRound.KYOGINO != sanka.KYOGINO)
+                        if (kyogiRound.KYOGINO != sanka.KYOGINO && intCol < CS_INT_RIGHT_END_COLUMN_NO - 1)
                         {
                             intCol++;
                             strData[intRow, intCol] = sanka.KYOGIMEI;
