@@ -1336,8 +1336,8 @@ namespace MiteVio.DRADEBEX.UtilityEfml.ProgramOrganization
 
                             syumokukubun = MyParse.TO_Int(dataView2[i].Row[Field_SYUMOKUKUBUN]);
 
-                            // valueRec is not read from this row. It holds whatever the last jump
-                            // or throw row left, or 0 if none was printed.
+                            valueRec = MyParse.TO_Decimal(dataView2[i].Row[Field_TUKAKIROKU]);
+
                             outputRec = eRecordingUnits.ConvertDisplay(kirokukubun, valueRec, syumokukubun);
 
                             h_XlsOut.Write(m_ExcelRow, ExcelColTyakudoriPlus, outputRec);
