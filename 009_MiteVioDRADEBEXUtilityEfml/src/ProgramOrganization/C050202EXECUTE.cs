@@ -292,7 +292,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.ProgramOrganization{
 					                // The current row is written only when its lane matches this
 					                // slot; otherwise the slot gets just its lane number and the
 					                // same row is tried again at the next slot.
-					                if (iLaneStart + j == lane)
+					                if (iLaneStart + j == lane && kuminoNow == kuminoMae)
 					                {
                                         Write_Kyogisya(dr_curr, dvBeforeRoundInfo, intParamExcelRowIndex + j + 1, exlParamExcelFile);
 
