@@ -316,11 +316,10 @@ namespace MiteVio.DRADEBEX.UtilityEfml.ResultRegistration
                 strRoundKBMei = MyParse.TO_Char(dtrParamTopRow["TYAKUDORI"]);//ラウンド区分名称
 
                 // A trailing "＋0" is removed, e.g. "3着＋0" prints as "3着" while "3着＋2" is kept; the
-                // length uses a search that starts at index 1, so a "＋" at index 0 gives a
-                // different length.
+                // text after the first "＋" is compared.
                 if (strRoundKBMei.IndexOf("＋", 0) >= 0)
                     if (strRoundKBMei.Substring(strRoundKBMei.IndexOf("＋", 0) + 1,
-                                                            strRoundKBMei.Length - (strRoundKBMei.IndexOf("＋", 1) + 1)
+                                                            strRoundKBMei.Length - (strRoundKBMei.IndexOf("＋", 0) + 1)
                                                             ) == "0")
                         strRoundKBMei = strRoundKBMei.Substring(0, strRoundKBMei.IndexOf("＋", 0));
 
