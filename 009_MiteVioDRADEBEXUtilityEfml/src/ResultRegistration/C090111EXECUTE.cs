@@ -389,11 +389,10 @@ namespace MiteVio.DRADEBEX.UtilityEfml.ResultRegistration
             {
                 string tyakudori = MyParse.TO_Char(dtrParamTopRow["TYAKUDORI"]);
                 // A "＋0" suffix is dropped, so "3＋0" becomes "3" while "3＋2" is kept. The length
-                // calculation searches for "＋" starting at index 1, so a "＋" in position 0 gives a
-                // different substring length.
+                // calculation uses the same "＋" position as the substring start.
                 if (tyakudori.IndexOf("＋", 0) >= 0)
                 {
-                    if (tyakudori.Substring(tyakudori.IndexOf("＋", 0) + 1, (tyakudori.Length - (tyakudori.IndexOf("＋", 1) + 1))) == "0")
+                    if (tyakudori.Substring(tyakudori.IndexOf("＋", 0) + 1, (tyakudori.Length - (tyakudori.IndexOf("＋", 0) + 1))) == "0")
                     {
                         tyakudori = tyakudori.Substring(0, tyakudori.IndexOf("＋", 0));
                     }
