@@ -116,9 +116,9 @@ namespace MiteVio.DRADEBEX.UtilityEfml.ResultRegistration
                 // Both list writers return the next free row, so one is taken off to get the last
                 // printed row.
                 intRowIndex--;
-                // The print area runs from column 1 to intR_End (16) whatever the list width is,
+                // The print area runs from column 1 to the wider of the header (intR_End) and the list,
                 // with the row after the header as its first body row.
-                exlOut.SetPrintArea(1, intExcelRowIndex, (intExcelRowIndex + 1), 1, intRowIndex, intR_End);
+                exlOut.SetPrintArea(1, intExcelRowIndex, (intExcelRowIndex + 1), 1, intRowIndex, Math.Max(intR_End, intR_ListEnd));
                 exlOut.SetPageBreakLine(mSyumokuKbn, ValueSubNo, intExcelRowIndex + 1, intRowIndex);
                 #endregion
 
