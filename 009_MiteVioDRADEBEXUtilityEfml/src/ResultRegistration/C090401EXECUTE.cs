@@ -120,9 +120,9 @@ namespace MiteVio.DRADEBEX.UtilityEfml.ResultRegistration
             if (0 < dtvJyuniView.Count)
             {
                 dtrJyuniView = dtvJyuniView[cint_TopRowIndex].Row;
-                // Indexes the attempt view with the ranking view's row count; it throws if the
-                // attempt table is empty while athletes exist.
-                dtrData = dtvSigiView[cint_TopRowIndex].Row;
+                // Takes the round name from the first attempt row, when the attempt table has any
+                // rows.
+                dtrData = (0 < dtvSigiView.Count) ? dtvSigiView[cint_TopRowIndex].Row : null;
 
                 intShumokuKB = MyParse.TO_Int(dtrJyuniView["SYUMOKUKUBUN"]);
                 intKirokuKB = MyParse.TO_Int(dtrJyuniView["KIROKUKUBUN"]);
@@ -130,7 +130,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.ResultRegistration
 
                 //タイトル
                 this.OutputRound
-                    (MyParse.TO_Char(dtrData["ROUNDMEI"]) + "　通過記録 "
+                    ((dtrData != null ? MyParse.TO_Char(dtrData["ROUNDMEI"]) : string.Empty) + "　通過記録 "
                      + MyParse.TO_Char(rduRecordingUnits.ConvertDisplay(intShumokuKB,
                                                                             intKirokuKB,
                                                                             decWRecord)),
