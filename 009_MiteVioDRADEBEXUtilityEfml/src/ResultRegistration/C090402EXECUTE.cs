@@ -134,7 +134,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.ResultRegistration
                     intNextRowIndex + 1,
                     1,
                     intMeisaiEndRowIndex,
-                    intMaxRowIndex);
+                    Math.Max(intMaxRowIndex, intTatelenn));
 
                 // ページブレイク設定
                 //  明細終行
