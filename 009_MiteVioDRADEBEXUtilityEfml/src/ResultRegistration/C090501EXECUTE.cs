@@ -102,7 +102,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.ResultRegistration {
                 intParamExcelRowIndex = intParamExcelRowIndex + 2;
 
                 //組記録クリア
-                this.OutputKumi( MyParse.TO_Int( dtvResultInf[0].Row["KUMINO"] ), intParamExcelRowIndex, 1, exlParamExcelFile );
+                this.OutputKumi( this.ValueKumiNo, intParamExcelRowIndex, 1, exlParamExcelFile );
 
                 //最初の行から種目区分と風を取る
                 DataRow drowResultInf;
@@ -267,7 +267,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.ResultRegistration {
                 // 風
                 AthleticEvents atheventKaze = new AthleticEvents();
 
-                if(atheventKaze.GetKazeVisible( intParamSyumokuKbn )) {
+                if(intParamSyumokuKbn != int.MinValue && atheventKaze.GetKazeVisible( intParamSyumokuKbn )) {
                     string strKAZE = string.Empty;
                     if(string.IsNullOrEmpty( strParamKAZE )) {
                         // With no wind value, a blank placeholder is printed so the reading can be
