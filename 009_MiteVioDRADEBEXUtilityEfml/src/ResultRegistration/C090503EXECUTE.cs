@@ -271,10 +271,10 @@ namespace MiteVio.DRADEBEX.UtilityEfml.ResultRegistration
 					int dataRows = dtvRecord.Count;
 					if( m_blnIsShougakuseiCombineKyougi )
 					{
-						// In primary-only mode the last attempt row for the lane is not printed,
-						// so 3 attempt rows give 2 printed attempts. With no attempt rows dataRows
-						// becomes -1 and the loop does not run.
-						dataRows = dataRows - 1;
+						// In primary-only mode at most two attempt rows are printed, so 3 attempt
+						// rows give 2 printed attempts and 2 rows give 2. With no attempt rows the
+						// loop does not run.
+						dataRows = Math.Min(dataRows, icolumns.Count);
 					}
 					// Each attempt row goes to the next entry of icolumns (6, 8, then 10 in normal
 					// mode). The number of rows written must not exceed the number of entries in
