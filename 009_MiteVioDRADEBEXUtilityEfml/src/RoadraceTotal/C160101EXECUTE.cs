@@ -102,8 +102,10 @@ namespace MiteVio.DRADEBEX.UtilityEfml.RoadraceTotal
 				sHiduke = "Date: " + this.ValueHIDUKE;
 				// Slashes go after "Date: " plus four characters and then two more, so this
 				// expects an eight-digit date string; a shorter value makes Insert throw.
-				sHiduke = sHiduke.Insert(10, "/");
-				sHiduke = sHiduke.Insert(13, "/");
+				if (this.ValueHidukeFlg) {
+					sHiduke = sHiduke.Insert(10, "/");
+					sHiduke = sHiduke.Insert(13, "/");
+				}
 
 				sStarttime = "StartTime: " + dr["STARTTIME"].ToString();
 				sEmpty = dr["CONDITION"].ToString();
