@@ -184,9 +184,8 @@ namespace MiteVio.DRADEBEX.UtilityEfml.RoadraceTotal
 					decimal Buffer = 0;
 					decimal FinRate = 0;
 					// The rate is taken against entries, not starters. For example, 45 finishers
-					// of 60 entries gives 75%. A category with zero entries makes the decimal
-					// division throw DivideByZeroException.
-					Buffer = FinishNumber * 100 / EntryNumber;
+					// of 60 entries gives 75%. A category with zero entries shows 0%.
+					Buffer = (EntryNumber != 0) ? FinishNumber * 100 / EntryNumber : 0;
 					// Rounds half away from zero, so 66.5 shows as 67, unlike the truncated total
 					// rate below.
 					FinRate = Math.Round(Buffer, 0, MidpointRounding.AwayFromZero);
@@ -233,8 +232,8 @@ namespace MiteVio.DRADEBEX.UtilityEfml.RoadraceTotal
 				}
 				ExcelFile.Write(ExcelRow + LastRowPos, 5, FinishTotal.ToString() + "名");
 				// Integer division truncates, so 59 of 70 gives 84% here while the row rate above
-				// would round to 84 or up. Zero total entries throws DivideByZeroException.
-				int TotalRate = (FinishTotal * 100) / ApplyTotal;
+				// would round to 84 or up. Zero total entries shows 0%.
+				int TotalRate = (ApplyTotal != 0) ? (FinishTotal * 100) / ApplyTotal : 0;
 
 				ExcelFile.Write(ExcelRow + LastRowPos, 6, TotalRate.ToString() + "%");
 				ExcelFile.Line(ExcelRow + LastRowPos, 2, ExcelRow + LastRowPos, this.mExcelRightEndCol, ExcelBaseClass.MyLinePosition.All, ExcelBaseClass.MyLineBold.B2_Thin, ExcelBaseClass.MyLineStyle.Normal);
