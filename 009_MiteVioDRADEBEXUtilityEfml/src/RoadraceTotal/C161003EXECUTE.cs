@@ -74,7 +74,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.RoadraceTotal
 					ExcelExClass.SetPrintArea(1, Ret_ExcelOutRow - 1, Ret_ExcelOutRow, 1, Ret_ExcelDetailEndRow, this.mExcelRightEndCol);
 
 					//終了
-					ExcelExClass.EndJob(BaseInfo.Cyohyo.C161002);
+					ExcelExClass.EndJob(BaseInfo.Cyohyo.C161003);
 					ExcelExClass = null;
 				}
 			}
