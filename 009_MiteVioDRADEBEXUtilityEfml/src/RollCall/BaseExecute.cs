@@ -133,7 +133,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.RollCall
                 {
                     ExcelFile.SetRowHeight(i, 1, 11, exlFormat);
                 }
-                return ExcelRow;
+                return ExcelRow + 2;
             }
             catch (Exception e)
             {
