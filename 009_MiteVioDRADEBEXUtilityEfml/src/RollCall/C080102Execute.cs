@@ -156,7 +156,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.RollCall
 				//----------------------
 				// チーム別
 				//----------------------
-				LaneCnt = MyParse.TO_Int(UpView[0].Row["LANE"]);
+				LaneCnt = UpView.Count > 0 ? MyParse.TO_Int(UpView[0].Row["LANE"]) : 0;
 				//-------------------------
 				// 同レーンで選手数を数える
 				//-------------------------
@@ -187,7 +187,17 @@ namespace MiteVio.DRADEBEX.UtilityEfml.RollCall
 					{
 						MainRow = UpView[i].Row;
 						LaneCnt = MyParse.TO_Int(UpView[i].Row["LANE"]);
-						if (LaneCnt < LaneSeigenKuiki_Start) continue;
+						if (LaneCnt < LaneSeigenKuiki_Start)
+						{
+							i = i + 1;
+							if (i < UpView.Count)
+							{
+								UpView.RowFilter = "LANE = " + MyParse.TO_Int(UpView[i].Row["LANE"]).ToString();
+								PointCount = UpView.Count;
+								UpView.RowFilter = null;
+							}
+							continue;
+						}
 						if (LaneCnt2 == LaneCnt)
 						{
 							// True only after the last member row of this lane, so a lane is never
