@@ -316,7 +316,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml
             if (objSfd.ShowDialog() == DialogResult.OK)
             {
                 // Writes a timestamp line, every error item, and then a blank line.
-                using (StreamWriter objWriter = new StreamWriter((System.IO.Stream)File.Open(objSfd.FileName, FileMode.OpenOrCreate, System.IO.FileAccess.Write, System.IO.FileShare.Read)))
+                using (StreamWriter objWriter = new StreamWriter((System.IO.Stream)File.Open(objSfd.FileName, FileMode.Create, System.IO.FileAccess.Write, System.IO.FileShare.Read)))
                 {
                     objWriter.WriteLine("[{0:yyyy/MM/dd HH:mm:ss}]", DateTime.Now);
 
