@@ -76,9 +76,12 @@ namespace MiteVio.DRADEBEX.UtilityEfml.TimeraceTotal
                 mExcelFile.SetPrintArea(1, intRowIndex, (intRowIndex + 1), 1, intLastRow, m_RightEndColumnIndex);
 
                 DataView dvPage = new DataView(this.ValueDataSet.Tables[0]);
-                // This reads the first result row, so an empty result table throws here, after the
-                // list has already been written.
-                mExcelFile.SetPageBreakLine(MyParse.TO_Int(dvPage[0]["SYUMOKUKUBUN"]), 0, (intRowIndex + 1), intLastRow);
+                // This reads the first result row, so page breaks are set only when the result
+                // table has rows.
+                if (0 < dvPage.Count)
+                {
+                    mExcelFile.SetPageBreakLine(MyParse.TO_Int(dvPage[0]["SYUMOKUKUBUN"]), 0, (intRowIndex + 1), intLastRow);
+                }
 
                 mExcelFile.SetPrintLine(intRowIndex);
 
