@@ -246,6 +246,7 @@ namespace MiteVio.DRADEBEX.CM02300 {
                     if (data.OPENFLG == 1) {
                         // オープン参加者
                         isUpd = false;
+                        topKiroku = false;
                     }
                     if (isUpd) {
                         // 連大出力データ更新
