@@ -139,6 +139,21 @@ namespace MiteVio.DRADEBEX.Tests
         }
 
         [Fact]
+        public void AFailedDeletionIsReportedAndTheRowShowsTheStoredAttempts()
+        {
+            Db.Execute("update TBL_RESSIGI set EXTEND1 = '' where TAIKAINO = @p0 and KYOGINO = 2 and LANE = 1 and SIGINO = 3", Meet);
+            this.Open(2);
+            this.Select(1, 2);
+
+            this.Click("OnClickButtonDeleteKiroku");
+
+            // Attempt 3 has no wind, so the deletion stops: nothing is stored, the user is told and the row is as stored.
+            Assert.Equal(new[] { "745.0000|+0.5" }, Rows("select KIROKU, EXTEND1 from TBL_RESSIGI where TAIKAINO = @p0 and KYOGINO = 2 and LANE = 1 and SIGINO = 2"));
+            Assert.Contains("CM02300_MSG00", this.host.Messages);
+            Assert.Equal("7m45" + NewLine + "+0.5", this.Grid.Rows[0].Cells[6].Value);
+        }
+
+        [Fact]
         public void AnAthleteWithoutMarksGoesAbsentAndBackButOneWithMarksStays()
         {
             Db.Execute("insert into TBL_KYOGISYA (TAIKAINO, KYOGISYANO, SYOZOKUNO1, NUMBER1, NUMBER2, KYOGISYAMEI, KYOGISYAKANA, SEINEN, KYOGISYAFLG) values (@p0, 5, 1, '', 105, '高橋 五郎', 'ﾀｶﾊｼ ｺﾞﾛｳ', '2002', 0)", Meet);
