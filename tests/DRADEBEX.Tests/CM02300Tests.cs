@@ -154,6 +154,21 @@ namespace MiteVio.DRADEBEX.Tests
         }
 
         [Fact]
+        public void AnOpenEntryWithAWindAssistedBestGetsNoRecordCommentForItsLegalMark()
+        {
+            Db.Execute("update TBL_KYOGISYA_SANKAKYOGI set OPENFLG = 1 where TAIKAINO = @p0 and KYOGINO = 2 and KYOGISYANO = 3", Meet);
+            Db.Execute("update TBL_RESSIGI set KIROKU = 750, EXTEND1 = '+1.0' where TAIKAINO = @p0 and KYOGINO = 2 and LANE = 4 and SIGINO = 3", Meet);
+            this.Open(2);
+            this.Select(4, 4);
+            this.host.Answers["CM02700"] = d => Measure(d, "7", "60", "2.5");
+
+            this.Click("OnClickButtonEditKiroku");
+
+            // The legal 7m50 beats the meet record (7m48), but an open entry is not judged.
+            Assert.Equal(new[] { "760.0000|" }, Rows("select KIROKU, RCOMMENT from TBL_RESULT where TAIKAINO = @p0 and KYOGINO = 2 and LANE = 4"));
+        }
+
+        [Fact]
         public void AnAthleteWithoutMarksGoesAbsentAndBackButOneWithMarksStays()
         {
             Db.Execute("insert into TBL_KYOGISYA (TAIKAINO, KYOGISYANO, SYOZOKUNO1, NUMBER1, NUMBER2, KYOGISYAMEI, KYOGISYAKANA, SEINEN, KYOGISYAFLG) values (@p0, 5, 1, '', 105, '高橋 五郎', 'ﾀｶﾊｼ ｺﾞﾛｳ', '2002', 0)", Meet);
