@@ -90,6 +90,20 @@ namespace MiteVio.DRADEBEX.Tests
         }
 
         /// <summary>
+        /// The records list keeps a long jump record set with a legal tailwind (+1.5, the limit
+        /// being 2.0) with its own mark and wind.
+        /// </summary>
+        [Fact]
+        public void RecordListKeepsALongJumpWithALegalTailwind()
+        {
+            Db.Execute("update TBL_RESULT set EXTEND1 = '+1.5' where TAIKAINO = @p0 and KYOGINO = 2 and LANE = 1", Meet);
+
+            ISheet sheet = UtilityEfmlTests.Print(Report("C150301", BaseInfo.prFlgItem.ExcelVisible, ""));
+
+            Assert.Contains("+1.5m/s", Cells(sheet));
+        }
+
+        /// <summary>
         /// The report's parameter class with TAIKAINO and the properties given (name=value, ';'
         /// between; ResultSet = the lanes of the heat as a page hands them over).
         /// </summary>
