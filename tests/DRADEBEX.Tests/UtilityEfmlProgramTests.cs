@@ -104,6 +104,19 @@ namespace MiteVio.DRADEBEX.Tests
         }
 
         /// <summary>
+        /// The final list prints a race whose wind was recorded as "0".
+        /// </summary>
+        [Fact]
+        public void FinalListPrintsARaceWithAWindOfZero()
+        {
+            Db.Execute("update TBL_RESULT set EXTEND1 = '0' where TAIKAINO = @p0 and KYOGINO = 1 and LANE = 1", Meet);
+
+            ISheet sheet = UtilityEfmlTests.Print(Report("C150201", BaseInfo.prFlgItem.PrintOnly, ""));
+
+            Assert.Contains(Cells(sheet), c => c.Contains("山田 太郎"));
+        }
+
+        /// <summary>
         /// The report's parameter class with TAIKAINO and the properties given (name=value, ';'
         /// between; ResultSet = the lanes of the heat as a page hands them over).
         /// </summary>
