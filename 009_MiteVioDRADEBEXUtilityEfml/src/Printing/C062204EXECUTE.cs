@@ -314,6 +314,10 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                             {
                                 strGakunen = String.Format("({0})", strGakunen); //括弧付け(後)
                             }
+                            else
+                            {
+                                strGakunen = string.Empty;
+                            }
                         }
 
                         //競技者名 + 年齢・学年
@@ -324,6 +328,10 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                         if (IniCov.Visible_Gakunen && !string.IsNullOrEmpty(strGakunen))
                         {
                             strGakunen = String.Format("({0})", strGakunen); //括弧付け(後)
+                        }
+                        else
+                        {
+                            strGakunen = string.Empty;
                         }
 
                         //競技者名 + 学年
