@@ -1,10 +1,12 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using MiteVio.DRADEBEX.CoreGadgets;
 using MiteVio.DRADEBEX.UtilityEfml;
 using MiteVio.DRADEBEX.UtilityEfml.Printing;
 using MiteVio.DRADEBEX.UtilityEfml.Utility;
+using NPOI.SS.UserModel;
 using Xunit;
 
 namespace MiteVio.DRADEBEX.Tests
@@ -157,6 +159,25 @@ namespace MiteVio.DRADEBEX.Tests
 
             Assert.Contains("男子砲丸投", text);
             Assert.Contains("15m20", text);
+        }
+
+        /// <summary>
+        /// The ranking list of a road race ranks the runners of all its heats by their times.
+        /// </summary>
+        [Fact]
+        public void RoadRaceRankingListRanksTheHeatsByTime()
+        {
+            Db.Execute("insert into TBL_KUMI (TAIKAINO, KYOGINO, SUBNO, ROUNDNO, KUMINO, KAISI, SYOSYU, BASYO, ROLLCALLFLG, KYOGIFLG) values (@p0, 7, 0, 6, 2, '1000', '0930', '1', 1, 1)", Meet);
+            Db.Execute("insert into TBL_LANE (TAIKAINO, KYOGINO, SUBNO, ROUNDNO, KUMINO, LANE, KYOGISYANO, SYUKKETU) values (@p0, 7, 0, 6, 2, 1, 2, 1)", Meet);
+            Db.Execute("insert into TBL_RESULT (TAIKAINO, KYOGINO, SUBNO, ROUNDNO, KUMINO, LANE, KIROKU, JYUNI, RANK, PLUS, RCOMMENT) values (@p0, 7, 0, 6, 2, 1, 1800.2, 1, 1, 0, '')", Meet);
+
+            C06Parameter selection = UtilityEfmlPrintingATests.Selection(Meet, BaseInfo.PrintingForm.Competition, BaseInfo.prFlgItem.ExcelVisible, 4, 7, 0);
+            ISheet sheet = UtilityEfmlTests.Print(selection, "061801");
+
+            // The rank is in column A, the name in column E.
+            Func<string, string> rank = name => sheet.Cast<IRow>().First(r => r.GetCell(4) != null && r.GetCell(4).ToString().StartsWith(name)).GetCell(0).ToString();
+            Assert.Equal("1", rank("鈴木 次郎"));
+            Assert.Equal("2", rank("山田 太郎"));
         }
 
         /// <summary>
