@@ -181,6 +181,23 @@ namespace MiteVio.DRADEBEX.Tests
         }
 
         /// <summary>
+        /// The yellow-card list lists every athlete, also beyond the rows of its template.
+        /// </summary>
+        [Fact]
+        public void YellowCardListListsEveryAthleteOfALargeMeet()
+        {
+            Db.Execute("insert into TBL_KYOGISYA (TAIKAINO, KYOGISYANO, SYOZOKUNO1, NUMBER1, NUMBER2, KYOGISYAMEI, KYOGISYAFLG)"
+                + " select @p0, n, 1, '', n, '選手' || n, 0 from generate_series(1001, 1080) n", Meet);
+            Db.Execute("insert into TBL_KYOGISYA_EX (TAIKAINO, KYOGISYANO, EXTEND8) select @p0, n, '1,0' from generate_series(1001, 1080) n", Meet);
+            Db.Execute("insert into TBL_KYOGISYA_SANKAKYOGI (TAIKAINO, KYOGINO, KYOGISYANO, KIROKUFLG, OPENFLG) select @p0, 1, n, 2, 0 from generate_series(1001, 1080) n", Meet);
+
+            string text = Print("C062502", BaseInfo.prFlgItem.PrintOnly, 0, 0, 0, "");
+
+            Assert.Contains("選手1001", text);
+            Assert.Contains("選手1080", text);
+        }
+
+        /// <summary>
         /// Prints the report through MakeExcelIFClass as its page asks for it, and gives the text
         /// of the workbook it wrote: C0623xx the all-events workbook saved from its template
         /// (AllOutputFileSaved, into a folder of the test), C0624xx for the affiliation (home
