@@ -8,13 +8,14 @@ using MiteVio.DRADEBEX.ClientUtilities.CSV;
 using MiteVio.DRADEBEX.ClientUtilities.SharedDataSchema;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess;
 using MiteVio.DRADEBEX.CoreGadgets.DataAccess.QueryEvaluators;
+using MiteVio.DRADEBEX.UtilityEfml.Competition;
 using Xunit;
 
 namespace MiteVio.DRADEBEX.Tests
 {
     /// <summary>
     /// Part 008: the ranking of a heat the test enters, the heat names, and the result CSV of a heat.
-    /// Meets 101-106; event masters 10101-10601.
+    /// Meets 101-107; event masters 10101-10701.
     /// </summary>
     public class ClientUtilitiesTests : IDisposable
     {
@@ -169,13 +170,23 @@ namespace MiteVio.DRADEBEX.Tests
             Assert.Single(Results(106, 1, 1).Items);
         }
 
+        [Fact]
+        public void StrictTimeWithFourWholePartsAndNoFractionIsRefused()
+        {
+            Event(107, 1, 3, 5);
+            RecordAdapterForPrint.ReloadMasterData(107);
+
+            Assert.Equal(3845.3m, RecordAdapterForPrint.ConvertToDecimal("1:04:05.30", CodeCategory.EventCode, 1));
+            Assert.Throws<Exception>(() => RecordAdapterForPrint.ConvertToDecimal("1:04:05:30", CodeCategory.EventCode, 1));
+        }
+
         private void Clean()
         {
             foreach (string table in new[] { "TBL_KYOGI", "TBL_KYOGISYA", "TBL_LANE", "TBL_RESULT", "TBL_RESSIGI", "TBL_KUMI", "TBL_ROUND_EX" })
             {
-                Db.Execute("delete from " + table + " where TAIKAINO between 101 and 106");
+                Db.Execute("delete from " + table + " where TAIKAINO between 101 and 107");
             }
-            Db.Execute("delete from TBL_SYUMOKU_MASTER where SYUMOKUNO between 10101 and 10601");
+            Db.Execute("delete from TBL_SYUMOKU_MASTER where SYUMOKUNO between 10101 and 10701");
             foreach (int meet in Meets)
             {
                 for (int kumi = 1; kumi <= 2; kumi++)
