@@ -89,6 +89,19 @@ namespace MiteVio.DRADEBEX.Tests
             Assert.Contains(Cells(sheet), c => c.Contains(expected));
         }
 
+        [Fact]
+        public void HeatListKeepsTheFirstCompetitorOfTheNextHeat()
+        {
+            // The 100m in two heats: 佐藤 and 田中 run heat 2 in lanes 1 and 2.
+            Db.Execute("insert into TBL_KUMI (TAIKAINO, KYOGINO, SUBNO, ROUNDNO, KUMINO, KAISI, SYOSYU, BASYO, ROLLCALLFLG, KYOGIFLG) values (@p0, 1, 0, 6, 2, '1110', '0930', '1', 1, 1)", Meet);
+            Db.Execute("update TBL_LANE set KUMINO = 2, LANE = LANE - 2 where TAIKAINO = @p0 and KYOGINO = 1 and LANE > 2", Meet);
+            Db.Execute("update TBL_RESULT set KUMINO = 2, LANE = LANE - 2 where TAIKAINO = @p0 and KYOGINO = 1 and LANE > 2", Meet);
+
+            ISheet sheet = UtilityEfmlTests.Print(Report("C050201", BaseInfo.prFlgItem.ExcelVisible, "KYOGINO=1;ROUNDNO=6;BIKO_SORT_STR=;ResultSet=lane"));
+
+            Assert.Contains(Cells(sheet), c => c.Contains("佐藤 三郎"));
+        }
+
         /// <summary>
         /// The records list keeps a long jump record set with a legal tailwind (+1.5, the limit
         /// being 2.0) with its own mark and wind.
