@@ -74,6 +74,18 @@ namespace MiteVio.DRADEBEX.Tests
         }
 
         [Fact]
+        public void RankingEntryListOfAnEventWithoutEntriesIsWrittenEmpty()
+        {
+            // Event 8, a second 100m, has no entries yet.
+            Db.Execute("insert into TBL_KYOGI (TAIKAINO, KYOGINO, SYUMOKUNO, SYUBETUNO, SEIBETUNO, KYOGIMEI, KYOGIKANA, KYOGISEISIKI, GATTAIFLG)"
+                + " values (@p0, 8, 8101, 81, 1, '男子100m(B)', '男子100m(B)', '男子100m(B)', 0)", Meet);
+
+            ISheet sheet = UtilityEfmlTests.Print(Report("C040503", BaseInfo.prFlgItem.PrintOnly, "KYOGINO=8"));
+
+            Assert.DoesNotContain(Rows(sheet), r => r.Contains("大阪TC"));
+        }
+
+        [Fact]
         public void SimpleDataImportRegistersTheWorkbookTheExportWrote()
         {
             // Meet 311 is exported; meet 312 keeps only its events, as before the entries come in.
