@@ -1042,19 +1042,19 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                 {
 
                     int intPrintLaneNoboth = MyParse.TO_Int(dtvParamTeamInf[i + 1].Row["LANE"]);   //次のレーン数
-                    // A gap between neighbouring teams' lanes prints exactly one blank lane block,
-                    // lane + 1. For example, teams in lanes 3 and 6 give only one blank block, for
-                    // lane 4.
+                    // A gap between neighbouring teams' lanes prints a blank lane block for each
+                    // empty lane. For example, teams in lanes 3 and 6 give blank blocks for lanes 4
+                    // and 5.
                     int intLaneJug = Math.Abs(intPrintLaneNoboth - intPrintLaneNo);
                     if (intLaneJug != 1)
                     {
                         if (MyParse.TO_Int(PrivateProFile.PrintRelaySyozoku) != 3)
                         {
-                            OutputAkiLane(intRoundNo, intPrintLaneNo + 1, intPrintLaneNo + 2, ref intParamRowIndex, exlParamExcelFile);
+                            OutputAkiLane(intRoundNo, intPrintLaneNo + 1, intPrintLaneNoboth, ref intParamRowIndex, exlParamExcelFile);
                         }
                         else
                         {
-                            OutputAkiLane_KojinSyozokuNashi(intRoundNo, intPrintLaneNo + 1, intPrintLaneNo + 2, ref intParamRowIndex, exlParamExcelFile);
+                            OutputAkiLane_KojinSyozokuNashi(intRoundNo, intPrintLaneNo + 1, intPrintLaneNoboth, ref intParamRowIndex, exlParamExcelFile);
                         }
 
                     }
