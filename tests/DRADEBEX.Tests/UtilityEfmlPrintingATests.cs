@@ -119,6 +119,32 @@ namespace MiteVio.DRADEBEX.Tests
             Directory.Delete(folder, true);
         }
 
+        [Fact]
+        public void CalendarJumpProgrammePrintsEveryHeatOfTheRound()
+        {
+            // 佐藤 (lane 4 of the long jump) jumps in a second heat; the calendar tab prints both.
+            Db.Execute("insert into TBL_KUMI (TAIKAINO, KYOGINO, SUBNO, ROUNDNO, KUMINO, KAISI) values (@p0, 2, 0, 6, 2, '1300')", Meet);
+            foreach (string table in new[] { "TBL_LANE", "TBL_RESULT", "TBL_ORDER", "TBL_RESSIGI" })
+            {
+                Db.Execute("update " + table + " set KUMINO = 2 where TAIKAINO = @p0 and KYOGINO = 2 and LANE = 4", Meet);
+            }
+            DataTable heats = new DataTable();
+            foreach (string column in new[] { "TAIKAINO", "KYOGINO", "SUBNO", "ROUNDNO", "KUMINO", "LAPNO", "PRINTTYPE" })
+            {
+                heats.Columns.Add(column);
+            }
+            heats.Rows.Add(Meet, 2, 0, 6, 1, 0, 1);
+            heats.Rows.Add(Meet, 2, 0, 6, 2, 0, 1);
+            DataSet set = new DataSet();
+            set.Tables.Add(heats);
+            C06Parameter selection = new C06Parameter(BaseInfo.PrintingForm.Calendar) { ResultSet = set, prflg = BaseInfo.prFlgItem.PrintOnly };
+
+            string text = UtilityEfmlTests.Text(UtilityEfmlTests.Print(selection, Book("C060403")).Workbook);
+
+            Assert.Contains("山田 太郎", text);
+            Assert.Contains("佐藤 三郎", text);
+        }
+
         /// <summary>
         /// Prints the list as the page's by-event tab does (the rounds of one event, and the list
         /// kind, in the selection it passes to MakeExcelIFClass.Output), with PRINT.ini's setting
