@@ -145,6 +145,21 @@ namespace MiteVio.DRADEBEX.Tests
             Assert.Contains("佐藤 三郎", text);
         }
 
+        [Fact]
+        public void RelayProgrammeDrawsABlankBlockForEveryEmptyLaneBetweenTeams()
+        {
+            // 大阪TC moves from lane 2 to lane 4: lanes 2 and 3 between the teams are empty.
+            foreach (string table in new[] { "TBL_LANE", "TBL_RESULT", "TBL_ORDER" })
+            {
+                Db.Execute("update " + table + " set LANE = 4 where TAIKAINO = @p0 and KYOGINO = 4 and LANE = 2", Meet);
+            }
+
+            string text = Print("C060204", BaseInfo.prFlgItem.PrintOnly, 4, 0, 1, "RetusuRelay=4");
+
+            Assert.Contains("2ﾚｰﾝ", text);
+            Assert.Contains("3ﾚｰﾝ", text);
+        }
+
         /// <summary>
         /// Prints the list as the page's by-event tab does (the rounds of one event, and the list
         /// kind, in the selection it passes to MakeExcelIFClass.Output), with PRINT.ini's setting
