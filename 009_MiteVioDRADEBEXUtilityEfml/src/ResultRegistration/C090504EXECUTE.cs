@@ -297,11 +297,11 @@ namespace MiteVio.DRADEBEX.UtilityEfml.ResultRegistration
                         intCellIndexList.Add(10);
 
                     int intDataCount = dvwMain.Count;
-                    // In primary-school mode the last attempt row of each athlete is not printed,
-                    // because only two attempt columns exist. The attempts are ordered by SIGINO,
-                    // so the first rows fill columns 6 and 8.
+                    // In primary-school mode at most two attempt rows are printed, because only
+                    // two attempt columns exist. The attempts are ordered by SIGINO, so the first
+                    // rows fill columns 6 and 8.
                     if (this.m_blnIsShougakuseiCombineKyougi)
-                        intDataCount--;
+                        intDataCount = Math.Min(intDataCount, intCellIndexList.Count);
 
                     for (int intSigiRowIndex = 0; intSigiRowIndex < intDataCount; intSigiRowIndex++)
                     {
