@@ -452,9 +452,8 @@ namespace MiteVio.DRADEBEX.UtilityEfml.ResultRegistration
                 // stays unchanged.
                 if (strTukaRuleMei.IndexOf("＋", 0) >= 0)
                 {
-                    // The length is computed from the index of "＋" searched from position 1. It
-                    // matches the first search whenever "＋" is not the first character.
-                    if (strTukaRuleMei.Substring(strTukaRuleMei.IndexOf("＋", 0) + 1, strTukaRuleMei.Length - (strTukaRuleMei.IndexOf("＋", 1) + 1)) == "0")
+                    // The length is computed from the same "＋" position as the substring start.
+                    if (strTukaRuleMei.Substring(strTukaRuleMei.IndexOf("＋", 0) + 1, strTukaRuleMei.Length - (strTukaRuleMei.IndexOf("＋", 0) + 1)) == "0")
                     {
                         
                         strTukaRuleMei = strTukaRuleMei.Substring(0, strTukaRuleMei.IndexOf("＋", 0));
