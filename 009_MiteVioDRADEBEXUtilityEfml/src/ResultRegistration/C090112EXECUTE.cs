@@ -478,7 +478,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.ResultRegistration
 				{
 					if(strTyakudori.Substring(
 						strTyakudori.IndexOf("＋",0)+1,
-						strTyakudori.Length - (strTyakudori.IndexOf("＋",1)+1))
+						strTyakudori.Length - (strTyakudori.IndexOf("＋",0)+1))
 						== "0")
 					{
 						strTyakudori = strTyakudori.Substring(0,strTyakudori.IndexOf("＋",0));
