@@ -132,8 +132,11 @@ namespace MiteVio.DRADEBEX.UtilityEfml.RoadraceTotal
                 // characters, Insert throws.
                 wDruNen = string.Empty;
                 wDruNen = "Date: " + ValueHIDUKE;
-                wDruNen = wDruNen.Insert(10, "/");
-                wDruNen = wDruNen.Insert(13, "/");
+                if (ValueHidukeFlg)
+                {
+                    wDruNen = wDruNen.Insert(10, "/");
+                    wDruNen = wDruNen.Insert(13, "/");
+                }
 
                 wTime = "StartTime: " + dr["STARTTIME"].ToString();
                 wCondition = dr["CONDITION"].ToString();
