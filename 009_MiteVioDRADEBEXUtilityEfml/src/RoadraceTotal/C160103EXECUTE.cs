@@ -143,8 +143,11 @@ namespace MiteVio.DRADEBEX.UtilityEfml.RoadraceTotal
                 // The slashes are inserted at fixed offsets after the six-character "Date: "
                 // prefix, which assumes ValueHIDUKE begins with eight digits in year, month, day
                 // order. For example, "Date: 20240101" becomes "Date: 2024/01/01".
-                hiduke = hiduke.Insert(10, "/");
-                hiduke = hiduke.Insert(13, "/");
+                if (ValueHidukeFlg)
+                {
+                    hiduke = hiduke.Insert(10, "/");
+                    hiduke = hiduke.Insert(13, "/");
+                }
                 starttime = "StartTime: " + dr["STARTTIME"].ToString();
                 condition = dr["CONDITION"].ToString();
 
