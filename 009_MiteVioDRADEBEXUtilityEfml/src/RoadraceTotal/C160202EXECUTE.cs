@@ -147,7 +147,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.RoadraceTotal {
           ecc.DeleteSheet(1); //テンプレート関門・ハーフ
           ecc.AllSheetPrintOn();
 
-          ecc.EndJob(BaseInfo.Cyohyo.C160201);
+          ecc.EndJob(BaseInfo.Cyohyo.C160202);
           ecc = null;
         }
       } catch (Exception e) {
