@@ -129,6 +129,19 @@ namespace MiteVio.DRADEBEX.Tests
             Assert.Contains(Cells(sheet), c => c.Contains("山田 太郎"));
         }
 
+        [Fact]
+        public void RelayRollCallOfARoundWithoutTeamsIsWritten()
+        {
+            BaseInfo report = Report("C080102", BaseInfo.prFlgItem.ExcelVisible, "KYOGINO=4;ROUNDNO=6;KUMI=1;BIKO_SORT_STR=");
+            DataSet teams = Lanes(4, true);
+            teams.Tables[0].Rows.Clear();
+            report.GetType().GetProperty("ResultSet").SetValue(report, teams, null);
+
+            ISheet sheet = UtilityEfmlTests.Print(report);
+
+            Assert.Contains(Cells(sheet), c => c.Contains("男子4×100mR"));
+        }
+
         /// <summary>
         /// The report's parameter class with TAIKAINO and the properties given (name=value, ';'
         /// between; ResultSet = the lanes of the heat as a page hands them over).

@@ -93,6 +93,17 @@ namespace MiteVio.DRADEBEX.Tests
             Assert.Contains(expected, text);
         }
 
+        [Fact]
+        public void CombinedTrackSheetOfAHeatWithoutResultsIsWritten()
+        {
+            DataSet heat = Heat(1);
+            heat.Tables[0].Rows.Clear();
+
+            string text = Print("C090501", 1, BaseInfo.prFlgItem.ExcelVisible, heat);
+
+            Assert.Contains("男子100m", text);
+        }
+
         /// <summary>
         /// The heat as the result pages pass it: table 0 one row per lane (relay and ekiden lanes:
         /// the team and its first runner, the mark also under the names the road reports read it),
