@@ -105,6 +105,19 @@ namespace MiteVio.DRADEBEX.Tests
         }
 
         /// <summary>
+        /// A long-jump sheet printed a second time from the same heat rows (shown, then printed)
+        /// sorts the rows with their wind again.
+        /// </summary>
+        [Fact]
+        public void LongJumpSheetPrintsAgainFromTheSameRows()
+        {
+            DataSet heat = Heat(2);
+            Print("C090302", 2, BaseInfo.prFlgItem.ExcelVisible, heat);
+
+            Assert.Contains("山田 太郎", Print("C090302", 2, BaseInfo.prFlgItem.PrintOnly, heat));
+        }
+
+        /// <summary>
         /// The heat as the result pages pass it: table 0 one row per lane (relay and ekiden lanes:
         /// the team and its first runner, the mark also under the names the road reports read it),
         /// table 1 the attempts of the lanes (the runners for relays), table 2 no jump-off.
