@@ -148,6 +148,21 @@ namespace MiteVio.DRADEBEX.Tests
         }
 
         /// <summary>
+        /// A heat of a combined event that is not run yet (no marks, not finished) prints in the
+        /// entry layout, lane first, without ranks or points.
+        /// </summary>
+        [Fact]
+        public void CombinedHeatNotRunYetPrintsTheEntryLayout()
+        {
+            Db.Execute("update TBL_KUMI set KYOGIFLG = 0 where TAIKAINO = @p0 and KYOGINO = 9 and SUBNO = 8101", Meet);
+            Db.Execute("update TBL_RESULT set KIROKU = 0, JYUNI = 0 where TAIKAINO = @p0 and KYOGINO = 9 and SUBNO = 8101", Meet);
+
+            string text = Print("C061402", BaseInfo.prFlgItem.PrintOnly, 9, 8101, 2, "RetusuTrack=2");
+
+            Assert.StartsWith("ﾚｰﾝ", Assert.Single(text.Split('\n'), line => line.Contains("ﾅﾝﾊﾞｰ")));
+        }
+
+        /// <summary>
         /// The result list of a throwing event goes to the distance result layout (C061203, which
         /// ParamKyogi and C061407 name as C061303).
         /// </summary>
