@@ -2,7 +2,7 @@
 --
 -- Every table the code uses. Names are unquoted upper case, so PostgreSQL folds them to lower
 -- case and the code's SQL (any case) finds them. Table names written in the code (the T-SQL in
--- 005 Helper.cs, the table comments in 009 Competition/DataGenerator.6.cs) are kept; a table the
+-- 005 Helper.cs, the table comments in 009 Competition/DataGenerator.DbRows.cs) are kept; a table the
 -- code never names carries a one-line comment saying its name is chosen here.
 -- Types: integer for numbers, codes, flags and keys; numeric(12,4) for marks, times and wind;
 -- varchar for names, texts, EXTENDn and the values the code handles as text (dates yyyyMMdd,
@@ -439,7 +439,7 @@ CREATE TABLE TBL_RESULT (
     PRIMARY KEY (TAIKAINO, KYOGINO, SUBNO, ROUNDNO, KUMINO, LANE)
 );
 
--- Name chosen here after the code's "決定レコード(RESSIGI)" (CM02300.7.cs): attempts per lane
+-- Name chosen here after the code's "決定レコード(RESSIGI)" (CM02300.Devices.cs): attempts per lane
 -- (SIGINO = attempt no.; for laps/sections/checkpoints SIGINO = LAPNO). EXTEND1 wind or attempt
 -- marks (comma list of AttemptResult codes: 1 clear, -1 failure, -2 pass), EXTEND2 jump-off marker. STARTTIME: section start (road relays).
 CREATE TABLE TBL_RESSIGI (
@@ -722,7 +722,7 @@ CREATE TABLE TBL_PRINT (
     TOUROKU              timestamp
 );
 
--- Tables the meet-data generator only empties per meet (DataGenerator.6.cs Delete); no code
+-- Tables the meet-data generator only empties per meet (DataGenerator.DbRows.cs Delete); no code
 -- reads or writes any other column of them.
 CREATE TABLE TBL_KISYOHYODATA (
     TAIKAINO             integer
