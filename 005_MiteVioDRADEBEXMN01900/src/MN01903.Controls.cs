@@ -99,7 +99,7 @@ namespace MiteVio.DRADEBEX.MN01900
         /// <summary>
         /// グリッドで押されたキーを FunctionKeyDownEvent で MN01900 へ渡す
         /// </summary>
-        private void aa(object sender, KeyEventArgs e)
+        private void RaiseFunctionKeyDownEvent(object sender, KeyEventArgs e)
         {
             if (this.FunctionKeyDownEvent != null)
             {

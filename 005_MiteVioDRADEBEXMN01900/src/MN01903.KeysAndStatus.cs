@@ -420,7 +420,7 @@ public partial class MN01903 : UserControl
         else
         {
             // MN01903FunctionKeyDownEventHandleerへ投げる
-            this.aa( sender , e );
+            this.RaiseFunctionKeyDownEvent( sender , e );
         }
     }
     /// <summary>
@@ -439,7 +439,7 @@ public partial class MN01903 : UserControl
         else
         {
             // MN01903FunctionKeyDownEventHandleerへ投げる
-            this.aa( sender , e );
+            this.RaiseFunctionKeyDownEvent( sender , e );
         }
     }
     /// <summary> 
@@ -458,7 +458,7 @@ public partial class MN01903 : UserControl
         else
         {
             // MN01903FunctionKeyDownEventHandleerへ投げる
-            this.aa( sender , e );
+            this.RaiseFunctionKeyDownEvent( sender , e );
         }
     }
     /// <summary>
@@ -477,7 +477,7 @@ public partial class MN01903 : UserControl
         else
         {
             // MN01903FunctionKeyDownEventHandleerへ投げる
-            this.aa( sender , e );
+            this.RaiseFunctionKeyDownEvent( sender , e );
         }
     }
     /// <summary>
@@ -496,7 +496,7 @@ public partial class MN01903 : UserControl
         else
         {
             // MN01903FunctionKeyDownEventHandleerへ投げる
-            this.aa( sender , e );
+            this.RaiseFunctionKeyDownEvent( sender , e );
         }
     }
     /// <summary>
@@ -515,7 +515,7 @@ public partial class MN01903 : UserControl
         else
         {
             // MN01903FunctionKeyDownEventHandleerへ投げる
-            this.aa( sender , e );
+            this.RaiseFunctionKeyDownEvent( sender , e );
         }
     }
     /// <summary>
@@ -534,7 +534,7 @@ public partial class MN01903 : UserControl
         else
         {
             // MN01903FunctionKeyDownEventHandleerへ投げる
-            this.aa( sender , e );
+            this.RaiseFunctionKeyDownEvent( sender , e );
         }
     }
 
@@ -554,7 +554,7 @@ public partial class MN01903 : UserControl
         else
         {
             // MN01903FunctionKeyDownEventHandleerへ投げる
-            this.aa( sender , e );
+            this.RaiseFunctionKeyDownEvent( sender , e );
         }
     }
     #endregion
