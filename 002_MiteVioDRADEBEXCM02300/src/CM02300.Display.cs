@@ -823,9 +823,9 @@ namespace MiteVio.DRADEBEX.CM02300
             // An absent athlete sorts after everyone, because its attendance code is replaced by
             // int.MaxValue. After that the order is by open flag, then best mark from highest to
             // lowest, then the attempt lists.
-            int org = (x.SYUKKETU == GenericCodeMap.GroupOf("Attendance")["Absence"].Code) ? int.MaxValue : x.SYUKKETU;
-            int nrg = (y.SYUKKETU == GenericCodeMap.GroupOf("Attendance")["Absence"].Code) ? int.MaxValue : y.SYUKKETU;
-            iSort = org - nrg;
+            int xAttendance = (x.SYUKKETU == GenericCodeMap.GroupOf("Attendance")["Absence"].Code) ? int.MaxValue : x.SYUKKETU;
+            int yAttendance = (y.SYUKKETU == GenericCodeMap.GroupOf("Attendance")["Absence"].Code) ? int.MaxValue : y.SYUKKETU;
+            iSort = xAttendance - yAttendance;
             if (iSort != 0)
             {
                 return iSort;
