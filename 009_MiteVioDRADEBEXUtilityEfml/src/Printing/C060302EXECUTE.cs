@@ -684,10 +684,10 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                     string KSNO = string.Empty;
                     string KSMEI = string.Empty;
 
-                    int mhcl;
-                    for (mhcl = 0; mhcl < mKIndexV.Count; mhcl++)
+                    int i;
+                    for (i = 0; i < mKIndexV.Count; i++)
                     {
-                        drTemp = mKIndexV[mhcl].Row;
+                        drTemp = mKIndexV[i].Row;
                         TEMPKSNO = MyParse.TO_Int(drTemp["NO"]);
                         if (TEMPKSNO != int.MaxValue)
                         {
