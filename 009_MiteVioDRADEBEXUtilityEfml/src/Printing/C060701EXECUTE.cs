@@ -362,24 +362,24 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
 				int iItemM = LapView.Count;
 
 				string mWk;
-				int few;
+				int frameEndRow;
 				bool EmpFlg = false;
 
 				if ( iMeiMax <= 0 ) {
 					EmpFlg = true;
 					// With no entrants, LaneMax blank entrant slots are framed instead. Each
 					// entrant uses two rows, so LaneMax 8 from row 20 frames down to row 36.
-					few = iRow + LaneMax * 2;   // 種目毎の最大レーン数
+					frameEndRow = iRow + LaneMax * 2;   // 種目毎の最大レーン数
 				} else if ( iMeiMax <= 1 && MyParse.TO_Int( RoadKyogisyaView[ 0 ].Row[ "LANE" ] ) == System.Int32.MinValue ) {
 					EmpFlg = true;
-					few = iRow + LaneMax * 2;   // 種目毎の最大レーン数
+					frameEndRow = iRow + LaneMax * 2;   // 種目毎の最大レーン数
 				} else {
-					few = iRow + iMeiMax * 2;   // 種目毎の最大レーン数
+					frameEndRow = iRow + iMeiMax * 2;   // 種目毎の最大レーン数
 				}
 
 				// The frame spans the six fixed columns, one column per lap, and the comment
 				// column. With 5 laps that is up to column 12.
-				ExcelFile.Line( iRow , 1 , few , 7 + iItemM , Common.Xls.ExcelBaseClass.MyLinePosition.FreamAndVertical );//枠線追加
+				ExcelFile.Line( iRow , 1 , frameEndRow , 7 + iItemM , Common.Xls.ExcelBaseClass.MyLinePosition.FreamAndVertical );//枠線追加
 
 				int ExcelCol = 1;
 				ExcelFile.Write( iRow , ExcelCol++ , "番号" );
