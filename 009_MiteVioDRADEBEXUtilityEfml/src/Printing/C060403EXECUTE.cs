@@ -894,16 +894,16 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
 
             if (PrivateProFile.PrintFinalRound3JumpComp.CompareTo("1") == 0)
             {
-                int ky = 12;
-                int jy = 14;
-                int jij = 16;
+                int colKiroku = 12;
+                int colJyuni = 14;
+                int colComment = 16;
 
-                exlParamExcelFile.Write2(intParamExcelRowIndex, ky, "記録", CenFormat);
-                exlParamExcelFile.Write2(intParamExcelRowIndex, jy, "順位", CenFormat);
-                exlParamExcelFile.Write2(intParamExcelRowIndex, jij, "ｺﾒﾝﾄ", CenFormat);
-                exlParamExcelFile.MergeCells(intParamExcelRowIndex, ky, intParamExcelRowIndex, ky + 1);
+                exlParamExcelFile.Write2(intParamExcelRowIndex, colKiroku, "記録", CenFormat);
+                exlParamExcelFile.Write2(intParamExcelRowIndex, colJyuni, "順位", CenFormat);
+                exlParamExcelFile.Write2(intParamExcelRowIndex, colComment, "ｺﾒﾝﾄ", CenFormat);
+                exlParamExcelFile.MergeCells(intParamExcelRowIndex, colKiroku, intParamExcelRowIndex, colKiroku + 1);
 
-                exlParamExcelFile.Line(intParamExcelRowIndex, 1, intParamExcelRowIndex, jij, ExcelBaseClass.MyLinePosition.FreamAndVertical);
+                exlParamExcelFile.Line(intParamExcelRowIndex, 1, intParamExcelRowIndex, colComment, ExcelBaseClass.MyLinePosition.FreamAndVertical);
             }
             else
             {
