@@ -208,7 +208,7 @@ namespace MiteVio.DRADEBEX.MN01902 {
             // records gives 3. This throws if LastMeisaiRowCount is 0.
             if (Denko.DenkoNo == 16) {
                 //表形式ドラムの場合
-                RECCNT = RECCNT / (int)LastMeisaiRowCount;
+                RECCNT = RECCNT / LastMeisaiRowCount;
 
             }
 

@@ -285,7 +285,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Competition
 
                 // For events outside the programme-registration kinds, only an all-blank row gets
                 // a warning. Values that are filled in are not checked.
-                if (!IsBanhenTourokuShumoku(((int)this.m_SystemControlKB), eslTargetInf.SANKA_KYOUGI_SHUMOKUKB))
+                if (!IsBanhenTourokuShumoku(this.m_SystemControlKB, eslTargetInf.SANKA_KYOUGI_SHUMOKUKB))
                 {
                     // 混成種目は、すべて空であることを確認
                     if (eslTargetInf.SANKAKYOUGI_ROUNDMEI_BASE.Equals(string.Empty)

@@ -2079,7 +2079,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.FinalList
                     {
                         // A new unit gets its own row, with its name in column 2. The rank pairs
                         // start again at column 3.
-                        if ((int)Tyoosei["TAIKOSENNO"] != (int)intZennoTaikosenNO)
+                        if ((int)Tyoosei["TAIKOSENNO"] != intZennoTaikosenNO)
                         {
                             SQL_SEL0b14Parameters _ex = new SQL_SEL0b14Parameters();
                             _ex.TAIKAINO = ValueTAIKAINO;

@@ -1143,7 +1143,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
 
             //インデックス修正
             System.Math.DivRem(RecordCount, 2, out intResString);
-            int intCase = Convert.ToInt32(intResString);
+            int intCase = intResString;
 
             switch (intCase)
             {
@@ -1189,7 +1189,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
             //インデックス修正
 
             System.Math.DivRem(RecordCount, 2, out intResString);
-            int intCase = Convert.ToInt32(intResString);
+            int intCase = intResString;
 
             switch (intCase)
             {
@@ -1213,7 +1213,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
 
             //インデックス修正
             System.Math.DivRem(RecordCount, 2, out intResString);
-            int intCase = Convert.ToInt32(intResString);
+            int intCase = intResString;
 
             switch (intCase)
             {
