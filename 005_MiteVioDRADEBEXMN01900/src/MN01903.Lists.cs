@@ -67,7 +67,7 @@ namespace MiteVio.DRADEBEX.MN01900
 
                 string arfacmb = SortCMB.Text;
                 // Any text other than this one falls back to the CompareOrder_PlusArfa ordering.
-                if (arfacmb == System.Convert.ToString("組＋順位順"))
+                if (arfacmb == "組＋順位順")
                 {
                     this.resultList.Sort(new Comparison<SQL_SEL1120Unit>(CompareOrder_PlusArfa_jyuni));
                 }

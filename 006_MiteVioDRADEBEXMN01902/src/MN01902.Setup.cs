@@ -525,7 +525,7 @@ namespace MiteVio.DRADEBEX.MN01902 {
 			}
 			finally {
 				if (g != null)
-					((IDisposable)g).Dispose();
+					g.Dispose();
 			}
 
 			//表示器の種類に応じたツールバーの使用可否
