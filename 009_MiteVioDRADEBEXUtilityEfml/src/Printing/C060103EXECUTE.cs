@@ -287,7 +287,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
 
                 // A file name is built only when saving to a folder is chosen; otherwise the empty
                 // name is passed on.
-                if ((int)ValueOutputFlg == 0 && !string.IsNullOrEmpty(ValueExcelOutputSavePath))
+                if (ValueOutputFlg == BaseInfo.prFlgItem.ExcelVisible && !string.IsNullOrEmpty(ValueExcelOutputSavePath))
                 {
                     int intLeftEndColumnIndex, intRightEndColumnIndex;
 

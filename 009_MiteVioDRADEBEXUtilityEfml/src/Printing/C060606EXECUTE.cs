@@ -151,7 +151,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
 
                 // A file name is only built when ValueOutputFlg is 0 and a save folder is set.
                 // Otherwise strExcelPath stays empty.
-                if ((int)ValueOutputFlg == 0 && string.IsNullOrEmpty(ValueExcelOutputSavePath) == false)
+                if (ValueOutputFlg == BaseInfo.prFlgItem.ExcelVisible && string.IsNullOrEmpty(ValueExcelOutputSavePath) == false)
                 {
                     // The value returned here is overwritten on the next line. The call remains
                     // for its out values.

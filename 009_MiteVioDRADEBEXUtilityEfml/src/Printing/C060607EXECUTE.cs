@@ -183,7 +183,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                 string strPath = string.Empty;
                 // A named output path is built only when ValueOutputFlg is 0 and a save folder is
                 // configured; otherwise the empty path is handed to ExcelExClass.
-                if ((this.ValueOutputFlg == 0) && !string.IsNullOrEmpty(this.ValueExcelOutputSavePath))
+                if ((this.ValueOutputFlg == BaseInfo.prFlgItem.ExcelVisible) && !string.IsNullOrEmpty(this.ValueExcelOutputSavePath))
                 {
                     // The call is kept for its out parameters; its returned name is replaced by
                     // the next line.

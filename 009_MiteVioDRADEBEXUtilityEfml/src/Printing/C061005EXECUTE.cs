@@ -161,7 +161,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
 
                 // Zero stands for saving an Excel file. A file name is built only when a save
                 // folder is given; otherwise ExcelExClass gets an empty path.
-                if (this.ValueOutputFlg == 0)//Excelファイルの場合//保存パスの自動設定は、この場合だけです
+                if (this.ValueOutputFlg == BaseInfo.prFlgItem.ExcelVisible)//Excelファイルの場合//保存パスの自動設定は、この場合だけです
                 {
                     if (!string.IsNullOrEmpty(this.ValueExcelOutputSavePath))
                     {

@@ -177,7 +177,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
             {
                 string strExcelFilePath = string.Empty;
                 // The path stays empty when no Excel save folder is set, and for printer output.
-                if ((int)this.ValueOutputFlg == (int)MiteVio.DRADEBEX.UtilityEfml.BaseInfo.prFlgItem.ExcelVisible)
+                if (this.ValueOutputFlg == MiteVio.DRADEBEX.UtilityEfml.BaseInfo.prFlgItem.ExcelVisible)
                 {
                     if (!string.IsNullOrEmpty(this.ValueExcelOutputSavePath))
                     {
