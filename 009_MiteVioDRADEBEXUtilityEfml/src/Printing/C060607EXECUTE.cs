@@ -280,9 +280,9 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
             int intParamExcelRowIndex = cuts;
             intParamExcelRowIndex++;
             ExcelWriteFormat styleNormal = new ExcelWriteFormat();
-            exlParamExcelFile.SetRowHeight(intParamExcelRowIndex, 1, (double)15, styleNormal);
+            exlParamExcelFile.SetRowHeight(intParamExcelRowIndex, 1, 15, styleNormal);
             intParamExcelRowIndex++;
-            exlParamExcelFile.SetRowHeight(intParamExcelRowIndex, 1, (double)6, styleNormal);
+            exlParamExcelFile.SetRowHeight(intParamExcelRowIndex, 1, 6, styleNormal);
             string RoundKumiMei = this.OutputROUNDKUMI(ref intParamShoriKensuu, dtvParamKyougishaInf, exlParamExcelFile, ref intParamExcelRowIndex, dtvParamShigiInf);
             int intKyogino;
             int intSubno2;
@@ -319,9 +319,9 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
 
             ExcelWriteFormat styleNormal = new ExcelWriteFormat();
             // Spacer rows below the header: one 15 pt high, then one 6 pt high.
-            exlParamExcelFile.SetRowHeight(intParamExcelRowIndex, 1, (double)15, styleNormal);
+            exlParamExcelFile.SetRowHeight(intParamExcelRowIndex, 1, 15, styleNormal);
             intParamExcelRowIndex++;
-            exlParamExcelFile.SetRowHeight(intParamExcelRowIndex, 1, (double)6, styleNormal);
+            exlParamExcelFile.SetRowHeight(intParamExcelRowIndex, 1, 6, styleNormal);
             string RoundKumiMei = this.OutputROUNDKUMI(ref intParamShoriKensuu, dtvParamKyougishaInf, exlParamExcelFile, ref intParamExcelRowIndex, dtvParamShigiInf);
 
             switch (this.PrintingFormFLG)

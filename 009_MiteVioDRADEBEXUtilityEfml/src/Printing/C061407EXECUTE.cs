@@ -338,12 +338,12 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
             intExcelRowIndex++;
             // 見出し行
             ExcelWriteFormat pHanyou2 = new ExcelWriteFormat();
-            exlParamExcelFile.SetRowHeight(intExcelRowIndex, 1, (double)15, pHanyou2);
+            exlParamExcelFile.SetRowHeight(intExcelRowIndex, 1, 15, pHanyou2);
 
             intExcelRowIndex++;
 
             // スペース
-            exlParamExcelFile.SetRowHeight(intExcelRowIndex, 1, (double)6, pHanyou2);
+            exlParamExcelFile.SetRowHeight(intExcelRowIndex, 1, 6, pHanyou2);
 
             // 一行目出力
             this.OutputROUNDKUMI(ref intParamShoriKensuu, dtvParamKyougishaInf, exlParamExcelFile, ref intExcelRowIndex, dtvParamShigiInf);
@@ -410,12 +410,12 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
             intExcelRowIndex++;
             // 見出し行
             ExcelWriteFormat pHanyou2 = new ExcelWriteFormat();
-            exlParamExcelFile.SetRowHeight(intExcelRowIndex, 1, (double)15, pHanyou2);
+            exlParamExcelFile.SetRowHeight(intExcelRowIndex, 1, 15, pHanyou2);
 
             intExcelRowIndex++;
 
             // スペース
-            exlParamExcelFile.SetRowHeight(intExcelRowIndex, 1, (double)6, pHanyou2);
+            exlParamExcelFile.SetRowHeight(intExcelRowIndex, 1, 6, pHanyou2);
 
             // 一行目出力
             this.OutputROUNDKUMI(ref intParamShoriKensuu, dtvParamKyougishaInf, exlParamExcelFile, ref intExcelRowIndex, dtvParamShigiInf);
@@ -562,7 +562,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
         {
             #region 変数
             ExcelWriteFormat pHanyou2 = new ExcelWriteFormat();
-            exlParamExcelFile.SetRowHeight(intParamExcelRowIndex, 1, (double)21, pHanyou2);
+            exlParamExcelFile.SetRowHeight(intParamExcelRowIndex, 1, 21, pHanyou2);
 
             ExcelWriteFormat poyoko8center = new ExcelWriteFormat();
             poyoko8center.SetYokoIchi = Excel.XlHAlign.xlHAlignCenter;
