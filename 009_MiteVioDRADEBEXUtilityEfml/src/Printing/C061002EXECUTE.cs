@@ -1088,7 +1088,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                     MiteVio.DRADEBEX.CoreGadgets.MissionAssistant.EventRecord
                         tempRecord
                         = new MiteVio.DRADEBEX.CoreGadgets.MissionAssistant.EventRecord(MyParse.TO_Decimal(adrParamTeamInf_Relay["KIROKU"]));
-                    if (tempRecord.Value == (decimal)0)
+                    if (tempRecord.Value == 0)
                     {
                         strKiroku = string.Empty;
                     }

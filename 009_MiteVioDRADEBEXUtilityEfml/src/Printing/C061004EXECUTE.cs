@@ -782,7 +782,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Printing
                         //記録情報
                         EventRecord pm_Record = new EventRecord(MyParse.TO_Decimal(RelayTeamRow["KIROKU"]));
                         // A zero record means no time, and prints nothing rather than zero.
-                        if (pm_Record.Value == (decimal)0) {
+                        if (pm_Record.Value == 0) {
                             pm_KirokuDisplay = string.Empty;
                         } else {
                             pm_KirokuDisplay = pm_Record.ToString(KirokuKbn, 3);
