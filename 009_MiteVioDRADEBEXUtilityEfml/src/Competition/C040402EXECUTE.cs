@@ -880,7 +880,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Competition
                 ExcelFile.Write2(1, 1, strKyogiMei, titleformat);
 
                 C090100.Xls.ExcelWriteFormat format = new C090100.Xls.ExcelWriteFormat();
-                format.SetFontSize = (int)CS_CLM_PERSONAL_BEST;
+                format.SetFontSize = 14;
                 format.SetFontBold = true;
                 format.SetYokoIchi = Excel.XlHAlign.xlHAlignLeft;
 
