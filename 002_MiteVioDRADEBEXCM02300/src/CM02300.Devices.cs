@@ -127,9 +127,7 @@ namespace MiteVio.DRADEBEX.CM02300
 
             // The return value is whatever the statement reports; callers can read 0 as "no row
             // matched" and go on to the insert.
-            int nRet = ResultRegistration.ExecuteSQL_UPD0614(parameters);
-
-            return nRet;
+            return ResultRegistration.ExecuteSQL_UPD0614(parameters);
         }
         /// <summary>
         /// 5着決定戦順位入力
@@ -151,9 +149,7 @@ namespace MiteVio.DRADEBEX.CM02300
                 EXTEND5 = sigijun.ToString(),
             };
 
-            int nRet = ResultRegistration.ExecuteSQL_UPD0615(parameters);
-
-            return nRet;
+            return ResultRegistration.ExecuteSQL_UPD0615(parameters);
         }
 
         /// <summary>
@@ -176,8 +172,7 @@ namespace MiteVio.DRADEBEX.CM02300
                 EXTEND1 = kaze
             };
 
-            int nRet = ResultRegistration.ExecuteSQL_UPD0616(parameters);
-            return nRet;
+            return ResultRegistration.ExecuteSQL_UPD0616(parameters);
         }
 
         /// <summary>
@@ -270,9 +265,7 @@ namespace MiteVio.DRADEBEX.CM02300
                 parameters.KYOGIFLG = kyogiflg;
             }
 
-            int nRet = ResultRegistration.ExecuteSQL_UPD0627(parameters);
-
-            return nRet;
+            return ResultRegistration.ExecuteSQL_UPD0627(parameters);
         }
         #endregion
 

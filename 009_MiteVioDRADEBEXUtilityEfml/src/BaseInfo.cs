@@ -1368,9 +1368,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml
         internal bool IsEnglishResult()
         {
             // English mode means the report kind equals 7, so it follows PrintType alone.
-            bool bRet = BaseInfo.CS_PRINT_TYPE_RESULT_ENG.Equals(ValuePrintType);
-
-            return bRet;
+            return BaseInfo.CS_PRINT_TYPE_RESULT_ENG.Equals(ValuePrintType);
         }
 
         /// <summary>

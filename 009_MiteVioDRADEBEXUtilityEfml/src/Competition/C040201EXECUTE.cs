@@ -217,9 +217,7 @@ namespace MiteVio.DRADEBEX.UtilityEfml.Competition
 
                 SQL_SELa108 SQL_SELa108 = PrintForCompetitionManagement.ExecuteSQL_SELa108(SQL_SELa108Parameters);
                 DataTable DataTableDate = SQL_SELa108.ResultSet.Tables[0];
-                System.Data.DataView dataView = new System.Data.DataView(DataTableDate);
-
-                return dataView;
+                return new System.Data.DataView(DataTableDate);
             }
             catch (Exception ex)
             {
