@@ -56,7 +56,7 @@ namespace MiteVio.DRADEBEX.Tests
         public void Dispose()
         {
             Db.Execute("do $$ declare t text; begin for t in select table_name from information_schema.columns where column_name = 'taikaino' and table_schema = 'public'"
-                + " loop execute format('delete from %I where TAIKAINO = 320', t); end loop; end $$");
+                + " loop execute format('delete from %I where TAIKAINO = " + Meet + "', t); end loop; end $$");
             Db.Execute("delete from TBL_COMMENT_MASTER where COMMENTNO between 32001 and 32099");
             Db.Execute("delete from TBL_SYUMOKU_LAP where SYUMOKUNO between 32001 and 32099");
             Db.Execute("delete from TBL_LAP_MASTER where LAPNO between 32001 and 32099");
