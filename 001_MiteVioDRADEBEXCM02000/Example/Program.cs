@@ -70,7 +70,7 @@ namespace MiteVio.DRADEBEX.CM02000Example
             SQL_SELa204 round = PrintForProgramOrganization.ExecuteSQL_SELa204(new SQL_SELa204Parameters { TAIKAINO = competition.Number, KYOGINO = kyogino, SUBNO = subno, ROUNDNO = roundno });
             SQL_SELa703 kyogi = PrintForPrinting.ExecuteSQL_SELa703(new SQL_SELa703Parameters
             {
-                TAIKAINO = competition.Number, KYOGINO = kyogino, SYUMOKUNO_SUB = subno, SYUMOKUKUBUN_KON = ((GenericCodeValue)AthleticEventMap.GetValue("Mixed")).Code,
+                TAIKAINO = competition.Number, KYOGINO = kyogino, SYUMOKUNO_SUB = subno, SYUMOKUKUBUN_KON = AthleticEventMap.GetValue("Mixed").Code,
             });
             if (round.Items.Length == 0 || kyogi.Items.Length == 0)
             {

@@ -41,7 +41,7 @@ namespace MiteVio.DRADEBEX.CM02300Example
         /// </summary>
         public static MN00900AndSomeData Read(int taikaino, int kyogino, int subno, int roundno, int kumino)
         {
-            int mixed = ((GenericCodeValue)AthleticEventMap.GetValue("Mixed")).Code;
+            int mixed = AthleticEventMap.GetValue("Mixed").Code;
             // The event itself, and the part of a combined event (SUBNO = the part's SYUMOKUNO) as the part.
             SQL_SELa703 kyogi = PrintForPrinting.ExecuteSQL_SELa703(new SQL_SELa703Parameters { TAIKAINO = taikaino, KYOGINO = kyogino, SYUMOKUNO_SUB = 0, SYUMOKUKUBUN_KON = mixed });
             SQL_SELa703 part = PrintForPrinting.ExecuteSQL_SELa703(new SQL_SELa703Parameters { TAIKAINO = taikaino, KYOGINO = kyogino, SYUMOKUNO_SUB = subno, SYUMOKUKUBUN_KON = mixed });

@@ -98,7 +98,7 @@ namespace MiteVio.DRADEBEX.CM02700
             this.textBoxWind.Text = Convert.ToString(values["KAZE"]);
             this.labelWind.Visible = this.textBoxWind.Visible = this.labelWindUnit.Visible = this.windMeasured;
 
-            string section = Convert.ToInt32(values["SYUMOKUKUBUN"]) == ((GenericCodeValue)AthleticEventMap.GetValue("Throwing")).Code ? "ThrowingDistance" : "JumpDistance";
+            string section = Convert.ToInt32(values["SYUMOKUKUBUN"]) == AthleticEventMap.GetValue("Throwing").Code ? "ThrowingDistance" : "JumpDistance";
             if (Convert.ToBoolean(values["DEVICE"]))
             {
                 this.meter = OpenDevice(section, this.OnReceiveMeter);

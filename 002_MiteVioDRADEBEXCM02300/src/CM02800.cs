@@ -74,7 +74,7 @@ namespace MiteVio.DRADEBEX.CM02800
             SharedValues values = e.SharedData.Volatilly;
             List<CM02300DataUnit> list = (List<CM02300DataUnit>)values["LIST"];
             this.attempts = Convert.ToInt32(values["MODE"]) == 0 ? 3 : 5;
-            bool wind = Convert.ToInt32(values["SYUMOKUKUBUN"]) == ((GenericCodeValue)AthleticEventMap.GetValue("JumpOfLength")).Code;
+            bool wind = Convert.ToInt32(values["SYUMOKUKUBUN"]) == AthleticEventMap.GetValue("JumpOfLength").Code;
             int kirokukubun = Convert.ToInt32(values["KIROKUKUBUN"]);
             int absence = GenericCodeMap.GroupOf("Attendance")["Absence"].Code;
 

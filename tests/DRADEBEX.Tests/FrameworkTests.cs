@@ -15,7 +15,7 @@ namespace MiteVio.DRADEBEX.Tests
         {
             // CM02000 clears these advancing codes and keeps RankedByOrder; the given SQL shows wind for events 1 and 6.
             Assert.Equal(2, GenericCodeMap.GroupOf("AdvancingType")["RankedByRecord"].Code);
-            Assert.Equal(1, ((GenericCodeValue)AthleticEventMap.GetValue("TrackInWindy")).Code);
+            Assert.Equal(1, AthleticEventMap.GetValue("TrackInWindy").Code);
             Assert.Equal("Jump", AthleticEventMap.GetValue(6).Category.Id);
             Assert.Contains(AthleticEventMap.GetValue("JumpOfHeight"), AthleticEventMap.GetValuesOfCategory("Jump"));
             Assert.True(GenericCodeMap.GroupOf("Attendance").IsDefined(GenericCodeMap.GroupOf("Attendance")["Presence"].Code));

@@ -369,7 +369,7 @@ namespace MiteVio.DRADEBEX.Tests
             Assert.Equal("32\n4", Column(this.Tab<MN01906>("MN01906").TaikoDGV, "TOKUTEN")[0]);
             Assert.Equal(new[] { "男子100m", "男子100m", "男子100m", "男子走幅跳", "男子走高跳", "男子4×100mR", "男子400m", "男子400m", "男子砲丸投", "男子1500m" },
                 Column(this.Tab<MN01907>("MN01907").TimeTableDGV, "KYOGIMEI"));
-            ((ComboBox)this.Tab<MN01907>("MN01907").Controls.OfType<ComboBox>().ElementAt(1)).SelectedIndex = 2;
+            this.Tab<MN01907>("MN01907").Controls.OfType<ComboBox>().ElementAt(1).SelectedIndex = 2;
             Assert.Equal(new[] { "男子走幅跳", "男子走高跳", "男子砲丸投" }, Column(this.Tab<MN01907>("MN01907").TimeTableDGV, "KYOGIMEI"));
         }
 
