@@ -2,7 +2,7 @@
 # Builds the program and its tests, starts the throwaway database, runs the tests under Mono and
 # Xvfb, and prints "N passed, N failed" last.
 cd "$(dirname "$0")/.." || exit 1
-sh 010_MiteVioDRADEBEXCoreGadgets/db/pg.sh reset || exit 1
+sh MiteVio.DRADEBEX.CoreGadgets/db/pg.sh reset || exit 1
 dotnet build DRADEBEX.sln -nologo -v q -clp:ErrorsOnly || exit 1
 RUNNER=$(ls -d ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48)/xunit.console.exe
 export MONO_IOMAP=all FONTCONFIG_FILE="$PWD/bin/Configurations/fonts.conf"
