@@ -346,9 +346,10 @@ namespace MiteVio.DRADEBEX.MN00600
                     wC03param.prflg = w_PrflgItem;
                     wC03param.AllProgramResultFileName = this.mFileNameList[w_IndexNo];
                     wC03param.AllProgramResultSavePath = mOutputPath;
+                    int w_Index = -1;
                     if (1 < this.mFileNameList.Count)
                     {
-                        int w_Index = this.mPrintedInfo.FindIndex((info) =>
+                        w_Index = this.mPrintedInfo.FindIndex((info) =>
                         {
                             return info.SYUBETUMEI == wUnit.SYUBETUMEI;
                         });
@@ -369,7 +370,10 @@ namespace MiteVio.DRADEBEX.MN00600
                     }
                     MakeExcelIFClass wExcelIfC = new MakeExcelIFClass();
                     wExcelIfC.Output(wC03param);
-                    this.mPrintedInfo.ForEach((info) => { if (info.SYUBETUMEI == wUnit.SYUBETUMEI) info.OUTPUT_CNT++; });
+                    if (0 <= w_Index)
+                    {
+                        this.mPrintedInfo[w_Index].OUTPUT_CNT++;
+                    }
 
                     w_LoopCount++;
 
