@@ -140,10 +140,9 @@ namespace MiteVio.DRADEBEX.MN00600
                 // 選択したフォルダに競技会名称のフォルダを生成し、出力先を決定する
                 string title = CompetitionBundler.Current.Title;
                 sourcePath = System.IO.Path.Combine(sourcePath, title);
+                outputPath = sourcePath;
 
-				// Only relative paths are made absolute. For a rooted path, outputPath keeps
-				// sourcePath from before the title was appended, so the title subfolder is used
-				// only for relative settings.
+				// Only relative paths are made absolute; a rooted path is used as it is.
 				if (!System.IO.Path.IsPathRooted(sourcePath))
 				{
 					outputPath = System.IO.Path.GetFullPath(sourcePath);

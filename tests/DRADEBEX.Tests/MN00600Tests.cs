@@ -146,6 +146,21 @@ namespace MiteVio.DRADEBEX.Tests
             string saved = Path.Combine(Path.GetFullPath(PrimaryGears.PrintSettings["Print"]["ExcelDir"].Value), "テスト記録会");
             File.Delete(Assert.Single(Directory.GetFiles(saved), f => f.EndsWith("男子1500m_リザルトリスト.xls")));
 
+            // A folder set as an absolute path gets the meet's folder too.
+            string printSettings = PrimaryGears.PrintSettings.FilePath;
+            string absolute = Path.Combine(this.dir, "PRINT.ini");
+            File.WriteAllText(absolute, File.ReadAllText(printSettings) + "\n[Print]\nExcelDir=" + Path.Combine(this.dir, "Excel") + "\n", Encoding.UTF8);
+            PrimaryGears.PrintSettings.ReadProfile(absolute);
+            try
+            {
+                Written("OutputFolder", () => this.Function("EXCEL"));
+            }
+            finally
+            {
+                PrimaryGears.PrintSettings.ReadProfile(printSettings);
+            }
+            Assert.Single(Directory.GetFiles(Path.Combine(this.dir, "Excel", "テスト記録会")));
+
             // No ticked round: a message, and nothing is printed.
             round.Checked = false;
             Assert.Empty(Written("PrintFolder", () => this.Function("PRINT")));
