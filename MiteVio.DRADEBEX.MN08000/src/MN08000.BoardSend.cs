@@ -372,7 +372,7 @@ namespace MiteVio.DRADEBEX.MN08000
                  * フィールド電光追加 ここから
                  * ***************************/
                 #region フィールド電光送信
-                if (ScoreBoardType == "VGA")
+                if (ScoreBoardType == "VGA" && mDeviceFDenkoFlg)
                 {
                     // 選手順位データ作成
                     SendData = string.Empty;
@@ -604,7 +604,7 @@ namespace MiteVio.DRADEBEX.MN08000
             try
             {
                 // A negative port marks TCP as not configured. The flag is cleared so that
-                // SendDenko's VGA block is skipped from then on.
+                // the VGA blocks of both send methods are skipped from then on.
                 if (mFDenkoSockPort < 0)
                 {
                     mDeviceFDenkoFlg = false;

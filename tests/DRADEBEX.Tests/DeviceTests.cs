@@ -203,6 +203,16 @@ namespace MiteVio.DRADEBEX.Tests
             Assert.Equal("<11" + (ShiftJis.GetByteCount(csv) + 2).ToString("0000") + csv + ">", vgaFrames[0]);
             // The sub board shows the mark and the record in their own fields, under the high jump layout (5).
             Assert.Equal(new[] { "<S05>", "<D1105競技A               予　選 1      1234ヤマダ      東京         23○ 2m05 1 2m05>" }, this.Device("Sub").Frames(2));
+
+            // After a failed send the VGA server is skipped until the settings are read again, even once it is back.
+            vga.Stop();
+            this.Call("btnFieldDenko_Click", this.Control<Button>("btnFieldDenkoF3"), EventArgs.Empty);
+            vga = new TcpListener(IPAddress.Loopback, vgaPort);
+            vga.Start();
+            new Thread(() => ReceiveAll(vga, vgaFrames)) { IsBackground = true }.Start();
+            this.Call("btnFieldDenko_Click", this.Control<Button>("btnFieldDenkoF3"), EventArgs.Empty);
+            Thread.Sleep(500);
+            Assert.Single(vgaFrames);
         }
 
         [Fact]
