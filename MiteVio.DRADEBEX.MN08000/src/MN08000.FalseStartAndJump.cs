@@ -206,7 +206,12 @@ namespace MiteVio.DRADEBEX.MN08000
                 //現在動いているスレッドを止める
                 if (thread != null)
                 {
-                    evt.WaitOne();
+                    // Messages are handled while waiting, so a reading the listener is handing to
+                    // the page can be shown and the listener can end.
+                    while (!evt.WaitOne(100))
+                    {
+                        Application.DoEvents();
+                    }
                     thread = null;
                 }
             }

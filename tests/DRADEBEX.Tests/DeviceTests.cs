@@ -181,6 +181,39 @@ namespace MiteVio.DRADEBEX.Tests
         }
 
         [Fact]
+        public void FalseStartDataArrivingWhileDisconnectingIsStillShown()
+        {
+            int port = FreePort();
+            this.Open("[FalseStart]\nUse=0\nPort=" + port + "\n");
+            IntPtr handle = this.page.Handle;
+            this.Click("tglFalseStartConnect");
+            TcpClient sender = null;
+            this.WaitFor(() =>
+            {
+                try
+                {
+                    sender = new TcpClient("127.0.0.1", port);
+                    return true;
+                }
+                catch (SocketException)
+                {
+                    return false;
+                }
+            });
+            byte[] csv = Encoding.UTF8.GetBytes("1,101,0,2,3,1,0.125");
+            sender.GetStream().Write(csv, 0, csv.Length);
+            // The listener reads it and waits for the page to show it while the page disconnects.
+            Thread.Sleep(500);
+            AutoResetEvent ended = (AutoResetEvent)this.GetField("evt");
+            using (new System.Threading.Timer(state => ended.Set(), null, 5000, Timeout.Infinite))
+            {
+                this.Call("ThreadClose");
+            }
+            sender.Close();
+            Assert.Contains("フライング判定装置 受信データ|1,0.125", this.dialogs);
+        }
+
+        [Fact]
         public void ScoreBoardTelegramsOfAHighJump()
         {
             int vgaPort = FreePort();
